@@ -296,13 +296,13 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Renders the whole control through its renderer.
+		/// Renders the whole control through its renderer, then registers its descriptors: the renderer may set values that go to the client.
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
+			this.RunBot.HandleRenderContents(writer, this.Renderer);
 			if (this.Page != null)
 				this.RunBot.RegisterScriptDescriptors();
-			this.RunBot.HandleRenderContents(writer, this.Renderer);
 		}
 
 		#endregion
