@@ -101,8 +101,9 @@ namespace Fensarix.Web.Tests
 			var form = new Dictionary<string, string>();
 			foreach (Match m in Regex.Matches(html, "<input[^>]*\\bname=\"(__VIEWSTATE|__VIEWSTATEGENERATOR|__EVENTVALIDATION)\"[^>]*>"))
 				form[m.Groups[1].Value] = WebUtility.HtmlDecode(Regex.Match(m.Value, "\\bvalue=\"([^\"]*)\"").Groups[1].Value);
-			foreach (var f in fields ?? form.Take(0))
-				form[f.Key] = f.Value;
+			if (fields != null)
+				foreach (var f in fields)
+					form[f.Key] = f.Value;
 			var body = string.Join("&", form.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)));
 			return Send(new HttpRequestMessage(HttpMethod.Post, path) { Content = new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded") });
 		}
