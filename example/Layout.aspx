@@ -37,6 +37,13 @@
 		Result.Text += "BarPosition " + Splitter1.Panes.IndexOf(e.PreviousPane) + ":" + Splitter1.Panes.IndexOf(e.NextPane) + ";";
 	}
 
+	protected override void OnInit(EventArgs e)
+	{
+		base.OnInit(e);
+		if (Request.QueryString["horizontal"] != null)
+			Splitter1.Orientation = Orientation.Horizontal;
+	}
+
 	protected override void OnPreRender(EventArgs e)
 	{
 		base.OnPreRender(e);
