@@ -1044,7 +1044,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
             Debug.Assert(NumberOfProps == 31, "The number of Css classes have not been propertly handled in TabItemCssClasses.AppendCssForClient");
             
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < NumberOfProps; i++)
             {
                 string val = GetValue(CssClassIDWithPrefix + i);
                 if (val.Length >= 1)

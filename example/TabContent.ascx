@@ -1,0 +1,2 @@
+<%@ Control Language="C#" %>
+<asp:Label ID="UserControlLabel" runat="server" Text="From the user control" />
