@@ -166,14 +166,14 @@ namespace Infragistics.Web.UI.LayoutControls
 			base.PopulateScriptDescriptor(descriptor);
 			descriptor.Name = Control.ClientID;
 			#pragma warning disable 618
-			descriptor.Type = "Infragistics.Web.UI.WebSplitter";
+			descriptor.Type = SplitterAssemblyRef.SplitterTypeName;
 			#pragma warning restore 618
 		}
 
 		protected override void RegisterScripts(List<ScriptReference> scriptReferences)
 		{
             scriptReferences.Add(ResolveScriptReference("Infragistics.Web.UI.SharedScripts", "Infragistics.Web.UI.SharedScripts_obf", "igLayoutPane.js"));
-            scriptReferences.Add(ResolveScriptReference("Infragistics.Web.UI.LayoutControls.WebSplitter.js", "Infragistics.Web.UI.LayoutControls.WebSplitter.js_obf", "igSplitter.js"));
+            scriptReferences.Add(ResolveScriptReference(SplitterAssemblyRef.SplitterFolder, SplitterAssemblyRef.SplitterFolder_release, SplitterAssemblyRef.SplitterBehavior));
 		}
         
         /// <exclude/> 
