@@ -124,8 +124,8 @@ namespace Infragistics.Web.UI.EditorControls
 		}
 
 		/// <summary>
-		/// The labels from start to end (the count includes both ends): a custom label where CustomLabelsText has one,
-		/// else the value at the label's place formatted with LabelFormatString.
+		/// The labels from start to end (the count includes both ends): a custom label where CustomLabelsText has a
+		/// non-empty one, else the value at the label's place formatted with LabelFormatString.
 		/// </summary>
 		private void RenderLabels(HtmlTextWriter writer, bool topOrLeft)
 		{
@@ -144,7 +144,7 @@ namespace Infragistics.Web.UI.EditorControls
 			for (int i = 0; i < count; i++)
 			{
 				double fraction = Fraction(i, count);
-				string text = custom != null && i < custom.Length
+				string text = custom != null && i < custom.Length && custom[i].Length > 0
 					? custom[i]
 					: WebSlider.FormatValue(start + (end - start) * fraction, tickmarks.LabelFormatString);
 				string cssClass = side;

@@ -182,8 +182,8 @@ namespace Infragistics.Web.UI.EditorControls
             if (sendPostback)
             {
                 this.EventList.Add(new Pair("value", new RatingRatedEventArgs(newValue, currentValue)));
-                _webRating.Value = currentValue;
             }
+            _webRating.Value = newValue;
         }
         #endregion LoadAdditionalClientState
 

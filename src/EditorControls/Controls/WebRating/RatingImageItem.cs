@@ -68,7 +68,7 @@ namespace Infragistics.Web.UI.EditorControls
 
                     if (Double.IsNaN(dValue))
                     {
-                        double dMinValue = (nIndex == 0) ? ((WebRating)_ownerCollection.Owner).MinimumValue : _ownerCollection[nIndex - 1].Value;
+                        double dMinValue = (nIndex == 0) ? ((WebRating)_ownerCollection.Owner).MinimumValue : _ownerCollection[nIndex - 1].CalculatedValue;
 
 
                         double dMaxValue = Double.NaN;
