@@ -69,6 +69,10 @@ High">
 			<ValueLabel Location="Float" Format="{0:0.0}" CssClass="value" FloatCssClass="float" />
 			<AutoPostBackFlags ValueChanged="On" />
 		</ig:WebSlider>
+		<ig:WebSlider ID="VerticalSlider" runat="server" Orientation="Vertical" MinValue="0" MaxValue="50" Value="15" OnValueChanged="Slider_ValueChanged">
+			<Tickmarks FirstTickmarkValue="10" LastTickmarkValue="20" NumberOfMajorTickmarks="2" NumberOfMinorTickmarks="0" NumberOfLabels="2"
+				Location="TopOrLeft" LabelLocation="TopOrLeft" LabelFormatString="N1" />
+		</ig:WebSlider>
 		<ig:WebRating ID="Rating" runat="server" Value="2" ItemCount="5" OnRated="Rating_Rated">
 			<RatingImage ImageCssClass="star" SelectedImageCssClass="star-on" />
 			<AutoPostBackFlags Rated="On" />
