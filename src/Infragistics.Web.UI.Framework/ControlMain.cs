@@ -103,11 +103,11 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Gets the client events of the control when they have been made.
+		/// Gets the client events of the control, made on first use: their auto-postback flags go to the client even when no handler is set.
 		/// </summary>
 		internal ClientEventsBase ClientEventsObject
 		{
-			get { return _clientEvents; }
+			get { return this.GetClientEventsObject(); }
 		}
 
 		/// <summary>
