@@ -37,6 +37,7 @@ namespace Fensarix.Web.Tests
 			var vertical = Control(html, "VerticalSlider");
 			Assert.Contains("mkr=\"label\" style=\"bottom:0%;\">10.0</span><span mkr=\"label\" style=\"bottom:100%;\">20.0</span>", vertical);
 			Assert.Contains("mkr=\"thumb\" style=\"bottom:50%;\"", vertical);
+			Assert.Contains("[[null,40,0,100,null],{},[],[],[\"ValueChanged::1\"],null]", html);
 
 			html = PostBack(new Dictionary<string, string> { ["Slider_clientState"] = "[[null,75]]" });
 			Assert.Equal("ValueChanged 40->75;", Events(html));
@@ -65,6 +66,7 @@ namespace Fensarix.Web.Tests
 			Assert.Equal(3, Count(rating, "<span class=\"igr_EmptyImg star\"></span>"));
 			// Custom images [unset, unset, unset, 10] get thresholds 2.5, 5, 7.5, 10; drawn bottom to top; Value 6 fills 40% of the third.
 			Assert.Contains("\"wriv\":[2.5,5,7.5,10]", html);
+			Assert.Contains("[\"Rated::1\"],null]", html);
 			Assert.Contains("<span class=\"igr_ImageSpanVert\" adr=\"3\"><span class=\"igr_EmptyImg c\"></span></span><span class=\"igr_ImageSpanVert\" adr=\"2\"><span class=\"igr_EmptyImg c\"><span class=\"igr_SelectedImg c-on\" style=\"height:40%;\"></span></span></span>", Control(html, "CustomRating"));
 
 			html = PostBack(new Dictionary<string, string> { ["Rating_clientState"] = "[[],[[]],[],[{},[]],\"4.5|true\"]" });
@@ -89,6 +91,7 @@ namespace Fensarix.Web.Tests
 			var html = site.Get(Page);
 			Assert.Equal("ItemBound blank1;ItemBound blank2;ItemBound blank3;", Events(html));
 			Assert.Contains("<span class=\"igiv_PrevButton\" mkr=\"prev\">&lt;</span>", Control(html, "Viewer"));
+			Assert.Contains("[\"ImageSelected::1\"]", html);
 			Assert.Contains("<img class=\"igiv_Image\" adr=\"2\" src=\"images/blank3.png\" alt=\"blank3\" title=\"Placeholder blank3.png\" />", Control(html, "Viewer"));
 
 			// The images come back from view state; the posted selection picks the second.
