@@ -105,6 +105,8 @@ namespace Infragistics.Web.UI.EditorControls
 		protected override void RegisterScripts(List<ScriptReference> scriptReferences)
 		{
 			scriptReferences.Add(this.ResolveScriptReference(TextEditorAssemblyRef.TextEditorFolder, TextEditorAssemblyRef.TextEditorFolder_release, TextEditorAssemblyRef.TextEditorBehavior));
+			if (_editor is WebDatePicker)
+				scriptReferences.Add(this.ResolveScriptReference(CalendarAssemblyRef.CalendarFolder, CalendarAssemblyRef.CalendarFolder_release, CalendarAssemblyRef.CalendarBehavior));
 		}
 
 		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
@@ -255,6 +257,8 @@ namespace Infragistics.Web.UI.EditorControls
 					case WebTextEditor.ServerEvent_InvalidValue:
 						if (e is InvalidNumberEventArgs && _editor is WebNumericEditor)
 							((WebNumericEditor)_editor).OnInvalidNumber((InvalidNumberEventArgs)e);
+						else if (e is InvalidDateEventArgs && _editor is WebDateTimeEditor)
+							((WebDateTimeEditor)_editor).OnInvalidDate((InvalidDateEventArgs)e);
 						else if (_editor is WebMaskEditor)
 							((WebMaskEditor)_editor).OnInvalidValue(e);
 						break;
