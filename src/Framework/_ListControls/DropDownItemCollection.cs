@@ -170,6 +170,8 @@ namespace Infragistics.Web.UI.ListControls
 		public void Insert(int index, DropDownItem item)
 		{
             this.InternalInsert(index, item);
+            if (( (System.Web.UI.IStateManager)this ).IsTrackingViewState)
+                this.SetDirty();
         }
         #endregion //Insert
 
@@ -194,6 +196,8 @@ namespace Infragistics.Web.UI.ListControls
 		public void Remove( DropDownItem item )
 		{
             this.InternalRemove( item );
+            if (( (System.Web.UI.IStateManager)this ).IsTrackingViewState)
+                this.SetDirty();
         }
         #endregion //Remove
 
