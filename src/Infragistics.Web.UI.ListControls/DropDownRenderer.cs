@@ -145,9 +145,9 @@ namespace Infragistics.Web.UI.ListControls
 			bool firstLast = mode == PagerMode.NextPreviousFirstLast || mode == PagerMode.NumericFirstLast;
 			bool numeric = mode == PagerMode.Numeric || mode == PagerMode.NumericFirstLast;
 			if (firstLast)
-				this.RenderPagerItem(writer, settings.FirstPageText, 0, current == 0);
+				this.RenderPagerItem(writer, settings.FirstPageText, 0, current > 0, false);
 			if (!numeric)
-				this.RenderPagerItem(writer, settings.PreviousPageText, Math.Max(current - 1, 0), current == 0);
+				this.RenderPagerItem(writer, settings.PreviousPageText, current - 1, current > 0, false);
 			else
 			{
 				// QuickPages, when set, is the number of page links shown, around the current page
@@ -160,21 +160,25 @@ namespace Infragistics.Web.UI.ListControls
 					to = from + quickPages - 1;
 				}
 				for (int page = from; page <= to; page++)
-					this.RenderPagerItem(writer, (page + 1).ToString(CultureInfo.InvariantCulture), page, page == current);
+					this.RenderPagerItem(writer, (page + 1).ToString(CultureInfo.InvariantCulture), page, page != current, page == current);
 			}
 			if (!numeric)
-				this.RenderPagerItem(writer, settings.NextPageText, Math.Min(current + 1, last), current == last);
+				this.RenderPagerItem(writer, settings.NextPageText, current + 1, current < last, false);
 			if (firstLast)
-				this.RenderPagerItem(writer, settings.LastPageText, last, current == last);
+				this.RenderPagerItem(writer, settings.LastPageText, last, current < last, false);
 
 			writer.RenderEndTag();
 		}
 
-		private void RenderPagerItem(HtmlTextWriter writer, string text, int pageIndex, bool current)
+		/// <summary>
+		/// Writes a link to the page, or a span where it leads nowhere: the current page, first and previous on the first page, next and last on the last.
+		/// </summary>
+		private void RenderPagerItem(HtmlTextWriter writer, string text, int pageIndex, bool link, bool current)
 		{
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, this.StyleBot.GetStyleClassString(current ? DropDownBot.PagerCurrentItemRole : DropDownBot.PagerItemRole));
-			this.AddXAttribute(writer, "pg", pageIndex.ToString(CultureInfo.InvariantCulture));
-			writer.RenderBeginTag(current ? HtmlTextWriterTag.Span : HtmlTextWriterTag.A);
+			if (link)
+				this.AddXAttribute(writer, "pg", pageIndex.ToString(CultureInfo.InvariantCulture));
+			writer.RenderBeginTag(link ? HtmlTextWriterTag.A : HtmlTextWriterTag.Span);
 			writer.Write(text);
 			writer.RenderEndTag();
 		}

@@ -131,7 +131,7 @@ namespace Infragistics.Web.UI.ListControls
 	/// selection changes on the client raise server events.
 	/// </summary>
 	[ToolboxData("<{0}:WebDropDown runat=server></{0}:WebDropDown>")]
-	public class WebDropDown : ListControl
+	public class WebDropDown : ListControl, INamingContainer
 	{
 		#region Constants
 
@@ -699,6 +699,19 @@ namespace Infragistics.Web.UI.ListControls
 		}
 
 		#endregion // Factories
+
+		#region Data items
+
+		/// <summary>
+		/// Removes the instantiated templates of the items, then the items, before the items are bound again.
+		/// </summary>
+		protected override void ClearDataItems()
+		{
+			this.ClearTemplates();
+			base.ClearDataItems();
+		}
+
+		#endregion // Data items
 
 		#region Life cycle
 
