@@ -346,7 +346,11 @@ namespace Infragistics.Web.UI.Framework
 			get
 			{
 				if (_items == null)
+				{
 					_items = this.CreateItemsCollection(null);
+					if (_items != null && _items.ControlMain == null)
+						_items.ControlMain = this;
+				}
 				return _items;
 			}
 		}

@@ -122,7 +122,7 @@ namespace Infragistics.Web.UI.Framework
 		/// <summary>
 		/// Gets the server events queued while the posted state was applied: pairs of a name and the event arguments.
 		/// </summary>
-		protected List<Pair> EventList
+		protected internal List<Pair> EventList
 		{
 			get { return _eventList; }
 		}
