@@ -103,6 +103,16 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
+		/// Gets the style bot of the control, which makes its class names and resolves its image urls.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		protected internal StyleBot StyleBot
+		{
+			get { return this.RunBot.StyleBot; }
+		}
+
+		/// <summary>
 		/// Gets the client events of the control when they have been made.
 		/// </summary>
 		internal ClientEventsBase ClientEventsObject
