@@ -588,7 +588,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		}
 
 		/// <summary>
-		/// Joins the added item and its children to the collection's control, and saves them whole when tracking.
+		/// Joins the added item and its children to the collection's control.
 		/// </summary>
 		protected override void OnInsertComplete(int index, object value)
 		{
@@ -597,8 +597,20 @@ namespace Infragistics.Web.UI.NavigationControls
 			if (item == null)
 				return;
 			this.JoinItem(item);
-			if (this.IsTrackingViewState && item.InnerItemsInternal != null)
-				MarkDirty(item.InnerItemsInternal);
+		}
+
+		/// <summary>
+		/// Saves the items; when the structure changed, the whole state of every item and its children, so they can be made again.
+		/// </summary>
+		protected override object SaveViewState()
+		{
+			Triplet state = base.SaveViewState() as Triplet;
+			if (state != null && (bool)state.First)
+			{
+				MarkDirty(this);
+				state = base.SaveViewState() as Triplet;
+			}
+			return state;
 		}
 
 		private void JoinItem(NavItem item)
