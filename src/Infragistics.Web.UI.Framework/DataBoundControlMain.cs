@@ -337,11 +337,9 @@ namespace Infragistics.Web.UI.Framework
 		protected internal abstract HierarchicalUIObject CreateItem();
 
 		/// <summary>
-		/// Gets the root items.
+		/// Gets the root items; the controls show them under their own typed name (a public one would make the page parser's lookup of theirs ambiguous).
 		/// </summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public HierarchicalObjectCollection Items
+		protected internal HierarchicalObjectCollection Items
 		{
 			get
 			{
