@@ -14,6 +14,7 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.Framework.Persistence;
+using Infragistics.Web.UI.Framework.AppStyling;
 
 
 namespace Infragistics.Web.UI.GridControls

@@ -1,0 +1,785 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Xml;
+using Infragistics.Web.UI.Framework;
+
+namespace Infragistics.Web.UI.GridControls
+{
+	/// <summary>
+	/// The rows of one band of a WebHierarchicalDataGrid: the root grid (GridView) or a child row island of a row.
+	/// It gets its data from the hierarchical grid, takes its settings and behaviours from its band, and makes the
+	/// child row islands of its rows (one per child band, or for its own band when the band refers to itself) as deep
+	/// as InitialDataBindDepth, expanded as deep as InitialExpandDepth, or on demand.
+	/// </summary>
+	[ToolboxItem(false)]
+	public class ContainerGrid : WebDataGrid, IPostBackDataHandler, IStateManager
+	{
+		#region Members
+
+		internal static readonly object EventActiveGroupedRowChangedID = new object();
+
+		private WebHierarchicalDataGrid _mainGrid;
+		private ContainerGridRecord _parentRow;
+		private IBand _band;
+		private int _level;
+		private int _islandIndex;
+		private List<string> _savedExpansion;
+
+		#endregion
+
+		#region Constructor
+
+		/// <summary>
+		/// Creates the row island of the band under the parent row (null for the root grid).
+		/// </summary>
+		public ContainerGrid(WebHierarchicalDataGrid mainGrid, ContainerGridRecord parentRow, IBand band)
+		{
+			_mainGrid = mainGrid;
+			_parentRow = parentRow;
+			_band = band;
+			if (parentRow == null && mainGrid != null && !string.IsNullOrEmpty(mainGrid.ID))
+				this.ID = mainGrid.ID + "_gv";
+		}
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>Gets the hierarchical grid.</summary>
+		[Browsable(false)]
+		public WebHierarchicalDataGrid MainGrid
+		{
+			get { return _mainGrid; }
+		}
+
+		/// <summary>Gets the row the island belongs to; null for the root grid.</summary>
+		[Browsable(false)]
+		public ContainerGridRecord ParentRow
+		{
+			get { return _parentRow; }
+		}
+
+		/// <summary>Gets or sets the band of the island.</summary>
+		[Browsable(false)]
+		public IBand Band
+		{
+			get { return _band; }
+			set { _band = value; }
+		}
+
+		/// <summary>Gets or sets the depth of the island: 0 for the root grid.</summary>
+		[Browsable(false)]
+		public int Level
+		{
+			get { return _level; }
+			set { _level = value; }
+		}
+
+		/// <summary>Gets the index of the island among the islands of its row.</summary>
+		[Browsable(false)]
+		public int IslandIndex
+		{
+			get { return _islandIndex; }
+		}
+
+		/// <summary>Gets whether the band refers to itself.</summary>
+		public bool IsSelfReference
+		{
+			get { return _band != null && _band.IsSelfReference; }
+		}
+
+		/// <summary>Gets the band's data member; the hierarchical grid's for the root grid.</summary>
+		public override string DataMember
+		{
+			get
+			{
+				if (_band == null)
+					return base.DataMember;
+				if (_band == _mainGrid)
+					return _mainGrid.DataMember;
+				return _band.DataMember;
+			}
+			set { base.DataMember = value; }
+		}
+
+		/// <summary>Gets the band's key fields.</summary>
+		public override string DataKeyFields
+		{
+			get { return _band == null ? base.DataKeyFields : _band.DataKeyFields; }
+			set { base.DataKeyFields = value; }
+		}
+
+		/// <summary>Gets the band's columns.</summary>
+		public override GridFieldCollection Columns
+		{
+			get { return _band == null ? base.Columns : _band.Columns; }
+		}
+
+		/// <summary>Gets the client events of the island.</summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[TypeConverter(typeof(ExpandableObjectConverter))]
+		public new ContainerGridClientEvents ClientEvents
+		{
+			get { return (ContainerGridClientEvents)this.GetClientEventsObject(); }
+		}
+
+		/// <summary>Gets the behaviour event handlers: those of the root grid, which the hierarchical grid's events add to.</summary>
+		internal override EventHandlerList GridEvents
+		{
+			get
+			{
+				if (_parentRow != null && _mainGrid != null)
+					return _mainGrid.GridView.GridEvents;
+				return base.GridEvents;
+			}
+		}
+
+		private Band BandObject
+		{
+			get { return _band as Band; }
+		}
+
+		private WebHierarchicalDataGrid BandGrid
+		{
+			get { return _band as WebHierarchicalDataGrid; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override bool AutoGenerateColumns
+		{
+			get { return this.BandObject != null ? this.BandObject.AutoGenerateColumns : (this.BandGrid != null ? this.BandGrid.AutoGenerateColumns : base.AutoGenerateColumns); }
+			set { base.AutoGenerateColumns = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override bool ShowHeader
+		{
+			get { return this.BandObject != null ? this.BandObject.ShowHeader : (this.BandGrid != null ? this.BandGrid.ShowHeader : base.ShowHeader); }
+			set { base.ShowHeader = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override bool ShowFooter
+		{
+			get { return this.BandObject != null ? this.BandObject.ShowFooter : (this.BandGrid != null ? this.BandGrid.ShowFooter : base.ShowFooter); }
+			set { base.ShowFooter = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override string ItemCssClass
+		{
+			get { return this.BandObject != null ? this.BandObject.ItemCssClass : (this.BandGrid != null ? this.BandGrid.ItemCssClass : base.ItemCssClass); }
+			set { base.ItemCssClass = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override string AltItemCssClass
+		{
+			get { return this.BandObject != null ? this.BandObject.AltItemCssClass : (this.BandGrid != null ? this.BandGrid.AltItemCssClass : base.AltItemCssClass); }
+			set { base.AltItemCssClass = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override string HeaderCaptionCssClass
+		{
+			get { return this.BandObject != null ? this.BandObject.HeaderCaptionCssClass : (this.BandGrid != null ? this.BandGrid.HeaderCaptionCssClass : base.HeaderCaptionCssClass); }
+			set { base.HeaderCaptionCssClass = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override string FooterCaptionCssClass
+		{
+			get { return this.BandObject != null ? this.BandObject.FooterCaptionCssClass : (this.BandGrid != null ? this.BandGrid.FooterCaptionCssClass : base.FooterCaptionCssClass); }
+			set { base.FooterCaptionCssClass = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override int CellSpacing
+		{
+			get { return this.BandObject != null ? this.BandObject.CellSpacing : (this.BandGrid != null ? this.BandGrid.CellSpacing : base.CellSpacing); }
+			set { base.CellSpacing = value; }
+		}
+
+		/// <summary>Gets the band's setting.</summary>
+		public override Unit DefaultColumnWidth
+		{
+			get { return this.BandObject != null ? this.BandObject.DefaultColumnWidth : (this.BandGrid != null ? this.BandGrid.DefaultColumnWidth : base.DefaultColumnWidth); }
+			set { base.DefaultColumnWidth = value; }
+		}
+
+		/// <summary>Gets the hierarchical grid's setting.</summary>
+		public override bool EnableAjax
+		{
+			get { return _mainGrid != null ? _mainGrid.EnableAjax : base.EnableAjax; }
+			set { base.EnableAjax = value; }
+		}
+
+		/// <summary>Gets the hierarchical grid's setting.</summary>
+		public override bool EnableDataViewState
+		{
+			get { return _mainGrid != null ? _mainGrid.EnableDataViewState : base.EnableDataViewState; }
+			set { base.EnableDataViewState = value; }
+		}
+
+		/// <summary>Gets whether the rows of the band can have child islands.</summary>
+		internal bool HasChildBands
+		{
+			get { return _band != null && ((_band.HasBands && _band.Bands.Count > 0) || _band.IsSelfReference); }
+		}
+
+		/// <summary>Gets the root grid.</summary>
+		private ContainerGrid RootGrid
+		{
+			get { return _mainGrid == null ? this : _mainGrid.GridView; }
+		}
+
+		/// <summary>Gets the band's own columns are saved by the band.</summary>
+		protected override bool SavesColumns
+		{
+			get { return _band == null; }
+		}
+
+		/// <summary>Gets the band's behaviours are saved by the band.</summary>
+		protected override bool SavesBehaviors
+		{
+			get { return _band == null; }
+		}
+
+		#endregion
+
+		#region Factories
+
+		/// <summary>Creates the bot of the island.</summary>
+		protected override RunBot CreateRunBot()
+		{
+			return new ContainerGridBot(this);
+		}
+
+		/// <summary>Creates the client events of the island.</summary>
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new ContainerGridClientEvents(this, false);
+		}
+
+		/// <summary>Creates a row of the island.</summary>
+		protected internal override GridRecord CreateRecord()
+		{
+			return new ContainerGridRecord(this);
+		}
+
+		/// <summary>
+		/// Fills the island's behaviours with copies of its band's behaviours.
+		/// </summary>
+		protected override void FillBehaviors(Behaviors behaviors)
+		{
+			if (_band == null || !_band.BandHasBehaviors)
+				return;
+			foreach (GridBehavior behavior in _band.Behaviors)
+				behaviors.Add(behavior.CloneFor(this));
+		}
+
+		#endregion
+
+		#region Data binding
+
+		/// <summary>
+		/// Binds the island: its rows come from the hierarchical grid's data, for a child island the children of its parent row.
+		/// </summary>
+		public override void DataBind()
+		{
+			if (_mainGrid == null)
+			{
+				base.DataBind();
+				return;
+			}
+			RowIslandEventArgs args = new RowIslandEventArgs(this);
+			_mainGrid.OnRowIslandDataBinding(args);
+			DataBindingEventArgs bindingArgs = new DataBindingEventArgs(this);
+			_mainGrid.OnContainerGridDataBinding(this, bindingArgs);
+			this.OnDataBinding(EventArgs.Empty);
+
+			IEnumerable data;
+			DataSourceObjectView view = null;
+			if (bindingArgs.DataSource != null)
+				data = DataSourceObjectView.Resolve(bindingArgs.DataSource, this.DataMember, false);
+			else
+			{
+				bool searchChildren = _parentRow != null && _parentRow.DataItem == null;
+				view = _mainGrid.GetDataView(this.DataMember, this, searchChildren);
+				if (view != null)
+				{
+					view.ParentDataItem = _parentRow == null ? null : _parentRow.DataItem;
+					view.SelectTopLevelOfSelfReference = _parentRow == null && this.IsSelfReference;
+				}
+				data = view == null ? null : view.Select(this.CreateDataSourceSelectArguments());
+			}
+			this.ClearIslands();
+			this.BindRecords(data, view);
+			this.RequiresDataBinding = false;
+			this.MarkAsDataBound();
+			_mainGrid.OnRowIslandDataBound(args);
+			this.OnDataBound(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Raises InitializeRow, then fills the row's islands when the depth asks for it and expands it as the depth or the saved state asks.
+		/// </summary>
+		protected internal override void OnRecordBound(GridRecord record)
+		{
+			ContainerGridRecord row = (ContainerGridRecord)record;
+			_mainGrid.OnInitializeRow(new RowEventArgs(row));
+			if (!this.HasChildBands)
+				return;
+			int bindDepth = _mainGrid.InitialDataBindDepth;
+			int expandDepth = _mainGrid.InitialExpandDepth;
+			List<string> saved = this.RootGrid._savedExpansion;
+			bool expand = saved != null ? saved.Contains(row.Address) : (expandDepth == -1 || _level < expandDepth);
+			if (bindDepth == -1 || _level < bindDepth || expand)
+				this.PopulateRowIslands(row);
+			if (expand && row.PopulateState == PopulationState.Populated)
+				row.ExpandedInternal = true;
+		}
+
+		/// <summary>
+		/// Makes and binds the child islands of the row: one per child band, and one for the band itself when it refers to itself.
+		/// An empty island is kept only when the band shows empty row islands.
+		/// </summary>
+		internal void PopulateRowIslands(ContainerGridRecord row)
+		{
+			foreach (ContainerGrid island in row.RowIslands)
+				this.Controls.Remove(island);
+			row.RowIslands.Clear();
+			List<IBand> bands = new List<IBand>();
+			if (_band.HasBands)
+			{
+				foreach (IBand child in _band.Bands)
+					bands.Add(child);
+			}
+			if (_band.IsSelfReference)
+				bands.Add(_band);
+			int index = 0;
+			foreach (IBand childBand in bands)
+			{
+				ContainerGrid island = new ContainerGrid(_mainGrid, row, childBand);
+				island._level = _level + 1;
+				island._islandIndex = index;
+				island.ID = "ci" + row.Index.ToString(CultureInfo.InvariantCulture) + "_" + index.ToString(CultureInfo.InvariantCulture);
+				this.Controls.Add(island);
+				_mainGrid.OnRowIslandCreated(new RowIslandEventArgs(island));
+				island.DataBind();
+				if (island.Rows.Count == 0 && !childBand.EnableEmptyRowIslands)
+				{
+					this.Controls.Remove(island);
+					continue;
+				}
+				row.RowIslands.Add(island);
+				index++;
+			}
+			row.PopulateState = PopulationState.Populated;
+		}
+
+		/// <summary>
+		/// Expands the row: fills its islands first when needed (RowIslandsPopulating can cancel), then raises RowExpanded.
+		/// </summary>
+		internal void ExpandRow(ContainerGridRecord row)
+		{
+			if (!this.HasChildBands)
+				return;
+			if (row.PopulateState != PopulationState.Populated)
+			{
+				if (_mainGrid.OnEventRowIslandsPopulating(new ContainerRowCancelEventArgs(row)))
+					return;
+				this.PopulateRowIslands(row);
+				_mainGrid.OnEventRowIslandsPopulated(new ContainerRowEventArgs(row));
+			}
+			row.ExpandedInternal = true;
+			_mainGrid.OnEventRowExpanded(row);
+		}
+
+		/// <summary>
+		/// Collapses the row and raises RowCollapsed.
+		/// </summary>
+		internal void CollapseRow(ContainerGridRecord row)
+		{
+			row.ExpandedInternal = false;
+			_mainGrid.OnEventRowCollapsed(row);
+		}
+
+		/// <summary>
+		/// Removes the rows and their islands.
+		/// </summary>
+		protected internal override void ClearRecords()
+		{
+			this.ClearIslands();
+			base.ClearRecords();
+		}
+
+		private void ClearIslands()
+		{
+			foreach (GridRecord record in this.Rows)
+			{
+				ContainerGridRecord row = record as ContainerGridRecord;
+				if (row == null || !row.HasRowIslands)
+					continue;
+				foreach (ContainerGrid island in row.RowIslands)
+					this.Controls.Remove(island);
+				row.RowIslands.Clear();
+			}
+		}
+
+		/// <summary>
+		/// Returns the row of the address ("3", or "3.0.1" for row 1 of island 0 of row 3), or null.
+		/// </summary>
+		public ContainerGridRecord FindRowByAddress(string address)
+		{
+			if (string.IsNullOrEmpty(address))
+				return null;
+			string[] parts = address.Split('.');
+			ContainerGrid grid = this;
+			ContainerGridRecord row = null;
+			for (int i = 0; i < parts.Length; i += 2)
+			{
+				int rowIndex;
+				if (!int.TryParse(parts[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out rowIndex) || rowIndex < 0 || rowIndex >= grid.Rows.Count)
+					return null;
+				row = (ContainerGridRecord)grid.Rows[rowIndex];
+				if (i + 1 >= parts.Length)
+					break;
+				int islandIndex;
+				if (!int.TryParse(parts[i + 1], NumberStyles.Integer, CultureInfo.InvariantCulture, out islandIndex) || islandIndex < 0 || islandIndex >= row.RowIslands.Count)
+					return null;
+				grid = row.RowIslands[islandIndex];
+			}
+			return row;
+		}
+
+		/// <summary>
+		/// Applies a posted action of the client to the row of the address: "populate" or "expand" expands it, "collapse" collapses it.
+		/// </summary>
+		internal void ApplyClientAction(string type, string address)
+		{
+			ContainerGridRecord row = this.FindRowByAddress(address);
+			if (row == null)
+				return;
+			if (type == "populate" || type == "expand")
+				row.Expanded = true;
+			else if (type == "collapse")
+				row.Expanded = false;
+		}
+
+		#endregion
+
+		#region Scripts
+
+		/// <summary>
+		/// Registers the script descriptors of the child islands.
+		/// </summary>
+		internal void RegisterScriptDescriptorsForChildGrids()
+		{
+			foreach (GridRecord record in this.Rows)
+			{
+				ContainerGridRecord row = record as ContainerGridRecord;
+				if (row == null || !row.HasRowIslands)
+					continue;
+				foreach (ContainerGrid island in row.RowIslands)
+				{
+					island.RunBot.RegisterScriptDescriptors();
+					island.RegisterScriptDescriptorsForChildGrids();
+				}
+			}
+		}
+
+		#endregion
+
+		#region Rendering
+
+		/// <summary>Gets whether the island shows the expansion column.</summary>
+		private bool HasExpansionColumn
+		{
+			get { return _mainGrid != null && this.HasChildBands; }
+		}
+
+		/// <summary>Gets the number of leading cells: the expansion column.</summary>
+		protected internal override int LeadingCellCount
+		{
+			get { return this.HasExpansionColumn ? 1 : 0; }
+		}
+
+		private string MainRoleCss(int role, string extra)
+		{
+			return _mainGrid.RunBot.StyleBot.GetStyleClassString(role, extra);
+		}
+
+		/// <summary>Gets the class of the cell that holds the child islands.</summary>
+		internal override string ExpandableAreaCss
+		{
+			get
+			{
+				if (_mainGrid == null)
+					return string.Empty;
+				string css = this.BandObject != null ? this.BandObject.ExpandableAreaCssClass : _mainGrid.ExpandableAreaCssClass;
+				return this.MainRoleCss(2, css);
+			}
+		}
+
+		/// <summary>
+		/// Writes the header (or footer) cell of the expansion column.
+		/// </summary>
+		protected internal override void RenderExpansionHeaderXsl(XmlWriter writer, bool footer)
+		{
+			if (!this.HasExpansionColumn)
+				return;
+			writer.WriteStartElement(footer ? "td" : "th");
+			writer.WriteAttributeString("class", this.MainRoleCss(footer ? 5 : 3, null));
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Writes the expansion cell of a record: the record's expand or collapse button.
+		/// </summary>
+		protected internal override void RenderExpansionCellXsl(XmlWriter writer, string expansionCss)
+		{
+			if (!this.HasExpansionColumn)
+				return;
+			string css = expansionCss;
+			if (string.IsNullOrEmpty(css))
+				css = this.MainRoleCss(4, this.BandObject != null ? this.BandObject.ExpansionColumnCss : _mainGrid.ExpansionColumnCss);
+			writer.WriteStartElement("td");
+			writer.WriteAttributeString("class", css);
+			writer.WriteStartElement("value-of", HttpRunBot.XslTransformXmlns);
+			writer.WriteAttributeString("select", "ExpBtn");
+			writer.WriteAttributeString("disable-output-escaping", "yes");
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Notes the expansion of the record as an attribute of its XML.
+		/// </summary>
+		internal override string GetRecordCssClass(GridRecord record)
+		{
+			ContainerGridRecord row = record as ContainerGridRecord;
+			if (row != null && this.HasExpansionColumn)
+				row.XmlAttributes["expanded"] = row.Expanded ? "1" : "0";
+			return base.GetRecordCssClass(record);
+		}
+
+		/// <summary>
+		/// Writes the record's button and the HTML of its child islands.
+		/// </summary>
+		protected internal override void WriteRecordXmlExtras(XmlWriter writer, GridRecord record)
+		{
+			ContainerGridRecord row = record as ContainerGridRecord;
+			if (row == null || !this.HasExpansionColumn)
+				return;
+			bool canExpand = row.PopulateState != PopulationState.Populated ? true : (row.HasRowIslands || _band.EnableChildlessRowsPopulation);
+			if (canExpand)
+			{
+				GridBehaviorsImageButton button = this.GetButton(row.Expanded);
+				if (button != null)
+				{
+					StringWriter text = new StringWriter(CultureInfo.InvariantCulture);
+					HtmlTextWriter html = new HtmlTextWriter(text);
+					button.Render(html);
+					writer.WriteElementString("ExpBtn", text.ToString());
+				}
+			}
+			if (row.HasRowIslands)
+			{
+				StringWriter text = new StringWriter(CultureInfo.InvariantCulture);
+				HtmlTextWriter html = new HtmlTextWriter(text);
+				foreach (ContainerGrid island in row.RowIslands)
+					island.RenderControl(html);
+				writer.WriteElementString("Islands", text.ToString());
+			}
+		}
+
+		private GridBehaviorsImageButton GetButton(bool expanded)
+		{
+			if (this.BandObject != null)
+				return expanded ? this.BandObject.CollapseButton : this.BandObject.ExpandButton;
+			return expanded ? _mainGrid.CollapseButton : _mainGrid.ExpandButton;
+		}
+
+		#endregion
+
+		#region Post data
+
+		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			bool result = this.RunBot.HandleLoadPostData(postDataKey, postCollection);
+			if (_parentRow != null || _mainGrid == null)
+				return result;
+			// the child-counter handshake: the hierarchical grid handles its own post data once its children have theirs
+			_mainGrid.loadPostDataChildCounter++;
+			if (_mainGrid.postCollectionInternal != null && _mainGrid.loadPostDataChildCounter == _mainGrid.Controls.Count)
+			{
+				NameValueCollection collection = _mainGrid.postCollectionInternal;
+				_mainGrid.postCollectionInternal = null;
+				_mainGrid.LoadPostData(_mainGrid.postDataKeyInternal, collection);
+			}
+			return true;
+		}
+
+		void IPostBackDataHandler.RaisePostDataChangedEvent()
+		{
+			this.RaisePostDataChangedEvent();
+			if (_parentRow != null || _mainGrid == null)
+				return;
+			_mainGrid.raisePostDataChangedEventChildCounter++;
+			((IPostBackDataHandler)_mainGrid).RaisePostDataChangedEvent();
+		}
+
+		#endregion
+
+		#region View state
+
+		/// <summary>
+		/// Saves the root grid's expansion: the addresses of the expanded rows at every depth.
+		/// </summary>
+		protected override object SaveAdditionalViewState()
+		{
+			object own = base.SaveAdditionalViewState();
+			if (_parentRow != null)
+				return own;
+			List<string> expanded = this.Rows.Count > 0 ? this.CollectExpansion() : _savedExpansion;
+			if (own == null && (expanded == null || expanded.Count == 0))
+				return null;
+			return new Pair(own, expanded == null ? null : expanded.ToArray());
+		}
+
+		/// <summary>
+		/// Loads the root grid's expansion.
+		/// </summary>
+		protected override void LoadAdditionalViewState(object savedState)
+		{
+			Pair pair = savedState as Pair;
+			if (pair == null)
+			{
+				base.LoadAdditionalViewState(savedState);
+				return;
+			}
+			base.LoadAdditionalViewState(pair.First);
+			string[] expanded = pair.Second as string[];
+			if (expanded != null)
+				_savedExpansion = new List<string>(expanded);
+		}
+
+		private List<string> CollectExpansion()
+		{
+			List<string> expanded = new List<string>();
+			CollectExpansion(this, expanded);
+			return expanded;
+		}
+
+		private static void CollectExpansion(ContainerGrid grid, List<string> expanded)
+		{
+			foreach (GridRecord record in grid.Rows)
+			{
+				ContainerGridRecord row = (ContainerGridRecord)record;
+				if (row.Expanded)
+					expanded.Add(row.Address);
+				if (!row.HasRowIslands)
+					continue;
+				foreach (ContainerGrid island in row.RowIslands)
+					CollectExpansion(island, expanded);
+			}
+		}
+
+		/// <summary>
+		/// Saves the view state only once a request: the hierarchical grid saves it too.
+		/// </summary>
+		protected override object SaveViewState()
+		{
+			return base.SaveViewState();
+		}
+
+		bool IStateManager.IsTrackingViewState
+		{
+			get { return this.IsTrackingViewState; }
+		}
+
+		void IStateManager.LoadViewState(object state)
+		{
+			this.LoadViewState(state);
+		}
+
+		object IStateManager.SaveViewState()
+		{
+			return this.SaveViewState();
+		}
+
+		void IStateManager.TrackViewState()
+		{
+			this.TrackViewState();
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The bot of a ContainerGrid: the posted actions of the client on its rows (populate, expand, collapse) come as its
+	/// additional state and are applied once the rows are bound.
+	/// </summary>
+	internal class ContainerGridBot : GridBot
+	{
+		private ContainerGrid _grid;
+
+		public ContainerGridBot(ContainerGrid grid) : base(grid)
+		{
+			_grid = grid;
+		}
+
+		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
+		{
+			base.PopulateScriptDescriptor(descriptor);
+			descriptor.Type = "Infragistics.Web.UI.ContainerGrid";
+		}
+
+		protected override void SaveClientProperties()
+		{
+			this.WriteClientOnlyProperty("level", _grid.Level);
+			this.WriteClientOnlyProperty("bandAdr", _grid.Band == null ? null : _grid.Band.BandIndexAddress);
+			if (_grid.ParentRow != null)
+				this.WriteClientOnlyProperty("parentAdr", _grid.ParentRow.Address);
+			base.SaveClientProperties();
+		}
+
+		/// <summary>
+		/// Queues the posted row actions: a list of {type: "populate"|"expand"|"collapse", value: {row: address}}.
+		/// </summary>
+		protected override void LoadAdditionalClientState(object state)
+		{
+			object[] actions = state as object[];
+			if (actions == null)
+				return;
+			foreach (object item in actions)
+			{
+				Dictionary<string, object> action = item as Dictionary<string, object>;
+				if (action == null || !action.ContainsKey("type"))
+					continue;
+				Dictionary<string, object> value = action.ContainsKey("value") ? action["value"] as Dictionary<string, object> : null;
+				object address = value != null && value.ContainsKey("row") ? value["row"] : null;
+				if (address != null)
+					this.EventList.Add(new Pair(action["type"] as string, Convert.ToString(address, CultureInfo.InvariantCulture)));
+			}
+		}
+
+		/// <summary>
+		/// Applies the queued row actions.
+		/// </summary>
+		protected override void RaisePostDataChangedEvent()
+		{
+			foreach (Pair action in new List<Pair>(this.EventList))
+				_grid.ApplyClientAction((string)action.First, (string)action.Second);
+		}
+	}
+}
