@@ -1336,7 +1336,8 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			WebDataGrid grid = (WebDataGrid)this.Control;
 			this.AddAttributesToRender(writer);
-			writer.AddAttribute(HtmlTextWriterAttribute.Id, grid.ClientID);
+			if (grid.ID == null)
+				writer.AddAttribute(HtmlTextWriterAttribute.Id, grid.ClientID);
 			string css = this.StyleBot.GetCssClassAttribute(grid.CssClass, GridBot.ControlRole);
 			if (!string.IsNullOrEmpty(css))
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, css);
