@@ -87,5 +87,13 @@ namespace Fensarix.Web.Tests
 			html = site.PostBack(Page + "?sm=1", html, new Dictionary<string, string> { ["Picker"] = "" });
 			Assert.Equal("Picker ValueChanged: 2026-03-15 00:00 -> null\n", Events(html));
 		}
+
+		[Fact]
+		public void SharedCalendarIdInAMasterPageIsItsClientId()
+		{
+			var html = host.Client().Get("/DatesInMaster.aspx");
+			Assert.Contains("<div id=\"ctl00__ig_def_dp_cal\"", html);
+			Assert.Contains("\\\"ctl00__ig_def_dp_cal\\\",\\\"0,0,0,0\\\"", html);
+		}
 	}
 }

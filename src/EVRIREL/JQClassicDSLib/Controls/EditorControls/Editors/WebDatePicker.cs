@@ -315,7 +315,8 @@ namespace Infragistics.Web.UI.EditorControls
         internal protected override string GetCalendarID()
         {
             string calID = this._calendarID == null ? this.DropDownCalendarID : this._calendarID;
-            return string.IsNullOrEmpty(calID) ? WebDatePicker.DefaultCalendarID : calID;
+            WebMonthCalendar sharedCalendar = string.IsNullOrEmpty(calID) ? this.FindSharedCalendar() : null;
+            return string.IsNullOrEmpty(calID) ? (sharedCalendar == null ? WebDatePicker.DefaultCalendarID : sharedCalendar.ClientID) : calID;
         }
         #endregion Internal Methods
 
