@@ -342,43 +342,6 @@ namespace Infragistics.Web.UI.ListControls
 		}
 
 		/// <summary>
-		/// Gets or sets the index of the first selected item; -1 for none. Setting it selects that item only,
-		/// and the current value follows it.
-		/// </summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public int SelectedItemIndex
-		{
-			get
-			{
-				DropDownItem item = this.SelectedItem;
-				return item == null ? -1 : item.Index;
-			}
-			set
-			{
-				if (value < -1 || value >= this.Items.Count)
-					throw new ArgumentOutOfRangeException("value");
-				for (int i = 0; i < this.Items.Count; i++)
-					this.Items[i].Selected = i == value;
-				this.RunBot.SetValue(CurrentValueID, null);
-			}
-		}
-
-		/// <summary>
-		/// Gets the value of the first selected item, or an empty string.
-		/// </summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string SelectedValue
-		{
-			get
-			{
-				DropDownItem item = this.SelectedItem;
-				return item == null ? string.Empty : item.Value;
-			}
-		}
-
-		/// <summary>
 		/// Gets or sets the text of the value display. When it is not set, the text of the first selected item.
 		/// </summary>
 		[DefaultValue("")]
@@ -400,7 +363,7 @@ namespace Infragistics.Web.UI.ListControls
 		/// <summary>
 		/// Returns the first item whose value, else whose text, equals the value, ignoring case; null when none.
 		/// </summary>
-		public DropDownItem FindItemByValueOrText(string value)
+		internal DropDownItem FindItemByValueOrText(string value)
 		{
 			DropDownItem item = this.Items.FindItemByValue(value);
 			if (item != null)
