@@ -107,11 +107,6 @@ namespace Infragistics.Web.UI.ListControls
 
 		protected override void SaveClientProperties()
 		{
-			// the client events, made here when a flag is set, carry the postback flags of AutoPostBack and AutoPostBackFlags
-			if (_dropDown.AutoPostBack || !_dropDown.AutoPostBackFlags.IsEmpty)
-			{
-				DropDownClientEvents clientEvents = _dropDown.ClientEvents;
-			}
 			if (_dropDown.IsGridEditor)
 				this.WriteClientOnlyProperty("ige", true);
 			base.SaveClientProperties();
