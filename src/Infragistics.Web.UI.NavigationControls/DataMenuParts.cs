@@ -109,6 +109,13 @@ namespace Infragistics.Web.UI.NavigationControls
 		}
 
 		/// <summary>
+		/// Creates the flags of a menu declared in markup.
+		/// </summary>
+		public DataMenuAutoPostBackFlags()
+		{
+		}
+
+		/// <summary>
 		/// Gets or sets the postback of ItemClick.
 		/// </summary>
 		[NotifyParentProperty(true)]

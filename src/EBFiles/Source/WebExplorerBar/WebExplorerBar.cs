@@ -172,6 +172,7 @@ namespace Infragistics.Web.UI.NavigationControls
         protected override void OnInit( EventArgs e )
         {
             base.OnInit(e);
+            InternalTree.ID = this.ID + "tree";
             if ( Page != null && !this.DesignMode )
             {
                 Page.RegisterRequiresControlState( this );
