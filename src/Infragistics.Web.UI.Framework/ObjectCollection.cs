@@ -164,7 +164,15 @@ namespace Infragistics.Web.UI.Framework
 			if (item != null)
 				item.OnAddedToCollection(this);
 			if (_isTrackingViewState)
+			{
 				_dirty = true;
+				// an item added while tracking is saved whole: it tracks from now on and all its values are dirty
+				IStateManager stateManager = value as IStateManager;
+				if (stateManager != null && !stateManager.IsTrackingViewState)
+					stateManager.TrackViewState();
+				if (item != null)
+					item.SetDirty();
+			}
 			if (_trackingJournal)
 				this.ViewStateJournal.AddRecord(index, "i", value);
 		}
