@@ -73,6 +73,18 @@
 		Grid3.DataBind();
 		Grid4.DataSource = BuildList();
 		Grid4.DataBind();
+		// Flags set in code on the first request only: they must come back from view state.
+		if (!IsPostBack)
+		{
+			Grid2.AutoPostBackFlags.HeaderCheckBoxChecked = true;
+			Grid2.Bands[0].AutoPostBackFlags.HeaderCheckBoxChecked = true;
+		}
+	}
+
+	protected void Page_PreRender(object sender, EventArgs e)
+	{
+		Flags.Text = "grid " + Grid2.AutoPostBackFlags.HeaderCheckBoxChecked + ", band " + Grid2.Bands[0].AutoPostBackFlags.HeaderCheckBoxChecked
+			+ ", bands " + Grid1.Bands.Count + ", columns " + Grid2.Bands[0].Columns.Count;
 	}
 
 	protected void Grid1_InitializeBand(object sender, BandEventArgs e) { Log("InitializeBand " + e.Band.Key); }
@@ -92,7 +104,7 @@
 	protected void Grid2_RowCollapsed(object sender, ContainerRowEventArgs e) { Log("RowCollapsed " + e.Row.DataKey[0]); }
 	protected void Grid2_ActiveCellChanged(object sender, ActiveCellEventArgs e)
 	{
-		Log("ActiveCellChanged " + (e.CurrentActiveCell == null ? "none" : e.CurrentActiveCell.Column.Key + "=" + e.CurrentActiveCell.Text));
+		Log("ActiveCellChanged " + (e.CurrentActiveCell == null ? "none" : e.CurrentActiveCell.Column.Key + "=" + e.CurrentActiveCell.Value));
 	}
 
 	protected void ExpandAll_Click(object sender, EventArgs e) { Grid2.ExpandAll(); }
@@ -144,6 +156,7 @@
 		</ig:WebHierarchicalDataGrid>
 		<asp:Button ID="Submit" runat="server" Text="Post back" />
 		<p>Events: <asp:Label ID="Events" runat="server" EnableViewState="false" /></p>
+		<p>State: <asp:Label ID="Flags" runat="server" EnableViewState="false" /></p>
 	</form>
 </body>
 </html>

@@ -247,12 +247,6 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _band == null; }
 		}
 
-		/// <summary>Gets the band's behaviours are saved by the band.</summary>
-		protected override bool SavesBehaviors
-		{
-			get { return _band == null; }
-		}
-
 		#endregion
 
 		#region Factories

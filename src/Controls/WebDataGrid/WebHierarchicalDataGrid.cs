@@ -3244,6 +3244,8 @@ namespace Infragistics.Web.UI.GridControls
             } if (states[4] != null)
                 ((IStateManager)this.GridView).LoadViewState(states[4]);
 
+            if (states[5] != null)
+                ((IStateManager)this.AutoPostBackFlags).LoadViewState(states[5]);
             if (states[6] != null)
             {
                 this.SourceIsDSOrWHDS = (bool)states[6];

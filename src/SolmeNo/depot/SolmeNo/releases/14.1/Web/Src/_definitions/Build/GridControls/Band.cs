@@ -1686,6 +1686,8 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				((IStateManager)this.GroupingSettings).LoadViewState(state[6]);
 			}
+			if ( state[7] != null )
+				((IStateManager)this.AutoPostBackFlags).LoadViewState(state[7]);
 		}
 
 		#endregion // LoadViewState
@@ -1723,6 +1725,8 @@ namespace Infragistics.Web.UI.GridControls
 
 				if ( null != this._groupingSettings )
 					((IStateManager)this._groupingSettings).TrackViewState();
+				if ( null != this._autoPostBackFlags )
+					((IStateManager)this._autoPostBackFlags).TrackViewState();
 			}
 		}
 
