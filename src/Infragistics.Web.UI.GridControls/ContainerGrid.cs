@@ -285,6 +285,16 @@ namespace Infragistics.Web.UI.GridControls
 		#region Data binding
 
 		/// <summary>
+		/// Returns the view of the island's data: the hierarchical grid's view of the band's data member.
+		/// </summary>
+		internal override DataSourceObjectView GetDataView()
+		{
+			if (_mainGrid == null)
+				return base.GetDataView();
+			return _mainGrid.GetDataView(this.DataMember, this, _parentRow != null && _parentRow.DataItem == null);
+		}
+
+		/// <summary>
 		/// Binds the island: its rows come from the hierarchical grid's data, for a child island the children of its parent row.
 		/// </summary>
 		public override void DataBind()

@@ -214,20 +214,6 @@ namespace Infragistics.Web.UI.GridControls
 		public override string Name { get { return "Paging"; } }
 	}
 
-	/// <summary>Filtering of the rows (completed by the filtering behaviour's issue).</summary>
-	public class Filtering : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Filtering"; } }
-	}
-
-	/// <summary>Summary rows (completed by the summary behaviour's issue).</summary>
-	public class SummaryRow : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "SummaryRow"; } }
-	}
-
 	/// <summary>Editing of cells and rows (completed by the editing behaviours' issue).</summary>
 	public class EditingCore : GridBehavior
 	{

@@ -500,6 +500,22 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// Gets the Filtering behaviour, or null.
+		/// </summary>
+		public Filtering Filtering
+		{
+			get { return this.GetBehavior<Filtering>(); }
+		}
+
+		/// <summary>
+		/// Gets the SummaryRow behaviour, or null.
+		/// </summary>
+		public SummaryRow SummaryRow
+		{
+			get { return this.GetBehavior<SummaryRow>(); }
+		}
+
+		/// <summary>
 		/// Tells every behaviour that its grid loads it.
 		/// </summary>
 		public void LoadBehaviors()

@@ -340,6 +340,13 @@ namespace Infragistics.Web.UI.GridControls
 			_view = view;
 		}
 
+		/// <summary>Gets whether the grid filters the data itself, in memory through a table's filter expression: true for data
+		/// that is a plain collection (a DataSet's rows, a list).</summary>
+		public virtual bool RequireFilterableCollection
+		{
+			get { return true; }
+		}
+
 		/// <summary>Gets the fields, once InitSchema has found them; null before.</summary>
 		public DataFieldCollection Schema
 		{

@@ -424,14 +424,14 @@ namespace Infragistics.Web.UI.GridControls
 	public delegate void RowAddingHandler(object sender, EventArgs e);
 	/// <summary>Handles RowAdded.</summary>
 	public delegate void RowAddedHandler(object sender, EventArgs e);
-	/// <summary>Handles CalculateCustomSummary and CalculateSummary.</summary>
-	public delegate void CalculateCustomSummaryHandler(object sender, EventArgs e);
+	/// <summary>Handles CalculateCustomSummary and CalculateSummary: returns the summary's value (null lets CalculateSummary keep the built-in one).</summary>
+	public delegate object CalculateCustomSummaryHandler(object sender, CustomSummaryEventArgs e);
 	/// <summary>Handles SummaryCalculated.</summary>
-	public delegate void SummaryCalculatedHandler(object sender, EventArgs e);
+	public delegate void SummaryCalculatedHandler(object sender, SummaryEventArgs e);
 	/// <summary>Handles DataFiltering.</summary>
-	public delegate void DataFilteringHandler(object sender, EventArgs e);
+	public delegate void DataFilteringHandler(object sender, FilteringEventArgs e);
 	/// <summary>Handles DataFiltered.</summary>
-	public delegate void DataFilteredHandler(object sender, EventArgs e);
+	public delegate void DataFilteredHandler(object sender, FilteredEventArgs e);
 	/// <summary>Handles PopulateUniqueFilterValues.</summary>
 	public delegate void PopulateUniqueFilterValuesHandler(object sender, EventArgs e);
 	/// <summary>Handles PageIndexChanged.</summary>

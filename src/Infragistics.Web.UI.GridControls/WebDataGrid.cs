@@ -696,6 +696,8 @@ namespace Infragistics.Web.UI.GridControls
 			this.CreateFields(data, view);
 			if (data == null)
 				return;
+			if (this.Behaviors.Filtering != null)
+				data = this.Behaviors.Filtering.ApplyFilters(data);
 			string[] keyFields = SplitKeys(this.DataKeyFields);
 			foreach (object item in data)
 			{

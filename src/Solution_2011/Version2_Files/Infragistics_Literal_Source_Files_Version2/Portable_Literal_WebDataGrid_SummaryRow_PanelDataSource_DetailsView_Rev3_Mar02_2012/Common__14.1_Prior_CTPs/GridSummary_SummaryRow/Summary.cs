@@ -184,7 +184,7 @@ namespace Infragistics.Web.UI.GridControls
 
 					// the date parts are passed as a '~' separated string which the client converts back into a date
 					string dt = string.Format("{0}~{1}~{2}~{3}~{4}~{5}~{6}", tmpDT.Year.ToString(), tmpDT.Month.ToString(), tmpDT.Day.ToString(), tmpDT.Hour.ToString(), tmpDT.Minute.ToString(), tmpDT.Second.ToString(), tmpDT.Millisecond.ToString())                        ;
-					this.WriteClientOnlyProperty("sumVal", this.BaseGrid.JavaScriptSerializer.Serialize(dt));
+					this.WriteClientOnlyProperty("sumVal", BaseGrid.JavaScriptSerializer.Serialize(dt));
 					this.WriteClientOnlyProperty("sumValDtConv", true);
 				}
 				else
