@@ -376,6 +376,7 @@ namespace Infragistics.Web.UI.GridControls
                 Debug.WriteLine(String.Format(SR.GetString("WDG_F_CF_CloneKeyNull"), this._grid.ClientID));
  			
 			ColumnFilter newColumnEdit = (ColumnFilter)base.Clone();
+			newColumnEdit._ownerCollection = null; newColumnEdit._nodes = null;
 			if (this.Condition != null)
 				newColumnEdit.Condition = (FilteringNode)this.Condition.Clone();
 

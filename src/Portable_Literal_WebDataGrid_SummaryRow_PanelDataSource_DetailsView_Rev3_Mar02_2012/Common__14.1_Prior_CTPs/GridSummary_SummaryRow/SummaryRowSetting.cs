@@ -327,6 +327,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             // clone _summarySettings if not null
             var objFs = (SummaryRowSetting)base.Clone();
+            objFs._summarySettings = null;
 
             if (_summarySettings != null && this.SummarySettings.Count > 0)
             {
