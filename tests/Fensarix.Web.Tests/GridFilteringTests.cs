@@ -118,5 +118,24 @@ namespace Fensarix.Web.Tests
 			Assert.Equal("it.[Price] >= 2.5", new RuleNumberNode(NumericFilterRules.GreaterThanOrEqualTo, 2.5m).GetFilterRuleStringEntity("Price"));
 			Assert.Equal("it.[Name] NOT LIKE '%[%]%'", new RuleTextNode(TextFilterRules.DoesNotContain, "%").GetFilterRuleStringEntity("Name"));
 		}
+
+		public class Item { public string Name { get; set; } public int? Qty { get; set; } }
+
+		[Fact]
+		public void ObjectListIsFilteredThroughItsValuesAndTextCannotBeSummed()
+		{
+			var grid = new WebDataGrid { DataSource = new List<Item> { new Item { Name = "pen", Qty = 3 }, new Item { Name = "ink", Qty = null }, new Item { Name = "nib", Qty = 9 } } };
+			var filtering = new Filtering();
+			var summaries = new SummaryRow();
+			grid.Behaviors.Add(filtering);
+			grid.Behaviors.Add(summaries);
+			filtering.ColumnFilters.Add(new ColumnFilter(grid, "Qty") { Condition = new RuleNumberNode(NumericFilterRules.LessThan, 5m) });
+			grid.DataBind();
+			Assert.Equal("pen", Assert.Single(grid.Rows.Cast<GridRecord>()).Items.FindItemByKey("Name").Value);
+			var setting = new SummaryRowSetting(grid, "Name");
+			setting.SummarySettings.Add(SummaryType.Sum);
+			summaries.ColumnSettings.Add(setting);
+			Assert.Equal("Name", Assert.Throws<UnhandledCalculateSummaryException>(() => summaries.CalculateSummaries()).ColumnKey);
+		}
 	}
 }
