@@ -103,11 +103,21 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Gets the client events of the control when they have been made.
+		/// Gets the style bot of the control, which makes its class names and resolves its image urls.
+		/// </summary>
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		protected internal StyleBot StyleBot
+		{
+			get { return this.RunBot.StyleBot; }
+		}
+
+		/// <summary>
+		/// Gets the client events of the control, made on first use: their auto-postback flags go to the client even when no handler is set.
 		/// </summary>
 		internal ClientEventsBase ClientEventsObject
 		{
-			get { return _clientEvents; }
+			get { return this.GetClientEventsObject(); }
 		}
 
 		/// <summary>
@@ -296,13 +306,13 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Renders the whole control through its renderer.
+		/// Renders the whole control through its renderer, then registers its descriptors: the renderer may set values that go to the client.
 		/// </summary>
 		protected override void Render(HtmlTextWriter writer)
 		{
+			this.RunBot.HandleRenderContents(writer, this.Renderer);
 			if (this.Page != null)
 				this.RunBot.RegisterScriptDescriptors();
-			this.RunBot.HandleRenderContents(writer, this.Renderer);
 		}
 
 		#endregion

@@ -14,6 +14,7 @@ using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.Data;
 using Infragistics.Web.UI.Framework.Persistence;
+using Infragistics.Web.UI.Framework.AppStyling;
 
 
 namespace Infragistics.Web.UI.GridControls
@@ -3243,6 +3244,8 @@ namespace Infragistics.Web.UI.GridControls
             } if (states[4] != null)
                 ((IStateManager)this.GridView).LoadViewState(states[4]);
 
+            if (states[5] != null)
+                ((IStateManager)this.AutoPostBackFlags).LoadViewState(states[5]);
             if (states[6] != null)
             {
                 this.SourceIsDSOrWHDS = (bool)states[6];
