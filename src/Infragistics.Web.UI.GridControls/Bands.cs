@@ -23,6 +23,8 @@ namespace Infragistics.Web.UI.GridControls
 		GridFieldCollection Columns { get; }
 		/// <summary>Gets whether the columns have been made.</summary>
 		bool HasColumns { get; }
+		/// <summary>Gets the width of the band's grids.</summary>
+		Unit Width { get; }
 		/// <summary>Gets or sets the key fields, comma-separated.</summary>
 		string DataKeyFields { get; set; }
 		/// <summary>Gets or sets the table or member of the band.</summary>

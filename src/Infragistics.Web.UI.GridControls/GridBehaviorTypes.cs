@@ -214,6 +214,20 @@ namespace Infragistics.Web.UI.GridControls
 		public override string Name { get { return "Paging"; } }
 	}
 
+	/// <summary>Virtual scrolling of the rows (completed by its behaviour's issue); exporters turn it off to export all rows.</summary>
+	public class VirtualScrolling : GridBehavior
+	{
+		/// <summary>Gets the name of the behaviour.</summary>
+		public override string Name { get { return "VirtualScrolling"; } }
+	}
+
+	/// <summary>Row selectors, the cells before the rows (completed by the selection behaviour's issue).</summary>
+	public class RowSelectors : GridBehavior
+	{
+		/// <summary>Gets the name of the behaviour.</summary>
+		public override string Name { get { return "RowSelectors"; } }
+	}
+
 	/// <summary>Filtering of the rows (completed by the filtering behaviour's issue).</summary>
 	public class Filtering : GridBehavior
 	{

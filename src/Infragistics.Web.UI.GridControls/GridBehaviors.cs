@@ -500,6 +500,14 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
+		/// Gets the RowSelectors behaviour, or null.
+		/// </summary>
+		public RowSelectors RowSelectors
+		{
+			get { return this.GetBehavior<RowSelectors>(); }
+		}
+
+		/// <summary>
 		/// Tells every behaviour that its grid loads it.
 		/// </summary>
 		public void LoadBehaviors()

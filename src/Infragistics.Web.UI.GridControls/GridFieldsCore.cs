@@ -391,6 +391,32 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.GetValue(WidthID, Unit.Empty, true); }
 			set { this.SetValue(WidthID, value.IsEmpty ? null : (object)value); }
 		}
+
+		/// <summary>
+		/// Gets the width the column takes: its own, else the default column width of its band or grid.
+		/// </summary>
+		[Browsable(false)]
+		public Unit WidthResolved
+		{
+			get
+			{
+				if (!this.Width.IsEmpty)
+					return this.Width;
+				IBand band = this.OwnerCollection == null ? null : this.OwnerCollection.Band;
+				if (band is Band)
+					return ((Band)band).DefaultColumnWidth;
+				if (band is WebHierarchicalDataGrid)
+					return ((WebHierarchicalDataGrid)band).DefaultColumnWidth;
+				return this.Grid == null ? Unit.Empty : this.Grid.DefaultColumnWidth;
+			}
+		}
+	}
+
+	/// <summary>
+	/// A column whose cells come from a template; exporters leave it out.
+	/// </summary>
+	public class TemplateDataField : GridField
+	{
 	}
 
 	/// <summary>
