@@ -81,6 +81,10 @@ namespace Fensarix.Web.Tests
 		/// <summary>HTTP status code of the last response.</summary>
 		public int Status { get; private set; }
 
+		/// <summary>Body of the last response as bytes (e.g. a download), and its content headers.</summary>
+		public byte[] Bytes { get; private set; }
+		public System.Net.Http.Headers.HttpContentHeaders ContentHeaders { get; private set; }
+
 		/// <summary>A session on the site at baseUrl (see <see cref="SiteHost.Client"/>).</summary>
 		public SiteClient(string baseUrl)
 		{
@@ -113,6 +117,8 @@ namespace Fensarix.Web.Tests
 			using (var response = http.SendAsync(request).GetAwaiter().GetResult())
 			{
 				Status = (int)response.StatusCode;
+				Bytes = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+				ContentHeaders = response.Content.Headers;
 				return response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
 			}
 		}
