@@ -113,7 +113,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				GridField field = fields[i];
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(grid, field, cell, PlainText(field.Header.Text ?? field.Key));
+				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(grid, field, cell, PlainText(field.Header.Text));
 				if (_exporter.OnGridFieldCaptionExporting(args))
 					this.WriteText(cell, args.Text, this.ResolveStyle(grid.HeaderCaptionCssClass, field.Header.CssClass), HeaderBackColor, true);
 				_exporter.OnGridFieldCaptionExported(new DocumentGridFieldCaptionExportedEventArgs(grid, field, cell, args.Text));
@@ -135,11 +135,12 @@ namespace Infragistics.Web.UI.GridControls
 			for (int i = 0; i < fields.Count; i++)
 			{
 				GridField field = fields[i];
-				GridRecordItem item = record.Items[field.Index];
+				// A record without cells of its own (a group-by row) gets empty cells.
+				GridRecordItem item = field.Index < record.Items.Count ? record.Items[field.Index] : null;
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentGridRecordItemExportingEventArgs args = new DocumentGridRecordItemExportingEventArgs(grid, item, cell, PlainText(item.Text));
+				DocumentGridRecordItemExportingEventArgs args = new DocumentGridRecordItemExportingEventArgs(grid, item, cell, item == null ? string.Empty : PlainText(item.Text));
 				if (_exporter.OnGridRecordItemExporting(args))
-					this.WriteText(cell, args.Text, this.ResolveStyle(rowCss, item.CssClass), Color.Empty, false);
+					this.WriteText(cell, args.Text, this.ResolveStyle(rowCss, item == null ? null : item.CssClass), Color.Empty, false);
 				_exporter.OnGridRecordItemExported(new DocumentGridRecordItemExportedEventArgs(grid, item, cell, args.Text));
 			}
 			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, record, row, DocumentRowType.Record));
