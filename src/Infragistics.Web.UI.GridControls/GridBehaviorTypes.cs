@@ -228,13 +228,6 @@ namespace Infragistics.Web.UI.GridControls
 		public override string Name { get { return "SummaryRow"; } }
 	}
 
-	/// <summary>Editing of cells and rows (completed by the editing behaviours' issue).</summary>
-	public class EditingCore : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "EditingCore"; } }
-	}
-
 	/// <summary>Moving columns (its events are raised by the hierarchical grid's callbacks).</summary>
 	public class ColumnMoving : GridBehavior
 	{
@@ -252,13 +245,6 @@ namespace Infragistics.Web.UI.GridControls
 	#endregion
 
 	#region Editor providers
-
-	/// <summary>
-	/// The editor providers of a grid (filled by the editing behaviours' issue).
-	/// </summary>
-	public class EditorProviderCollection : ObjectCollection
-	{
-	}
 
 	/// <summary>
 	/// Shares the editors of the editor providers between the row islands of a hierarchical grid: the loader is

@@ -323,11 +323,34 @@ namespace Infragistics.Web.UI.GridControls
 		internal GridBehavior CloneFor(WebDataGrid grid)
 		{
 			GridBehavior clone = (GridBehavior)Activator.CreateInstance(this.GetType());
-			this.CopyTo(clone);
+			this.CopyTo(clone, true);
 			clone._grid = grid;
 			if (_clientEvents != null && clone.ClientEvents != null)
 				_clientEvents.CopyTo(clone.ClientEvents);
 			return clone;
+		}
+
+		/// <summary>
+		/// Copies the stored values into the target; deep also copies what the behaviour holds besides them (its settings, its behaviours, its template).
+		/// </summary>
+		public virtual void CopyTo(ObjectBase target, bool deep)
+		{
+			base.CopyTo(target);
+		}
+
+		/// <summary>
+		/// Writes the client state followed by the client events of the behaviour: [..., collections, [client events]].
+		/// </summary>
+		internal override void WriteClientStateCore(System.Text.StringBuilder sb)
+		{
+			base.WriteClientStateCore(sb);
+			ClientEventsBase clientEvents = this.ClientEvents;
+			if (clientEvents == null)
+				return;
+			sb.Length--;
+			sb.Append(",[");
+			clientEvents.Render(sb);
+			sb.Append("]]");
 		}
 
 		#endregion
@@ -497,6 +520,14 @@ namespace Infragistics.Web.UI.GridControls
 		public Activation Activation
 		{
 			get { return this.GetBehavior<Activation>(); }
+		}
+
+		/// <summary>
+		/// Gets the EditingCore behaviour, or null.
+		/// </summary>
+		public EditingCore EditingCore
+		{
+			get { return this.GetBehavior<EditingCore>(); }
 		}
 
 		/// <summary>

@@ -413,17 +413,17 @@ namespace Infragistics.Web.UI.GridControls
 	// paging, selection, sorting); until their files compile the delegates take EventArgs: those issues set the real type.
 
 	/// <summary>Handles RowUpdating.</summary>
-	public delegate void RowUpdatingHandler(object sender, EventArgs e);
+	public delegate void RowUpdatingHandler(object sender, RowUpdatingEventArgs e);
 	/// <summary>Handles RowUpdated.</summary>
-	public delegate void RowUpdatedHandler(object sender, EventArgs e);
+	public delegate void RowUpdatedHandler(object sender, RowUpdatedEventArgs e);
 	/// <summary>Handles RowsDeleting.</summary>
-	public delegate void RowDeletingHandler(object sender, EventArgs e);
+	public delegate void RowDeletingHandler(object sender, RowDeletingEventArgs e);
 	/// <summary>Handles RowDeleted.</summary>
-	public delegate void RowDeletedHandler(object sender, EventArgs e);
+	public delegate void RowDeletedHandler(object sender, RowDeletedEventArgs e);
 	/// <summary>Handles RowAdding.</summary>
-	public delegate void RowAddingHandler(object sender, EventArgs e);
+	public delegate void RowAddingHandler(object sender, RowAddingEventArgs e);
 	/// <summary>Handles RowAdded.</summary>
-	public delegate void RowAddedHandler(object sender, EventArgs e);
+	public delegate void RowAddedHandler(object sender, RowAddedEventArgs e);
 	/// <summary>Handles CalculateCustomSummary and CalculateSummary.</summary>
 	public delegate void CalculateCustomSummaryHandler(object sender, EventArgs e);
 	/// <summary>Handles SummaryCalculated.</summary>

@@ -154,6 +154,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		#region Properties
 
+		/// <summary>Gets the serializer the grid uses for JSON (the behaviours' settings reach it through their grid).</summary>
+		[Browsable(false)]
+		public new JavaScriptSerializer JavaScriptSerializer
+		{
+			get { return BaseGrid.JavaScriptSerializer; }
+		}
+
 		/// <summary>Gets the handlers of the grid's behaviour events.</summary>
 		internal virtual EventHandlerList GridEvents
 		{

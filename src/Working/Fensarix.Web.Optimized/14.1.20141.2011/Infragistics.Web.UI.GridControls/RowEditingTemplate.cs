@@ -26,7 +26,7 @@ namespace Infragistics.Web.UI.GridControls
 
         internal const string BehaviorName = "RowEditingTemplate";
 
-        private RowEditModeActions _editModeActions;
+        private EditModeActions _editModeActions;
 		private RowEditingClientBindingCollection _clientBindings;
 		private GridBehaviorEvents.AfterGridRenderHandler _afterGridRender;
 
@@ -57,12 +57,12 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_P_EditModeActions")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         [TypeConverter(typeof(ExpandableObjectConverter))]
-		public virtual RowEditModeActions EditModeActions
+		public virtual EditModeActions EditModeActions
 		{
 			get
 			{
 				if (_editModeActions == null)
-					_editModeActions = new RowEditModeActions();
+					_editModeActions = new EditModeActions();
 
 				return _editModeActions;
 			}
