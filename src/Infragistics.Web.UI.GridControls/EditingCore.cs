@@ -338,6 +338,15 @@ namespace Infragistics.Web.UI.GridControls
 			return values;
 		}
 
+		/// <summary>
+		/// Returns the default value of a row adding setting, converted to its column's type (an InvalidCastException when it does not convert).
+		/// </summary>
+		private static object DefaultValueOf(RowAddingColumnSetting setting)
+		{
+			setting.ConvertStringToObject(setting.DefaultValueAsString);
+			return setting.DefaultValue;
+		}
+
 		private static object ConvertValue(object value, Type type)
 		{
 			if (value == null || type == null || type == typeof(object) || type.IsInstanceOfType(value))
@@ -398,8 +407,9 @@ namespace Infragistics.Web.UI.GridControls
 				foreach (RowAddingColumnSetting setting in adding.ColumnSettings)
 				{
 					BoundDataField field = this.Grid.Fields.FromKey(setting.ColumnKey) as BoundDataField;
-					if (field != null && !values.ContainsKey(field.DataFieldName) && setting.DefaultValue != null)
-						values[field.DataFieldName] = ConvertValue(setting.DefaultValue, field.Type);
+					object value = field == null || values.ContainsKey(field.DataFieldName) ? null : DefaultValueOf(setting);
+					if (value != null)
+						values[field.DataFieldName] = value;
 				}
 			}
 			RowAddingEventArgs args = new RowAddingEventArgs(values);
@@ -623,23 +633,6 @@ namespace Infragistics.Web.UI.GridControls
 				_rebind = false;
 				grid.DataBind();
 			}
-			EditingColumnSettings settings = this.Behaviors.CellEditing != null ? this.Behaviors.CellEditing.ColumnSettings : (this.Behaviors.RowEditing != null ? this.Behaviors.RowEditing.ColumnSettings : null);
-			if (settings != null && grid.HasEditorProviders)
-			{
-				foreach (EditingColumnSetting setting in settings)
-				{
-					IEditorProvider provider = grid.EditorProviders.FindProvider(setting.EditorID);
-					GridField field = grid.Fields.FromKey(setting.ColumnKey);
-					if (provider == null || field == null || !provider.CanRender(field.Type ?? typeof(object)))
-						continue;
-					foreach (GridRecord row in grid.Rows)
-					{
-						GridRecordItem item = row.Items.FindItemByKey(field.Key);
-						if (item != null)
-							item.Text = provider.Render(item.Value);
-					}
-				}
-			}
 			RowAdding adding = this.Behaviors.RowAdding;
 			GridRecord addRow = adding == null || !adding.Enabled ? null : adding.Row;
 			if (addRow != null && addRow.Items.Count == 0)
@@ -647,8 +640,29 @@ namespace Infragistics.Web.UI.GridControls
 				foreach (GridField field in grid.Fields)
 				{
 					RowAddingColumnSetting setting = adding.ColumnSettings[field.Key] as RowAddingColumnSetting;
-					object value = setting == null ? null : setting.DefaultValue;
+					object value = setting == null ? null : DefaultValueOf(setting);
 					addRow.Items.Add(new GridRecordItem(addRow, field, value));
+				}
+			}
+			EditingColumnSettings settings = this.Behaviors.CellEditing != null ? this.Behaviors.CellEditing.ColumnSettings : (this.Behaviors.RowEditing != null ? this.Behaviors.RowEditing.ColumnSettings : null);
+			if (settings == null || !grid.HasEditorProviders)
+				return;
+			List<GridRecord> rows = new List<GridRecord>();
+			foreach (GridRecord row in grid.Rows)
+				rows.Add(row);
+			if (addRow != null)
+				rows.Add(addRow);
+			foreach (EditingColumnSetting setting in settings)
+			{
+				IEditorProvider provider = grid.EditorProviders.FindProvider(setting.EditorID);
+				GridField field = grid.Fields.FromKey(setting.ColumnKey);
+				if (provider == null || field == null || !provider.CanRender(field.Type ?? typeof(object)))
+					continue;
+				foreach (GridRecord row in rows)
+				{
+					GridRecordItem item = row.Items.FindItemByKey(field.Key);
+					if (item != null)
+						item.Text = provider.Render(item.Value);
 				}
 			}
 		}

@@ -1353,7 +1353,13 @@ namespace Infragistics.Web.UI.GridControls
 			if (!grid.IsError)
 				writer.Write(grid.RenderRecordsHtml());
 			grid.RenderStateTemplate(writer);
-			grid.TemplateContainerControl.RenderControl(writer);
+			// a behaviour's template container (e.g. RowEditingTemplate's) is rendered by its behaviour after the grid
+			foreach (Control child in grid.TemplateContainerControl.Controls)
+			{
+				TemplateContainer container = child as TemplateContainer;
+				if (container == null || !(container.Item is ITemplateBehavior))
+					child.RenderControl(writer);
+			}
 			grid.BehaviorEvents.OnAfterGridRender(writer);
 			writer.RenderEndTag();
 		}
