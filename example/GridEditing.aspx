@@ -105,7 +105,7 @@
 			<Columns>
 				<ig:BoundDataField Key="CustomerID" DataFieldName="CustomerID"><Header Text="Customer" /></ig:BoundDataField>
 				<ig:BoundDataField Key="CompanyName" DataFieldName="CompanyName"><Header Text="Company" /></ig:BoundDataField>
-				<ig:BoundDataField Key="Credit" DataFieldName="Credit" DataFormatString="{0:0.00}" />
+				<ig:BoundDataField Key="Credit" DataFieldName="Credit" DataType="System.Decimal" DataFormatString="{0:0.00}" />
 				<ig:BoundDataField Key="Country" DataFieldName="Country" />
 			</Columns>
 			<EditorProviders>

@@ -292,6 +292,34 @@ namespace Infragistics.Web.UI.GridControls
 			return string.IsNullOrEmpty(roleCss) ? userCss : roleCss + " " + userCss;
 		}
 
+		/// <summary>
+		/// Returns the roles followed by those of the behaviours (and of the behaviours they hold), each given its index among them.
+		/// </summary>
+		internal static RoleInfo[] AppendRoles(RoleInfo[] roles, GridBehaviorCollection behaviors)
+		{
+			List<RoleInfo> all = new List<RoleInfo>(roles);
+			AddRoles(all, behaviors);
+			return all.ToArray();
+		}
+
+		private static void AddRoles(List<RoleInfo> all, GridBehaviorCollection behaviors)
+		{
+			foreach (GridBehavior behavior in behaviors)
+			{
+				for (int i = 0; i < behavior.GetRoleCount(); i++)
+				{
+					RoleInfo role = behavior.GetRoleInfo(i);
+					if (role == null || all.Contains(role))
+						continue;
+					role.Index = all.Count;
+					all.Add(role);
+				}
+				IGridBehaviorContainer container = behavior as IGridBehaviorContainer;
+				if (container != null)
+					AddRoles(all, container.Behaviors);
+			}
+		}
+
 		internal void Load()
 		{
 			this.OnLoad();

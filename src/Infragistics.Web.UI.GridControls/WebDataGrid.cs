@@ -1259,7 +1259,7 @@ namespace Infragistics.Web.UI.GridControls
 				new RoleInfo("FooterCaption"),
 				new RoleInfo("SizeRow")
 			};
-			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", roles);
+			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", GridBehavior.AppendRoles(roles, _grid.Behaviors));
 		}
 
 		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
