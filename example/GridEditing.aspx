@@ -59,6 +59,9 @@
 		// ?bad=1: a default value that is no decimal for the Credit column.
 		if (Request.QueryString["bad"] == "1")
 			((RowAddingColumnSetting)Grid.Behaviors.EditingCore.Behaviors.RowAdding.ColumnSettings[0]).DefaultValueAsString = "lots";
+		// ?batch=1: the edits are kept on the client and posted together.
+		if (Request.QueryString["batch"] == "1")
+			Grid.Behaviors.EditingCore.BatchUpdating = true;
 		Grid.DataSource = Data;
 		Grid.DataBind();
 	}
