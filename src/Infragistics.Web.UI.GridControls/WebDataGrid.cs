@@ -154,6 +154,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		#region Properties
 
+		/// <summary>Gets the serializer the grid uses for JSON (the behaviours' settings reach it through their grid).</summary>
+		[Browsable(false)]
+		public new JavaScriptSerializer JavaScriptSerializer
+		{
+			get { return BaseGrid.JavaScriptSerializer; }
+		}
+
 		/// <summary>Gets the handlers of the grid's behaviour events.</summary>
 		internal virtual EventHandlerList GridEvents
 		{
@@ -1254,7 +1261,7 @@ namespace Infragistics.Web.UI.GridControls
 				new RoleInfo("FooterCaption"),
 				new RoleInfo("SizeRow")
 			};
-			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", roles);
+			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", GridBehavior.AppendRoles(roles, _grid.Behaviors));
 		}
 
 		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
@@ -1348,7 +1355,13 @@ namespace Infragistics.Web.UI.GridControls
 			if (!grid.IsError)
 				writer.Write(grid.RenderRecordsHtml());
 			grid.RenderStateTemplate(writer);
-			grid.TemplateContainerControl.RenderControl(writer);
+			// a behaviour's template container (e.g. RowEditingTemplate's) is rendered by its behaviour after the grid
+			foreach (Control child in grid.TemplateContainerControl.Controls)
+			{
+				TemplateContainer container = child as TemplateContainer;
+				if (container == null || !(container.Item is ITemplateBehavior))
+					child.RenderControl(writer);
+			}
 			grid.BehaviorEvents.OnAfterGridRender(writer);
 			writer.RenderEndTag();
 		}
