@@ -31,6 +31,8 @@ namespace Infragistics.Web.UI.GridControls
 		private int _level;
 		private int _islandIndex;
 		private List<string> _savedExpansion;
+		private List<GroupedRecord> _groupRows;
+		private List<GridField> _groupFields = new List<GridField>();
 
 		#endregion
 
@@ -317,10 +319,23 @@ namespace Infragistics.Web.UI.GridControls
 			}
 			this.ClearIslands();
 			this.BindRecords(data, view);
+			this.BuildGroupRows();
 			this.RequiresDataBinding = false;
 			this.MarkAsDataBound();
 			_mainGrid.OnRowIslandDataBound(args);
 			this.OnDataBound(EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Binds the root grid again when it has to (e.g. its grouping or sorting changed after the page bound it) and the
+		/// hierarchical grid has its data.
+		/// </summary>
+		protected override void EnsureDataBound()
+		{
+			if (_mainGrid == null)
+				base.EnsureDataBound();
+			else if (this.RequiresDataBinding && _parentRow == null && _mainGrid.HasDataSource)
+				this.DataBind();
 		}
 
 		/// <summary>
@@ -408,11 +423,13 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Removes the rows and their islands.
+		/// Removes the rows, their islands and the grouped rows.
 		/// </summary>
 		protected internal override void ClearRecords()
 		{
 			this.ClearIslands();
+			this.GroupRows.Clear();
+			_groupFields.Clear();
 			base.ClearRecords();
 		}
 
@@ -471,6 +488,183 @@ namespace Infragistics.Web.UI.GridControls
 
 		#endregion
 
+		#region Grouping
+
+		/// <summary>Gets the grouped rows of the first grouped column (empty when the band groups nothing).</summary>
+		[Browsable(false)]
+		public List<GroupedRecord> GroupRows
+		{
+			get
+			{
+				if (_groupRows == null)
+					_groupRows = new List<GroupedRecord>();
+				return _groupRows;
+			}
+		}
+
+		/// <summary>Gets the grouped columns of the band that are fields of the island, with their settings.</summary>
+		private List<KeyValuePair<GroupedColumn, GridField>> GroupedFields
+		{
+			get
+			{
+				List<KeyValuePair<GroupedColumn, GridField>> fields = new List<KeyValuePair<GroupedColumn, GridField>>();
+				if (_band == null || _mainGrid == null)
+					return fields;
+				foreach (GroupedColumn column in _band.GroupingSettings.GroupedColumns)
+				{
+					GridField grouped = this.Fields.FromKey(column.ColumnKey);
+					if (grouped != null)
+						fields.Add(new KeyValuePair<GroupedColumn, GridField>(column, grouped));
+				}
+				return fields;
+			}
+		}
+
+		/// <summary>
+		/// Orders the rows by the grouped columns first (those sorted None keep the data's order), then as the base grid does.
+		/// </summary>
+		protected internal override void AddSortKeys(List<KeyValuePair<GridField, bool>> keys)
+		{
+			foreach (KeyValuePair<GroupedColumn, GridField> grouped in this.GroupedFields)
+			{
+				if (grouped.Key.SortDirection != GroupingSortDirection.None)
+					keys.Add(new KeyValuePair<GridField, bool>(grouped.Value, grouped.Key.SortDirection == GroupingSortDirection.Descending));
+			}
+			base.AddSortKeys(keys);
+		}
+
+		/// <summary>
+		/// Groups the bound rows by the band's grouped columns: consecutive rows whose values the column's group comparer finds
+		/// equal share a grouped row, raising GroupedRowInitialized.
+		/// </summary>
+		private void BuildGroupRows()
+		{
+			this.GroupRows.Clear();
+			_groupFields.Clear();
+			foreach (KeyValuePair<GroupedColumn, GridField> grouped in this.GroupedFields)
+				_groupFields.Add(grouped.Value);
+			if (_groupFields.Count == 0 || this.Rows.Count == 0)
+				return;
+			List<GridRecord> rows = new List<GridRecord>();
+			foreach (GridRecord row in this.Rows)
+				rows.Add(row);
+			this.BuildGroupRows(rows, 0, null, this.GroupRows);
+		}
+
+		private void BuildGroupRows(List<GridRecord> rows, int level, GroupedRecord parent, List<GroupedRecord> groups)
+		{
+			GroupingSettings settings = _band.GroupingSettings;
+			GridField field = _groupFields[level];
+			IGroupEqualityComparer comparer = settings.ResolveGroupComparer(field.Key);
+			GroupedRecord group = null;
+			foreach (GridRecord row in rows)
+			{
+				GridRecordItem cell = row.Items.FindItemByKey(field.Key);
+				object value = cell == null ? null : cell.Value;
+				if (group == null || !comparer.AreEqual(group.Value, value))
+				{
+					group = new GroupedRecord(this);
+					group.Column = field;
+					group.Value = value;
+					group.Level = level;
+					group.ParentGroupedRecord = parent;
+					group.Expanded = settings.InitialRowExpandStateResolved == ExpandState.Expanded;
+					group.Index = groups.Count;
+					groups.Add(group);
+				}
+				group.Rows.Add(row);
+			}
+			foreach (GroupedRecord grouped in groups)
+			{
+				GridRecordItem first = grouped.Rows[0].Items.FindItemByKey(field.Key);
+				grouped.Text = string.Format(CultureInfo.CurrentCulture, settings.GroupedRowTextMaskResolved,
+					System.Web.HttpUtility.HtmlEncode(string.IsNullOrEmpty(field.HeaderText) ? field.Key : field.HeaderText),
+					first == null ? string.Empty : first.Text, grouped.Rows.Count);
+				_mainGrid.OnEventGroupedRowInitialized(this, grouped);
+				if (level + 1 < _groupFields.Count)
+					this.BuildGroupRows(grouped.Rows, level + 1, grouped, grouped.ChildGroupRows);
+			}
+		}
+
+		/// <summary>
+		/// Writes the grouped rows, each followed by its grouped rows or its rows; the rows of a collapsed group are hidden.
+		/// </summary>
+		protected internal override void WriteRowsXml(XmlWriter writer, List<GridField> fields)
+		{
+			if (this.GroupRows.Count == 0)
+			{
+				base.WriteRowsXml(writer, fields);
+				return;
+			}
+			foreach (GroupedRecord group in this.GroupRows)
+				this.WriteGroupXml(writer, group, fields, false);
+		}
+
+		private void WriteGroupXml(XmlWriter writer, GroupedRecord group, List<GridField> fields, bool hidden)
+		{
+			writer.WriteStartElement("Group");
+			writer.WriteAttributeString("class", this.MainRoleCss(11, _band.GroupingSettings.GroupedRowCssClassResolved));
+			writer.WriteAttributeString("span", (this.LeadingCellCount - group.Level + fields.Count).ToString(CultureInfo.InvariantCulture));
+			writer.WriteAttributeString("expanded", group.Expanded ? "1" : "0");
+			if (hidden)
+				writer.WriteAttributeString("hidden", "1");
+			for (int i = 0; i < group.Level; i++)
+				writer.WriteElementString("I", string.Empty);
+			writer.WriteElementString("Text", group.Text ?? string.Empty);
+			writer.WriteEndElement();
+			hidden = hidden || !group.Expanded;
+			foreach (GroupedRecord child in group.ChildGroupRows)
+				this.WriteGroupXml(writer, child, fields, hidden);
+			if (group.ChildGroupRows.Count > 0)
+				return;
+			foreach (GridRecord row in group.Rows)
+			{
+				if (hidden)
+					row.XmlAttributes["hidden"] = "1";
+				else
+					row.XmlAttributes.Remove("hidden");
+				this.WriteRecordXml(writer, row, fields, true);
+			}
+		}
+
+		/// <summary>
+		/// Writes the template of the grouped rows: their indent cells, then one cell with the text across the rest of the row.
+		/// </summary>
+		protected internal override void WriteGroupTemplateXsl(XmlWriter writer, int fieldCount)
+		{
+			if (_groupFields.Count == 0)
+				return;
+			string xsl = HttpRunBot.XslTransformXmlns;
+			writer.WriteStartElement("template", xsl);
+			writer.WriteAttributeString("match", "Group");
+			writer.WriteStartElement("tr");
+			writer.WriteAttributeString("class", "{@class}");
+			WriteHiddenXsl(writer, "@hidden");
+			writer.WriteStartElement("for-each", xsl);
+			writer.WriteAttributeString("select", "I");
+			this.WriteIndentCell(writer, "td", 10);
+			writer.WriteEndElement();
+			writer.WriteStartElement("td");
+			writer.WriteAttributeString("colspan", "{@span}");
+			writer.WriteStartElement("value-of", xsl);
+			writer.WriteAttributeString("select", "Text");
+			writer.WriteAttributeString("disable-output-escaping", "yes");
+			writer.WriteEndElement();
+			writer.WriteEndElement(); // td
+			writer.WriteEndElement(); // tr
+			writer.WriteEndElement(); // template
+		}
+
+		private void WriteIndentCell(XmlWriter writer, string tag, int role)
+		{
+			writer.WriteStartElement(tag);
+			writer.WriteAttributeString("class", this.MainRoleCss(role, null));
+			writer.WriteAttributeString("style", "width:" + _band.GroupingSettings.IndentationFactorResolved.ToString(CultureInfo.InvariantCulture) + "px");
+			writer.WriteEndElement();
+		}
+
+		#endregion
+
 		#region Scripts
 
 		/// <summary>
@@ -501,10 +695,10 @@ namespace Infragistics.Web.UI.GridControls
 			get { return _mainGrid != null && this.HasChildBands; }
 		}
 
-		/// <summary>Gets the number of leading cells: the expansion column.</summary>
+		/// <summary>Gets the number of leading cells: an indent cell per grouped column, then the expansion column.</summary>
 		protected internal override int LeadingCellCount
 		{
-			get { return this.HasExpansionColumn ? 1 : 0; }
+			get { return _groupFields.Count + (this.HasExpansionColumn ? 1 : 0); }
 		}
 
 		private string MainRoleCss(int role, string extra)
@@ -529,6 +723,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override void RenderExpansionHeaderXsl(XmlWriter writer, bool footer)
 		{
+			for (int i = 0; i < _groupFields.Count; i++)
+				this.WriteIndentCell(writer, footer ? "td" : "th", footer ? 8 : 7);
 			if (!this.HasExpansionColumn)
 				return;
 			writer.WriteStartElement(footer ? "td" : "th");
@@ -541,6 +737,8 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override void RenderExpansionCellXsl(XmlWriter writer, string expansionCss)
 		{
+			for (int i = 0; i < _groupFields.Count; i++)
+				this.WriteIndentCell(writer, "td", 10);
 			if (!this.HasExpansionColumn)
 				return;
 			string css = expansionCss;

@@ -193,27 +193,6 @@ namespace Infragistics.Web.UI.GridControls
 
 	#region Behaviours of the later issues (smallest shape: a named GridBehavior)
 
-	/// <summary>Selection of cells, rows and columns (completed by the selection behaviour's issue).</summary>
-	public class Selection : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Selection"; } }
-	}
-
-	/// <summary>Sorting of the columns (completed by the sorting behaviour's issue).</summary>
-	public class Sorting : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Sorting"; } }
-	}
-
-	/// <summary>Paging of the rows (completed by the paging behaviour's issue).</summary>
-	public class Paging : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Paging"; } }
-	}
-
 	/// <summary>Filtering of the rows (completed by the filtering behaviour's issue).</summary>
 	public class Filtering : GridBehavior
 	{

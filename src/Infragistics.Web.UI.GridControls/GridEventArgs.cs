@@ -435,15 +435,15 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>Handles PopulateUniqueFilterValues.</summary>
 	public delegate void PopulateUniqueFilterValuesHandler(object sender, EventArgs e);
 	/// <summary>Handles PageIndexChanged.</summary>
-	public delegate void PageIndexChangedHandler(object sender, EventArgs e);
+	public delegate void PageIndexChangedHandler(object sender, PagingEventArgs e);
 	/// <summary>Handles CellSelectionChanged.</summary>
-	public delegate void SelectedCellEventHandler(object sender, EventArgs e);
+	public delegate void SelectedCellEventHandler(object sender, SelectedCellEventArgs e);
 	/// <summary>Handles RowSelectionChanged.</summary>
-	public delegate void SelectedRowEventHandler(object sender, EventArgs e);
+	public delegate void SelectedRowEventHandler(object sender, SelectedRowEventArgs e);
 	/// <summary>Handles ColumnSelectionChanged.</summary>
-	public delegate void SelectedColumnEventHandler(object sender, EventArgs e);
+	public delegate void SelectedColumnEventHandler(object sender, SelectedColumnEventArgs e);
 	/// <summary>Handles ColumnSorted.</summary>
-	public delegate void ColumnSortedHandler(object sender, EventArgs e);
+	public delegate void ColumnSortedHandler(object sender, SortingEventArgs e);
 
 	#endregion
 

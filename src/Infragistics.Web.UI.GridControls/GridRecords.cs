@@ -404,15 +404,49 @@ namespace Infragistics.Web.UI.GridControls
 	}
 
 	/// <summary>
-	/// A row that heads a group of rows with equal values of the grouped columns (built by the group-by issue).
+	/// A row that heads a group of rows with equal values of a grouped column: the rows of the group, and for a column
+	/// grouped before others the grouped rows of the next grouped column.
 	/// </summary>
 	public class GroupedRecord : GridRecord
 	{
+		private List<GridRecord> _rows = new List<GridRecord>();
+		private List<GroupedRecord> _childGroupRows = new List<GroupedRecord>();
+
 		/// <summary>
 		/// Creates a grouped row of the grid.
 		/// </summary>
 		public GroupedRecord(WebDataGrid owner) : base(owner)
 		{
+		}
+
+		/// <summary>Gets the grouped column.</summary>
+		public GridField Column { get; internal set; }
+
+		/// <summary>Gets the value the rows of the group share (that of the first row).</summary>
+		public object Value { get; internal set; }
+
+		/// <summary>Gets the depth of the grouped row: the index of its column among the grouped columns.</summary>
+		public int Level { get; internal set; }
+
+		/// <summary>Gets the grouped row this one is in; null at the first level.</summary>
+		public GroupedRecord ParentGroupedRecord { get; internal set; }
+
+		/// <summary>Gets or sets whether the rows of the group are shown.</summary>
+		public bool Expanded { get; set; }
+
+		/// <summary>Gets or sets the HTML of the grouped row: GroupedRowTextMask filled with the column's caption, the value and the row count.</summary>
+		public string Text { get; set; }
+
+		/// <summary>Gets the rows of the group, at every depth.</summary>
+		public List<GridRecord> Rows
+		{
+			get { return _rows; }
+		}
+
+		/// <summary>Gets the grouped rows of the next grouped column.</summary>
+		public List<GroupedRecord> ChildGroupRows
+		{
+			get { return _childGroupRows; }
 		}
 	}
 

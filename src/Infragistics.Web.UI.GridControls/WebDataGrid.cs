@@ -696,6 +696,7 @@ namespace Infragistics.Web.UI.GridControls
 			this.CreateFields(data, view);
 			if (data == null)
 				return;
+			data = this.ShapeData(data);
 			string[] keyFields = SplitKeys(this.DataKeyFields);
 			foreach (object item in data)
 			{
@@ -713,6 +714,54 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				this.Rows.Add(record);
 				this.OnRecordBound(record);
+			}
+		}
+
+		/// <summary>
+		/// Orders the data by the sort keys (stable: equal items keep their order) and keeps the items of the current page.
+		/// </summary>
+		internal IEnumerable ShapeData(IEnumerable data)
+		{
+			List<object> items = new List<object>();
+			foreach (object item in data)
+				items.Add(item);
+			List<KeyValuePair<GridField, bool>> keys = new List<KeyValuePair<GridField, bool>>();
+			this.AddSortKeys(keys);
+			if (keys.Count > 0)
+				items = new List<object>(System.Linq.Enumerable.OrderBy(items, item => item, Comparer<object>.Create((x, y) => CompareItems(x, y, keys))));
+			Paging paging = this.Behaviors.GetBehavior<Paging>();
+			return paging != null && paging.Enabled ? paging.TakePage(items) : items;
+		}
+
+		private static int CompareItems(object x, object y, List<KeyValuePair<GridField, bool>> keys)
+		{
+			foreach (KeyValuePair<GridField, bool> key in keys)
+			{
+				BoundDataField bound = key.Key as BoundDataField;
+				if (bound == null)
+					continue;
+				object a = DataAdapterBase.GetFieldValue(x, bound.DataFieldName);
+				object b = DataAdapterBase.GetFieldValue(y, bound.DataFieldName);
+				int result = Comparer.Default.Compare(a is DBNull ? null : a, b is DBNull ? null : b);
+				if (result != 0)
+					return key.Value ? -result : result;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Adds the fields the rows are ordered by, each with true when descending: the sorted columns of the Sorting behaviour.
+		/// </summary>
+		internal protected virtual void AddSortKeys(List<KeyValuePair<GridField, bool>> keys)
+		{
+			Sorting sorting = this.Behaviors.GetBehavior<Sorting>();
+			if (sorting == null || !sorting.Enabled)
+				return;
+			foreach (SortedColumnInfo sorted in sorting.SortedColumns)
+			{
+				GridField field = this.Fields.FromKey(sorted.ColumnKey);
+				if (field != null && sorted.SortDirection != SortDirection.None)
+					keys.Add(new KeyValuePair<GridField, bool>(field, sorted.SortDirection == SortDirection.Descending));
 			}
 		}
 
@@ -976,7 +1025,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteEndElement(); // thead
 				writer.WriteStartElement("tbody");
 				writer.WriteStartElement("apply-templates", xsl);
-				writer.WriteAttributeString("select", "Grid/Rows/Record");
+				writer.WriteAttributeString("select", "Grid/Rows/*");
 				writer.WriteEndElement();
 				writer.WriteEndElement(); // tbody
 				writer.WriteStartElement("tfoot");
@@ -1023,6 +1072,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteStartElement("tr");
 				writer.WriteAttributeString("class", "{@class}");
 				writer.WriteAttributeString("adr", "{@adr}");
+				WriteHiddenXsl(writer, "@hidden");
 				this.BehaviorEvents.OnBeforeRecordItemsXslRender(writer, null, null);
 				if (!this.BehaviorEvents.OnRecordItemsXslRendering(writer, false))
 				{
@@ -1035,7 +1085,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteAttributeString("test", "Islands");
 				writer.WriteStartElement("tr");
 				writer.WriteStartElement("if", xsl);
-				writer.WriteAttributeString("test", "not(@expanded = '1')");
+				writer.WriteAttributeString("test", "not(@expanded = '1') or @hidden");
 				writer.WriteStartElement("attribute", xsl);
 				writer.WriteAttributeString("name", "style");
 				writer.WriteString("display:none");
@@ -1079,10 +1129,33 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteEndElement(); // td
 				writer.WriteEndElement(); // template
 
+				this.WriteGroupTemplateXsl(writer, fields.Count);
 				this.BehaviorEvents.OnCreateCustomTemplates(writer);
 				writer.WriteEndElement(); // stylesheet
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Writes an attribute style="display:none" when the XPath test holds.
+		/// </summary>
+		internal static void WriteHiddenXsl(XmlWriter writer, string test)
+		{
+			string xsl = HttpRunBot.XslTransformXmlns;
+			writer.WriteStartElement("if", xsl);
+			writer.WriteAttributeString("test", test);
+			writer.WriteStartElement("attribute", xsl);
+			writer.WriteAttributeString("name", "style");
+			writer.WriteString("display:none");
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Writes the template of the grouped rows; the flat grid has none.
+		/// </summary>
+		internal protected virtual void WriteGroupTemplateXsl(XmlWriter writer, int fieldCount)
+		{
 		}
 
 		/// <summary>Gets the class of the cell that holds the child islands.</summary>
@@ -1139,8 +1212,7 @@ namespace Infragistics.Web.UI.GridControls
 					this.WriteRecordXml(writer, record, fields, false);
 				writer.WriteEndElement();
 				writer.WriteStartElement("Rows");
-				foreach (GridRecord record in this.Rows)
-					this.WriteRecordXml(writer, record, fields, true);
+				this.WriteRowsXml(writer, fields);
 				writer.WriteEndElement();
 				writer.WriteStartElement("Footer");
 				foreach (GridRecord record in this.FooterXml)
@@ -1151,7 +1223,16 @@ namespace Infragistics.Web.UI.GridControls
 			return sb.ToString();
 		}
 
-		private void WriteRecordXml(XmlWriter writer, GridRecord record, List<GridField> fields, bool dataRow)
+		/// <summary>
+		/// Writes the rows' XML; a grid that groups its rows writes its grouped rows between them.
+		/// </summary>
+		internal protected virtual void WriteRowsXml(XmlWriter writer, List<GridField> fields)
+		{
+			foreach (GridRecord record in this.Rows)
+				this.WriteRecordXml(writer, record, fields, true);
+		}
+
+		internal void WriteRecordXml(XmlWriter writer, GridRecord record, List<GridField> fields, bool dataRow)
 		{
 			writer.WriteStartElement("Record");
 			if (dataRow)

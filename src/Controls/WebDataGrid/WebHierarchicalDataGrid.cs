@@ -159,6 +159,8 @@ namespace Infragistics.Web.UI.GridControls
         {
             if (this.Events[EventColumnMovedID] != null)
                 ((ColumnMovedEventHandler)this.Events[EventColumnMovedID])(band, e);
+            if (band is Band && ((Band)band).BehaviorEvents[Band.EventColumnMovedID] != null)
+                ((ColumnMovedEventHandler)((Band)band).BehaviorEvents[Band.EventColumnMovedID])(band, e);
         }
 
         #endregion//ColumnMoved
@@ -193,6 +195,8 @@ namespace Infragistics.Web.UI.GridControls
         {                       
             if (this.Events[EventColumnResizedID] != null)            
                 ((ColumnResizedEventHandler)this.Events[EventColumnResizedID])(band, e);
+            if (band is Band && ((Band)band).BehaviorEvents[Band.EventColumnResizedID] != null)
+                ((ColumnResizedEventHandler)((Band)band).BehaviorEvents[Band.EventColumnResizedID])(band, e);
         }
 
         #endregion //ColumnResized
