@@ -1248,6 +1248,7 @@ namespace Infragistics.Web.UI.GridControls
 						string colKey = (string)colKeys[i];
 						groupedCols[i] = tempBand.GroupingSettings.GroupedColumns[colKey];
 					}
+					groupedCols = Array.FindAll( groupedCols, c => c != null );
 
 					if ( !whdg.OnGroupedColumnsChanging( tempBand, GroupByChangeAction.Ungroup, groupedCols ) )
 					{

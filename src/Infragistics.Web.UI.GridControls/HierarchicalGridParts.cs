@@ -35,6 +35,9 @@ namespace Infragistics.Web.UI.GridControls
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Height, grid.Height.ToString());
 			writer.RenderBeginTag(HtmlTextWriterTag.Div);
 			this.RenderClientStateField(writer);
+			grid.GroupingSettings.RenderGroupArea(writer);
+			// a grouping callback cleared the rows after the page bound them: bind them again
+			grid.GridView.EnsureDataBoundInternal();
 			grid.GridView.RenderControl(writer);
 			writer.RenderEndTag();
 		}
@@ -63,6 +66,42 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public HierarchicalGridGroupingSettings(WebHierarchicalDataGrid grid) : base(grid)
 		{
+		}
+
+		/// <summary>
+		/// Renders the group-by area when grouping is on: a label for each grouped column of every band, with the band's
+		/// address, the column's key and its sort direction.
+		/// </summary>
+		internal void RenderGroupArea(HtmlTextWriter writer)
+		{
+			if (!this.EnableColumnGroupingResolved)
+				return;
+			WebHierarchicalDataGrid grid = (WebHierarchicalDataGrid)this.Band;
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, grid.RunBot.StyleBot.GetStyleClassString(6));
+			writer.RenderBeginTag(HtmlTextWriterTag.Div);
+			RenderGroupedColumns(writer, grid, grid.RunBot.StyleBot);
+			writer.RenderEndTag();
+		}
+
+		private static void RenderGroupedColumns(HtmlTextWriter writer, IBand band, StyleBot styleBot)
+		{
+			GroupingSettings settings = band.GroupingSettings;
+			foreach (GroupedColumn column in settings.GroupedColumns)
+			{
+				GridField field = band.HasColumns ? band.Columns.FromKey(column.ColumnKey) : null;
+				writer.AddAttribute(HtmlTextWriterAttribute.Class, styleBot.GetStyleClassString(12, settings.GroupedColumnLabelCssClassResolved));
+				writer.AddAttribute("bandAdr", band.BandIndexAddress);
+				writer.AddAttribute("key", column.ColumnKey);
+				writer.AddAttribute("sortDir", ((int)column.SortDirection).ToString(System.Globalization.CultureInfo.InvariantCulture));
+				writer.RenderBeginTag(HtmlTextWriterTag.Span);
+				writer.WriteEncodedText(field == null || string.IsNullOrEmpty(field.HeaderText) ? column.ColumnKey : field.HeaderText);
+				writer.RenderEndTag();
+			}
+			if (band.HasBands)
+			{
+				foreach (IBand child in band.Bands)
+					RenderGroupedColumns(writer, child, styleBot);
+			}
 		}
 	}
 }
