@@ -3435,7 +3435,7 @@ namespace Infragistics.Web.UI.GridControls
                     Dictionary<String, Object> resizeInfo = actionInfo["resizeInfo"] as Dictionary<String, Object>;
                     GridField sourceColumn = (GridField)GridView.FindInternalColumn(band.Columns, (String)resizeInfo["SourceColumn"]);
 
-                    int newSize = (int)actionInfo["newSize"];
+                    int newSize = Convert.ToInt32(actionInfo["newSize"]);
                     Unit newUnit = Unit.Pixel(newSize);
 
                     Object[] resizedColumns = (Object[])resizeInfo["ResizedColumns"];
