@@ -57,11 +57,15 @@
 		Grid2.DataBind();
 	}
 
+	static string Columns(GridFieldCollection columns)
+	{
+		return string.Join(",", columns.Cast<GridField>().OrderBy(c => c.VisibleIndex).Select(c => c.Key + (c.Width.IsEmpty ? "" : "=" + c.Width)).ToArray());
+	}
+
 	protected void Page_PreRender(object sender, EventArgs e)
 	{
 		State.Text = "grouped " + Keys(Grid1.GroupingSettings.GroupedColumns.Cast<GroupedColumn>())
-			+ ", columns " + string.Join(",", Grid1.Columns.Cast<GridField>().OrderBy(c => c.VisibleIndex).Select(c => c.Key + (c.Width.IsEmpty ? "" : "=" + c.Width)).ToArray())
-			+ ", band " + string.Join(",", Grid1.Bands[0].Columns.Cast<GridField>().OrderBy(c => c.VisibleIndex).Select(c => c.Key).ToArray())
+			+ ", columns " + Columns(Grid1.Columns) + ", band " + Columns(Grid1.Bands[0].Columns)
 			+ ", page " + Grid2.GridView.Behaviors.GetBehavior<Paging>().PageIndex + "/" + Grid2.GridView.Behaviors.GetBehavior<Paging>().PageCount;
 	}
 
@@ -80,7 +84,7 @@
 	{
 		Log("RowSelectionChanged " + string.Join(",", e.CurrentSelectedRows.Select(r => r.DataKey[0]).ToArray()) + " was " + string.Join(",", e.PreviousSelectedRows.Select(r => r.DataKey[0]).ToArray()));
 	}
-	protected void Grid1_CellSelectionChanged(object sender, SelectedCellEventArgs e) { Log("CellSelectionChanged " + string.Join(",", e.CurrentSelectedCells.Select(c => c.Text).ToArray())); }
+	protected void Grid1_CellSelectionChanged(object sender, SelectedCellEventArgs e) { Log("CellSelectionChanged " + string.Join(",", e.CurrentSelectedCells.Select(c => c.Value).ToArray())); }
 	protected void Grid1_ColumnSelectionChanged(object sender, SelectedColumnEventArgs e) { Log("ColumnSelectionChanged " + string.Join(",", e.CurrentSelectedColumns.Select(c => c.Key).ToArray())); }
 	protected void Grid2_PageIndexChanged(object sender, PagingEventArgs e) { Log("PageIndexChanged " + e.OldPageIndex + " to " + e.NewPageIndex); }
 

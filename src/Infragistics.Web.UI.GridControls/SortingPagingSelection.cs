@@ -309,13 +309,15 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Returns the items of the current page, after counting the pages; a page index past the last page shows the last page.
+		/// Returns the items of the current page, after counting the pages; a page index past the last page becomes the last page.
 		/// </summary>
 		internal List<object> TakePage(List<object> items)
 		{
 			int size = Math.Max(1, this.PageSize);
 			_pageCount = Math.Max(1, (items.Count + size - 1) / size);
 			int index = Math.Max(0, Math.Min(this.PageIndex, _pageCount - 1));
+			if (index != this.PageIndex)
+				this.PageIndex = index;
 			int start = index * size;
 			return items.GetRange(start, Math.Min(size, items.Count - start));
 		}
@@ -341,6 +343,8 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			int oldIndex;
 			int.TryParse(previous, NumberStyles.Integer, CultureInfo.InvariantCulture, out oldIndex);
+			if (oldIndex == this.PageIndex)
+				return;
 			PostedChanges.Raise(this.Grid, WebDataGrid.EventPageChangedID, Band.EventPageChangedID, new PagingEventArgs(oldIndex, this.PageIndex));
 		}
 
