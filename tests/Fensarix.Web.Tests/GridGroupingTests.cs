@@ -57,7 +57,9 @@ namespace Fensarix.Web.Tests
 		public void GroupingCallbackAnswersWithTheActionAndTheGroupedRows()
 		{
 			var site = host.Client();
-			var fields = Callbacks("{\"type\":\"chngGrpColSortDir\",\"value\":{\"bandAdr\":\"0\",\"colKey\":\"Country\",\"sortDir\":2}}");
+			// a column moved after the grouping change leaves the action to answer as it is
+			var fields = Callbacks("{\"type\":\"chngGrpColSortDir\",\"value\":{\"bandAdr\":\"0\",\"colKey\":\"Country\",\"sortDir\":2}},"
+				+ "{\"type\":\"moveCol\",\"value\":{\"bandAdr\":\"0\",\"moveInfo\":{\"SourceColumn\":\"Credit\",\"TargetIndex\":0,\"OriginalIndex\":3}}}");
 			fields["__CALLBACKID"] = "Grid1";
 			fields["__CALLBACKPARAM"] = "{}";
 			// grouped in code first, then the callback turns the order of the countries

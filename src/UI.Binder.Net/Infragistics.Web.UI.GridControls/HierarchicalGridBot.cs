@@ -394,7 +394,8 @@ namespace Infragistics.Web.UI.GridControls
 
                     if (callbackType != null && pendingCallback != null)
                     {
-                        _callbackAction = this.Grid.GroupingSettings.ProcessCallBack(this.Grid, callbackType, pendingAction);
+                        WHDG_CallBackAction action = this.Grid.GroupingSettings.ProcessCallBack(this.Grid, callbackType, pendingAction);
+                        _callbackAction = action ?? _callbackAction;
                     }
                 }
             }
