@@ -5,7 +5,7 @@ using Infragistics.Web.UI.Framework;
 
 namespace Infragistics.Web.UI.GridControls
 {
-	// The smallest working shapes of the group-by types that GroupingSettings needs; the group-by issue completes them.
+	// The group-by types of GroupingSettings: grouped columns, their per-column settings and the group comparers.
 
 	/// <summary>
 	/// Tells whether two values fall in the same group.
