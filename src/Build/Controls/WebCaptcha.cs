@@ -23,6 +23,7 @@ namespace Infragistics.Web.UI.EditorControls
     using Infragistics.Web.ClientUtility;
     using Infragistics.Web.UI;
     using Infragistics.Shared.Serialization;
+    using SR = Infragistics.Web.UI.SR;
 
     #endregion Using Directives
 
@@ -171,13 +172,13 @@ namespace Infragistics.Web.UI.EditorControls
 
             if (this.Page.GetType().Name != "IGPage")
             {
-                this.Page.Session["CaptchaSoundsPath"] = this.CaptchaSoundsPath;
-                this.Page.Session["CaptchaImagesPath"] = this.CaptchaImagesPath;
+                this.Page.Session[CaptchaImageHandler.SoundsPathKey + this.UniqueID] = this.CaptchaSoundsPath;
+                this.Page.Session[CaptchaImageHandler.ImagesPathKey + this.UniqueID] = this.CaptchaImagesPath;
             }
 
             if (this.Page.GetType().Name != "IGPage")
             {
-                this.Page.Session["CaptchaDictionaryMode"] = this.CaptchaDictionaryMode.ToString();
+                this.Page.Session[CaptchaImageHandler.DictionaryModeKey + this.UniqueID] = this.CaptchaDictionaryMode.ToString();
             }
 
             if( this.DictionaryWords == null && this.CaptchaDictionaryMode == CaptchaDictionaryMode.Words )
@@ -224,14 +225,11 @@ namespace Infragistics.Web.UI.EditorControls
                 }
             }
 
+            //Validate
+            this.Validate();
             if( this.ValidationGroup != string.Empty )
             {
                 this.Page.Validate( this.ValidationGroup );
-            }
-            else
-            {
-                //Validate
-                this.Validate();
             }
         }
 
@@ -284,7 +282,7 @@ namespace Infragistics.Web.UI.EditorControls
 
                     if( this.Page.GetType().Name != "IGPage" )
                     {
-                        this.Page.Session["CaptchaImagesPathExtension"] = sFileName.Substring( sFileName.IndexOf( '.' ), sFileName.Length - sFileName.IndexOf( '.' ) );
+                        this.Page.Session[CaptchaImageHandler.ImagesPathExtensionKey + this.UniqueID] = sFileName.Substring( sFileName.IndexOf( '.' ), sFileName.Length - sFileName.IndexOf( '.' ) );
                     }
                     this.Value = sFileName.Substring( 0, sFileName.IndexOf( '.' ) );
                 }
@@ -648,6 +646,7 @@ namespace Infragistics.Web.UI.EditorControls
                 !this.DesignMode )
             {
                 this.Page.RegisterRequiresControlState( this );
+                this.Page.Validators.Add( this );
             }
         }
 
