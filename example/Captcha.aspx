@@ -23,7 +23,7 @@
 		if (!IsPostBack)
 			return;
 		foreach (WebCaptcha captcha in Captchas)
-			if (captcha.Page != null)
+			if (captcha.Parent.Parent != null)
 				Log(captcha.ID + ": IsValid=" + captcha.IsValid + " ErrorMessage=" + captcha.ErrorMessage);
 		try
 		{

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace Fensarix.Web.Tests
+{
+	[Collection("Site")]
+	public class CaptchaTests
+	{
+		const string Page = "/Captcha.aspx";
+		readonly SiteHost host;
+
+		public CaptchaTests(SiteHost host)
+		{
+			this.host = host;
+		}
+
+		static string Result(string html) => WebUtility.HtmlDecode(Regex.Match(html, "<span id=\"Result\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value).Replace("<br />", "\n");
+
+		static string Src(string html, string id) => WebUtility.HtmlDecode(Regex.Match(html, "<img id=\"" + id + "\" src=\"([^\"]+)\"").Groups[1].Value);
+
+		static string ExampleFile(string path)
+		{
+			string root = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(root, "example", "serve")))
+				root = Path.GetDirectoryName(root);
+			return Path.Combine(root, "example", path);
+		}
+
+		/// <summary>Posts the page that holds the captcha alone (html is its previous response) with the captcha's submit button.</summary>
+		static string Submit(SiteClient site, string id, string html, Dictionary<string, string> fields)
+		{
+			var button = Regex.Match(html, "<input type=\"submit\" name=\"(" + id + "\\$[^\"]+)\" value=\"([^\"]*)\"");
+			Assert.True(button.Success, "no submit button of " + id);
+			fields[button.Groups[1].Value] = button.Groups[2].Value;
+			return site.PostBack(Page + "?only=" + id, html, fields);
+		}
+
+		[Fact]
+		public void HandlerServesThePngOfTheChallengeThePictureAndTheAudio()
+		{
+			var site = host.Client();
+			var html = site.Get(Page);
+			// the body is read as UTF-8 text: the PNG signature's first byte becomes U+FFFD
+			var png = site.Get(Src(html, "Digits_img"));
+			Assert.Equal(200, site.Status);
+			Assert.StartsWith("\uFFFDPNG\r\n\u001a\n", png);
+			Assert.Contains("IEND", png);
+			var picture = site.Get(Src(html, "Picture_img"));
+			Assert.Contains(picture, Directory.GetFiles(ExampleFile("captcha/pictures")).Select(f => Encoding.UTF8.GetString(File.ReadAllBytes(f))));
+			// the sounds of the digits, joined in one WAV
+			var audio = site.Get(WebUtility.HtmlDecode(Regex.Match(html, "<a href=\"([^\"]+)\"").Groups[1].Value));
+			Assert.StartsWith("RIFF", audio);
+			Assert.Single(Regex.Matches(audio, "WAVEfmt "));
+			// another session has no challenge to draw
+			var other = host.Client();
+			other.Get(Src(html, "Digits_img"));
+			Assert.Equal(404, other.Status);
+		}
+
+		[Fact]
+		public void RightAnswerInAValidationGroupIsValid()
+		{
+			var site = host.Client();
+			var html = site.Get(Page + "?only=Question");
+			var question = WebUtility.HtmlDecode(Regex.Match(html, "<span id=\"Question_q\" class=\"igc_Question\">([^<]+)</span>").Groups[1].Value);
+			var lines = File.ReadAllLines(ExampleFile("captcha/questions.txt"));
+			var answer = lines[Array.IndexOf(lines, question) + 1];
+			html = Submit(site, "Question", html, new Dictionary<string, string> { ["Question$_editor"] = answer.ToUpperInvariant() });
+			Assert.Equal("Question: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+		}
+
+		[Fact]
+		public void WrongOrEmptyAnswerIsInvalid()
+		{
+			var site = host.Client();
+			var html = Submit(site, "Digits", site.Get(Page + "?only=Digits"), new Dictionary<string, string> { ["Digits$_editor"] = "abcde" });
+			Assert.Equal("Digits: IsValid=False ErrorMessage=The digits do not match.\nPage.IsValid=False\n", Result(html));
+			html = Submit(site, "Digits", html, new Dictionary<string, string>());
+			Assert.Equal("Digits: IsValid=False ErrorMessage=The digits do not match.\nPage.IsValid=False\n", Result(html));
+		}
+
+		[Fact]
+		public void FilledHoneypotIsInvalid()
+		{
+			var site = host.Client();
+			var html = Submit(site, "Honeypot", site.Get(Page + "?only=Honeypot"), new Dictionary<string, string> { ["Honeypot$_textbox"] = "" });
+			Assert.Equal("Honeypot: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+			html = Submit(site, "Honeypot", html, new Dictionary<string, string> { ["Honeypot$_textbox"] = "buy now" });
+			Assert.Equal("Honeypot: IsValid=False ErrorMessage=A bot filled the hidden field.\nPage.IsValid=False\n", Result(html));
+		}
+
+		[Fact]
+		public void TooFastSubmissionIsInvalid()
+		{
+			var site = host.Client();
+			var html = site.Get(Page + "?only=Timeout");
+			Thread.Sleep(2300);
+			// the client counted 2 seconds, no more than the server saw: valid
+			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" });
+			Assert.Equal("Timeout: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+			// sent at once, whatever the client claims
+			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" });
+			Assert.Equal("Timeout: IsValid=False ErrorMessage=The form was sent too fast.\nPage.IsValid=False\n", Result(html));
+			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,1]]" });
+			Assert.Equal("Timeout: IsValid=False ErrorMessage=The form was sent too fast.\nPage.IsValid=False\n", Result(html));
+		}
+	}
+}
