@@ -111,5 +111,21 @@ namespace Fensarix.Web.Tests
 			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,1]]" });
 			Assert.Equal("Timeout: IsValid=False ErrorMessage=The form was sent too fast.\nPage.IsValid=False\n", Result(html));
 		}
+
+		[Fact]
+		public void TimeoutFormCountsOnceAndInItsOwnSession()
+		{
+			var site = host.Client();
+			var form = site.Get(Page + "?only=Timeout");
+			Thread.Sleep(2300);
+			var fields = new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" };
+			Assert.Contains("Timeout: IsValid=True", Result(Submit(site, "Timeout", form, fields)));
+			// the same form again, and the form in a session that never served it
+			Assert.Contains("Timeout: IsValid=False", Result(Submit(site, "Timeout", form, fields)));
+			var other = host.Client();
+			var html = Submit(other, "Timeout", form, fields);
+			Assert.Equal(200, other.Status);
+			Assert.Contains("Timeout: IsValid=False", Result(html));
+		}
 	}
 }

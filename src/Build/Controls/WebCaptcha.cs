@@ -319,6 +319,8 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 // Generate a guid to be used as the key to log the time this form was generated
                 string sGuid = Guid.NewGuid().ToString();
+                // the entry of the form served before goes, so that form counts once
+                this.Page.Session.Remove( this.FormSubmissionTimeoutGuid );
                 this.FormSubmissionTimeoutGuid = sGuid;
 
                 if( this.Page.GetType().Name != "IGPage" )
@@ -608,7 +610,9 @@ namespace Infragistics.Web.UI.EditorControls
 
                 if( this.Page.GetType().Name != "IGPage" )
                 {
-                    iTimeout = (long)this.Page.Session[this.FormSubmissionTimeoutGuid];
+                    // a form whose entry is gone (sent again, or from another session) counts as served just now
+                    object oTimeout = this.Page.Session[this.FormSubmissionTimeoutGuid];
+                    iTimeout = oTimeout is long ? (long)oTimeout : DateTime.Now.Ticks;
                 }
                 else
                 {
