@@ -77,6 +77,15 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void ViewStateDoesNotGiveTheAnswerAway()
+		{
+			var html = host.Client().Get(Page + "?only=Question");
+			var state = Encoding.UTF8.GetString(Convert.FromBase64String(WebUtility.HtmlDecode(Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value)));
+			Assert.DoesNotContain("igc_value", state);
+			Assert.DoesNotContain("opposite of cold", state);
+		}
+
+		[Fact]
 		public void WrongOrEmptyAnswerIsInvalid()
 		{
 			var site = host.Client();

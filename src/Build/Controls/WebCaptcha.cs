@@ -650,6 +650,8 @@ namespace Infragistics.Web.UI.EditorControls
                 !this.DesignMode )
             {
                 this.Page.RegisterRequiresControlState( this );
+                // the view state holds the answer: it must not reach the client readable
+                this.Page.RegisterRequiresViewStateEncryption();
                 this.Page.Validators.Add( this );
             }
         }
