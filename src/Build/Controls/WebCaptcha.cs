@@ -1273,7 +1273,7 @@ namespace Infragistics.Web.UI.EditorControls
                 if( this._audioButton == null )
                 {
                     this._audioButton = new CaptchaImageButton( RunBot, "AudioButton", SR.GetString( "LS_C_AudioButton_Alt" ) );
-                    this._audioButton.SetupDefaultImages( AudioButtonImageUrl, RefreshButtonHoverImageUrl, RefreshButtonPressedImageUrl );
+                    this._audioButton.SetupDefaultImages( AudioButtonImageUrl, AudioButtonHoverImageUrl, AudioButtonPressedImageUrl );
                 }
 
                 return this._audioButton;
