@@ -292,6 +292,34 @@ namespace Infragistics.Web.UI.GridControls
 			return string.IsNullOrEmpty(roleCss) ? userCss : roleCss + " " + userCss;
 		}
 
+		/// <summary>
+		/// Returns the roles followed by those of the behaviours (and of the behaviours they hold), each given its index among them.
+		/// </summary>
+		internal static RoleInfo[] AppendRoles(RoleInfo[] roles, GridBehaviorCollection behaviors)
+		{
+			List<RoleInfo> all = new List<RoleInfo>(roles);
+			AddRoles(all, behaviors);
+			return all.ToArray();
+		}
+
+		private static void AddRoles(List<RoleInfo> all, GridBehaviorCollection behaviors)
+		{
+			foreach (GridBehavior behavior in behaviors)
+			{
+				for (int i = 0; i < behavior.GetRoleCount(); i++)
+				{
+					RoleInfo role = behavior.GetRoleInfo(i);
+					if (role == null || all.Contains(role))
+						continue;
+					role.Index = all.Count;
+					all.Add(role);
+				}
+				IGridBehaviorContainer container = behavior as IGridBehaviorContainer;
+				if (container != null)
+					AddRoles(all, container.Behaviors);
+			}
+		}
+
 		internal void Load()
 		{
 			this.OnLoad();
@@ -323,11 +351,34 @@ namespace Infragistics.Web.UI.GridControls
 		internal GridBehavior CloneFor(WebDataGrid grid)
 		{
 			GridBehavior clone = (GridBehavior)Activator.CreateInstance(this.GetType());
-			this.CopyTo(clone);
+			this.CopyTo(clone, true);
 			clone._grid = grid;
 			if (_clientEvents != null && clone.ClientEvents != null)
 				_clientEvents.CopyTo(clone.ClientEvents);
 			return clone;
+		}
+
+		/// <summary>
+		/// Copies the stored values into the target; deep also copies what the behaviour holds besides them (its settings, its behaviours, its template).
+		/// </summary>
+		public virtual void CopyTo(ObjectBase target, bool deep)
+		{
+			base.CopyTo(target);
+		}
+
+		/// <summary>
+		/// Writes the client state followed by the client events of the behaviour: [..., collections, [client events]].
+		/// </summary>
+		internal override void WriteClientStateCore(System.Text.StringBuilder sb)
+		{
+			base.WriteClientStateCore(sb);
+			ClientEventsBase clientEvents = this.ClientEvents;
+			if (clientEvents == null)
+				return;
+			sb.Length--;
+			sb.Append(",[");
+			clientEvents.Render(sb);
+			sb.Append("]]");
 		}
 
 		#endregion
@@ -497,6 +548,30 @@ namespace Infragistics.Web.UI.GridControls
 		public Activation Activation
 		{
 			get { return this.GetBehavior<Activation>(); }
+		}
+
+		/// <summary>
+		/// Gets the Filtering behaviour, or null.
+		/// </summary>
+		public Filtering Filtering
+		{
+			get { return this.GetBehavior<Filtering>(); }
+		}
+
+		/// <summary>
+		/// Gets the SummaryRow behaviour, or null.
+		/// </summary>
+		public SummaryRow SummaryRow
+		{
+			get { return this.GetBehavior<SummaryRow>(); }
+		}
+
+		/// <summary>
+		/// Gets the EditingCore behaviour, or null.
+		/// </summary>
+		public EditingCore EditingCore
+		{
+			get { return this.GetBehavior<EditingCore>(); }
 		}
 
 		/// <summary>
