@@ -109,11 +109,14 @@ namespace Infragistics.Web.UI.EditorControls
 		#region Image handler
 
 		/// <summary>
-		/// Returns the url of the captcha's image or audio: the handler in the folder of the page, with a query that makes it new each time.
+		/// Returns the url of the captcha's image or audio, with a query that makes it new each time: the handler in the
+		/// folder of the request, so that the captcha's relative paths map there as they do in the page.
 		/// </summary>
 		internal string GetHandlerUrl(string request)
 		{
-			return _captcha.ResolveUrl(CaptchaImageHandler.HandlerPath) + "?id=" + HttpUtility.UrlEncode(_captcha.UniqueID) + "&t=" + request
+			HttpContext context = HttpContext.Current;
+			string folder = context == null ? string.Empty : VirtualPathUtility.GetDirectory(context.Request.CurrentExecutionFilePath);
+			return folder + CaptchaImageHandler.HandlerPath + "?id=" + HttpUtility.UrlEncode(_captcha.UniqueID) + "&t=" + request
 				+ "&nocache=" + DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture);
 		}
 

@@ -42,7 +42,7 @@ namespace Infragistics.Web.UI.EditorControls
 	/// CaptchaDictionaryMode the captcha writes in OnLoad and OnPreRender.
 	/// </summary>
 	/// <remarks>
-	/// The captcha asks for the handler in the folder of its page, so the paths of the captcha map as they do in the page.
+	/// The captcha asks for the handler in the folder of the request, so the paths of the captcha map as they do in the page.
 	/// The image is a PNG of the challenge text (the question in LogicalQuestionAnswer mode, never its answer), or the
 	/// chosen picture of CaptchaImagesPath. The audio is the sound files of the characters of that text, in order: a file
 	/// of CaptchaSoundsPath named after the character (e.g. "a.wav", "7.mp3"); WAV files are joined into one WAV.
