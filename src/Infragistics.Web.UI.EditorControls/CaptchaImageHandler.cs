@@ -77,6 +77,14 @@ namespace Infragistics.Web.UI.EditorControls
 			session[InfoKey + id] = info;
 		}
 
+		/// <summary>
+		/// Returns the challenge the captcha showed last in the session; null when none.
+		/// </summary>
+		internal static CaptchaImageInfo GetInfo(HttpSessionState session, string id)
+		{
+			return session[InfoKey + id] as CaptchaImageInfo;
+		}
+
 		#endregion //Session
 
 		#region IHttpHandler
@@ -98,7 +106,7 @@ namespace Infragistics.Web.UI.EditorControls
 			HttpResponse response = context.Response;
 			HttpSessionState session = context.Session;
 			string id = request.QueryString["id"];
-			CaptchaImageInfo info = session == null || string.IsNullOrEmpty(id) ? null : session[InfoKey + id] as CaptchaImageInfo;
+			CaptchaImageInfo info = session == null || string.IsNullOrEmpty(id) ? null : GetInfo(session, id);
 			if (info == null)
 			{
 				NotFound(response);

@@ -72,8 +72,10 @@ namespace Fensarix.Web.Tests
 			var question = WebUtility.HtmlDecode(Regex.Match(html, "<span id=\"Question_q\" class=\"igc_Question\">([^<]+)</span>").Groups[1].Value);
 			var lines = File.ReadAllLines(ExampleFile("captcha/questions.txt"));
 			var answer = lines[Array.IndexOf(lines, question) + 1];
-			html = Submit(site, "Question", html, new Dictionary<string, string> { ["Question$_editor"] = answer.ToUpperInvariant() });
-			Assert.Equal("Question: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+			var fields = new Dictionary<string, string> { ["Question$_editor"] = answer.ToUpperInvariant() };
+			Assert.Equal("Question: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(Submit(site, "Question", html, fields)));
+			// the solved form, sent again
+			Assert.Equal("Question: IsValid=False ErrorMessage=That is not the answer.\nPage.IsValid=False\n", Result(Submit(site, "Question", html, fields)));
 		}
 
 		[Fact]

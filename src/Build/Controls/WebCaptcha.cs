@@ -560,7 +560,8 @@ namespace Infragistics.Web.UI.EditorControls
 
             if( this.ProtectionMode == ProtectionMode.Captcha )
             {
-                if( this.Value.Equals( this.PreviousValue ) && this.Page.IsPostBack )
+                // nor is it new when it is not the challenge this session served last (a form sent again)
+                if( ( this.Value.Equals( this.PreviousValue ) || !( (CaptchaBot)this.RunBot ).IsServedChallenge( this.Value ) ) && this.Page.IsPostBack )
                 {
                     // We are on a postback, and the user did not hit refresh.
                     // Which means the previous value is the same as the current value
