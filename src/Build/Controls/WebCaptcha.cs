@@ -23,6 +23,7 @@ namespace Infragistics.Web.UI.EditorControls
     using Infragistics.Web.ClientUtility;
     using Infragistics.Web.UI;
     using Infragistics.Shared.Serialization;
+    using SR = Infragistics.Web.UI.SR;
 
     #endregion Using Directives
 
@@ -171,13 +172,13 @@ namespace Infragistics.Web.UI.EditorControls
 
             if (this.Page.GetType().Name != "IGPage")
             {
-                this.Page.Session["CaptchaSoundsPath"] = this.CaptchaSoundsPath;
-                this.Page.Session["CaptchaImagesPath"] = this.CaptchaImagesPath;
+                this.Page.Session[CaptchaImageHandler.SoundsPathKey + this.UniqueID] = this.CaptchaSoundsPath;
+                this.Page.Session[CaptchaImageHandler.ImagesPathKey + this.UniqueID] = this.CaptchaImagesPath;
             }
 
             if (this.Page.GetType().Name != "IGPage")
             {
-                this.Page.Session["CaptchaDictionaryMode"] = this.CaptchaDictionaryMode.ToString();
+                this.Page.Session[CaptchaImageHandler.DictionaryModeKey + this.UniqueID] = this.CaptchaDictionaryMode.ToString();
             }
 
             if( this.DictionaryWords == null && this.CaptchaDictionaryMode == CaptchaDictionaryMode.Words )
@@ -224,14 +225,11 @@ namespace Infragistics.Web.UI.EditorControls
                 }
             }
 
+            //Validate
+            this.Validate();
             if( this.ValidationGroup != string.Empty )
             {
                 this.Page.Validate( this.ValidationGroup );
-            }
-            else
-            {
-                //Validate
-                this.Validate();
             }
         }
 
@@ -284,7 +282,7 @@ namespace Infragistics.Web.UI.EditorControls
 
                     if( this.Page.GetType().Name != "IGPage" )
                     {
-                        this.Page.Session["CaptchaImagesPathExtension"] = sFileName.Substring( sFileName.IndexOf( '.' ), sFileName.Length - sFileName.IndexOf( '.' ) );
+                        this.Page.Session[CaptchaImageHandler.ImagesPathExtensionKey + this.UniqueID] = sFileName.Substring( sFileName.IndexOf( '.' ), sFileName.Length - sFileName.IndexOf( '.' ) );
                     }
                     this.Value = sFileName.Substring( 0, sFileName.IndexOf( '.' ) );
                 }
@@ -321,6 +319,8 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 // Generate a guid to be used as the key to log the time this form was generated
                 string sGuid = Guid.NewGuid().ToString();
+                // the entry of the form served before goes, so that form counts once
+                this.Page.Session.Remove( this.FormSubmissionTimeoutGuid );
                 this.FormSubmissionTimeoutGuid = sGuid;
 
                 if( this.Page.GetType().Name != "IGPage" )
@@ -560,7 +560,8 @@ namespace Infragistics.Web.UI.EditorControls
 
             if( this.ProtectionMode == ProtectionMode.Captcha )
             {
-                if( this.Value.Equals( this.PreviousValue ) && this.Page.IsPostBack )
+                // nor is it new when it is not the challenge this session served last (a form sent again)
+                if( ( this.Value.Equals( this.PreviousValue ) || !( (CaptchaBot)this.RunBot ).IsServedChallenge( this.Value ) ) && this.Page.IsPostBack )
                 {
                     // We are on a postback, and the user did not hit refresh.
                     // Which means the previous value is the same as the current value
@@ -610,7 +611,9 @@ namespace Infragistics.Web.UI.EditorControls
 
                 if( this.Page.GetType().Name != "IGPage" )
                 {
-                    iTimeout = (long)this.Page.Session[this.FormSubmissionTimeoutGuid];
+                    // a form whose entry is gone (sent again, or from another session) counts as served just now
+                    object oTimeout = this.Page.Session[this.FormSubmissionTimeoutGuid];
+                    iTimeout = oTimeout is long ? (long)oTimeout : DateTime.Now.Ticks;
                 }
                 else
                 {
@@ -648,6 +651,9 @@ namespace Infragistics.Web.UI.EditorControls
                 !this.DesignMode )
             {
                 this.Page.RegisterRequiresControlState( this );
+                // the view state holds the answer: it must not reach the client readable
+                this.Page.RegisterRequiresViewStateEncryption();
+                this.Page.Validators.Add( this );
             }
         }
 
@@ -1268,7 +1274,7 @@ namespace Infragistics.Web.UI.EditorControls
                 if( this._audioButton == null )
                 {
                     this._audioButton = new CaptchaImageButton( RunBot, "AudioButton", SR.GetString( "LS_C_AudioButton_Alt" ) );
-                    this._audioButton.SetupDefaultImages( AudioButtonImageUrl, RefreshButtonHoverImageUrl, RefreshButtonPressedImageUrl );
+                    this._audioButton.SetupDefaultImages( AudioButtonImageUrl, AudioButtonHoverImageUrl, AudioButtonPressedImageUrl );
                 }
 
                 return this._audioButton;
