@@ -92,6 +92,13 @@
 			e.Text = e.Text.ToUpperInvariant();
 	}
 
+	protected void Exporter_SummaryCellExporting(object sender, DocumentSummaryCellExportingEventArgs e)
+	{
+		Count("SummaryCellExporting");
+		if (Mark.Checked && e.Field.Key == "Credit")
+			e.Text = e.Text.Replace("Sum", "Total");
+	}
+
 	protected void Exporter_DocumentRowExporting(object sender, DocumentGridRowExportingEventArgs e)
 	{
 		Count("DocumentRowExporting " + e.RowType);
@@ -101,6 +108,7 @@
 
 	protected void Exporter_GridFieldCaptionExported(object sender, DocumentGridFieldCaptionExportedEventArgs e) { Count("GridFieldCaptionExported"); }
 	protected void Exporter_GridRecordItemExported(object sender, DocumentGridRecordItemExportedEventArgs e) { Count("GridRecordItemExported"); }
+	protected void Exporter_SummaryCellExported(object sender, DocumentSummaryCellExportedEventArgs e) { Count("SummaryCellExported"); }
 	protected void Exporter_DocumentRowExported(object sender, DocumentGridRowExportedEventArgs e) { Count("DocumentRowExported " + e.RowType); }
 
 	protected void Page_PreRender(object sender, EventArgs e)
@@ -127,17 +135,26 @@
 				<ig:BoundDataField Key="CompanyName" DataFieldName="CompanyName" Width="200px"><Header Text="Company" /></ig:BoundDataField>
 				<ig:BoundDataField Key="Credit" DataFieldName="Credit" DataFormatString="{0:0.00} EUR" Width="100px"><Header Text="Credit" /></ig:BoundDataField>
 			</Columns>
+			<Behaviors>
+				<ig:SummaryRow>
+					<ColumnSettings>
+						<ig:SummaryRowSetting ColumnKey="CustomerID"><SummarySettings><ig:SummarySetting SummaryType="Count" FormatString="{1} customers" /></SummarySettings></ig:SummaryRowSetting>
+						<ig:SummaryRowSetting ColumnKey="Credit"><SummarySettings><ig:SummarySetting SummaryType="Sum" /></SummarySettings></ig:SummaryRowSetting>
+					</ColumnSettings>
+				</ig:SummaryRow>
+			</Behaviors>
 		</ig:WebHierarchicalDataGrid>
 		<ig:WebDocumentExporter ID="Exporter" runat="server" DownloadName="Customers"
 			OnExporting="Exporter_Exporting" OnExported="Exporter_Exported"
 			OnGridFieldCaptionExporting="Exporter_GridFieldCaptionExporting" OnGridFieldCaptionExported="Exporter_GridFieldCaptionExported"
 			OnGridRecordItemExporting="Exporter_GridRecordItemExporting" OnGridRecordItemExported="Exporter_GridRecordItemExported"
+			OnSummaryCellExporting="Exporter_SummaryCellExporting" OnSummaryCellExported="Exporter_SummaryCellExported"
 			OnDocumentRowExporting="Exporter_DocumentRowExporting" OnDocumentRowExported="Exporter_DocumentRowExported" />
 		<p>
 			<asp:CheckBox ID="Landscape" runat="server" Text="Landscape" />
 			<asp:CheckBox ID="A4" runat="server" Text="A4 paper" />
 			<asp:CheckBox ID="Wide" runat="server" Text="Wide company column" />
-			<asp:CheckBox ID="Mark" runat="server" Text="Handlers change captions, texts and rows" />
+			<asp:CheckBox ID="Mark" runat="server" Text="Handlers change captions, texts, summaries and rows" />
 			<asp:CheckBox ID="Cancel" runat="server" Text="Cancel the export" />
 		</p>
 		<asp:Button ID="Pdf" runat="server" Text="Export to PDF" OnClick="Pdf_Click" />

@@ -109,6 +109,8 @@
 
 	protected void ExpandAll_Click(object sender, EventArgs e) { Grid2.ExpandAll(); }
 	protected void CollapseAll_Click(object sender, EventArgs e) { Grid2.CollapseAll(); }
+	protected void Pdf_Click(object sender, EventArgs e) { Exporter.Format = FileFormat.PDF; Exporter.Export(Grid2); }
+	protected void Xps_Click(object sender, EventArgs e) { Exporter.Format = FileFormat.XPS; Exporter.Export(Grid2); }
 </script>
 <!DOCTYPE html>
 <html>
@@ -146,6 +148,9 @@
 		</ig:WebHierarchicalDataGrid>
 		<asp:Button ID="ExpandAll" runat="server" Text="Expand all" OnClick="ExpandAll_Click" />
 		<asp:Button ID="CollapseAll" runat="server" Text="Collapse all" OnClick="CollapseAll_Click" />
+		<ig:WebDocumentExporter ID="Exporter" runat="server" DownloadName="Customers" />
+		<asp:Button ID="Pdf" runat="server" Text="Export to PDF" OnClick="Pdf_Click" />
+		<asp:Button ID="Xps" runat="server" Text="Export to XPS" OnClick="Xps_Click" />
 		<h2>A table that refers to itself</h2>
 		<ig:WebHierarchicalDataGrid ID="Grid3" runat="server" InitialDataBindDepth="-1" InitialExpandDepth="-1" />
 		<h2>A list of objects with a child list</h2>

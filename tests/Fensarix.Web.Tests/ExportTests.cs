@@ -79,9 +79,9 @@ namespace Fensarix.Web.Tests
 			var site = Post("Custom");
 			var html = System.Text.Encoding.UTF8.GetString(site.Bytes);
 			Assert.Contains("custom document: more than 1000 bytes of %PDF-", html);
-			// 3 header rows (grid and 2 islands), 5 records, 3+3+3 captions, 15 cells.
-			Assert.Contains("DocumentRowExported Header 3; DocumentRowExported Record 5; DocumentRowExporting Header 3; DocumentRowExporting Record 5; "
-				+ "Exported 1; Exporting 1; GridFieldCaptionExported 9; GridFieldCaptionExporting 9; GridRecordItemExported 15; GridRecordItemExporting 15; ", html);
+			// 3 header rows (grid and 2 islands), 5 records, 3+3+3 captions, 15 cells, the grid's summary row of 3 cells.
+			Assert.Contains("DocumentRowExported Header 3; DocumentRowExported Record 5; DocumentRowExported Summary 1; DocumentRowExporting Header 3; DocumentRowExporting Record 5; DocumentRowExporting Summary 1; "
+				+ "Exported 1; Exporting 1; GridFieldCaptionExported 9; GridFieldCaptionExporting 9; GridRecordItemExported 15; GridRecordItemExporting 15; SummaryCellExported 3; SummaryCellExporting 3; ", html);
 		}
 
 		[Fact]
@@ -95,6 +95,20 @@ namespace Fensarix.Web.Tests
 				// The cancelled row is out with its orders.
 				Assert.DoesNotContain("BONAP", text);
 				Assert.DoesNotContain("65.83", text);
+			}
+		}
+
+		[Fact]
+		public void SummaryCellsFollowTheRowsWithAHandlersChange()
+		{
+			using (var pdf = Pdf(Post("Pdf", "Mark")))
+			{
+				var text = pdf.GetPage(1).Text;
+				// The count as the summary row shows it, after the last order; the handler turned "Sum" into "Total".
+				Assert.True(text.IndexOf("customers") > text.IndexOf("11.61"));
+				Assert.Contains("Total =", text);
+				Assert.Contains("1280.50 EUR", text);
+				Assert.DoesNotContain("Sum", text);
 			}
 		}
 

@@ -13,7 +13,7 @@ using Infragistics.Documents.Reports.Utils;
 namespace Infragistics.Web.UI.GridControls
 {
 	/// <summary>
-	/// Writes a grid into a section of a report: a table per grid, with a header row of the column captions and a row per record;
+	/// Writes a grid into a section of a report: a table per grid, with a header row of the column captions, a row per record and the summary row;
 	/// the child grids of an expanded record of a hierarchical grid follow the record, indented.
 	/// Raises the exporter's events for each row and cell as it is written.
 	/// </summary>
@@ -93,6 +93,10 @@ namespace Infragistics.Web.UI.GridControls
 					}
 				}
 			}
+
+			SummaryRow summaryRow = grid.Behaviors.SummaryRow;
+			if (summaryRow != null)
+				this.RenderSummaries(grid, table, summaryRow, fields, widths);
 		}
 
 		private ITable AddTable(float indent)
@@ -113,7 +117,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				GridField field = fields[i];
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(grid, field, cell, PlainText(field.Header.Text));
+				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(grid, field, cell, PlainText(field.HeaderText));
 				if (_exporter.OnGridFieldCaptionExporting(args))
 					this.WriteText(cell, args.Text, this.ResolveStyle(grid.HeaderCaptionCssClass, field.Header.CssClass), HeaderBackColor, true);
 				_exporter.OnGridFieldCaptionExported(new DocumentGridFieldCaptionExportedEventArgs(grid, field, cell, args.Text));
@@ -145,6 +149,34 @@ namespace Infragistics.Web.UI.GridControls
 			}
 			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, record, row, DocumentRowType.Record));
 			return true;
+		}
+
+		/// <summary>
+		/// Writes the summary row, calculated over the rows exported: under each column the texts of its summaries, one a line, as the grid's summary row shows them.
+		/// </summary>
+		private void RenderSummaries(WebDataGrid grid, ITable table, SummaryRow summaryRow, List<GridField> fields, float[] widths)
+		{
+			summaryRow.CalculateSummaries();
+			if (summaryRow.CalculatedSummaries.Count == 0 || !_exporter.OnDocumentRowExporting(new DocumentGridRowExportingEventArgs(grid, null, DocumentRowType.Summary)))
+				return;
+
+			ITableRow row = table.AddRow(false);
+			for (int i = 0; i < fields.Count; i++)
+			{
+				GridField field = fields[i];
+				List<string> texts = new List<string>();
+				foreach (ColumnSummaryInfo info in summaryRow.CalculatedSummaries)
+				{
+					for (int j = 0; info.ColumnKey == field.Key && j < info.Summaries.Count; j++)
+						texts.Add(SummaryRow.GetSummaryText(info.Summaries[j], field));
+				}
+				ITableCell cell = this.AddCell(row, widths[i]);
+				DocumentSummaryCellExportingEventArgs args = new DocumentSummaryCellExportingEventArgs(grid, field, cell, string.Join("\n", texts.ToArray()));
+				if (_exporter.OnSummaryCellExporting(args))
+					this.WriteText(cell, args.Text, this.ResolveStyle(null, null), HeaderBackColor, false);
+				_exporter.OnSummaryCellExported(new DocumentSummaryCellExportedEventArgs(grid, field, cell, args.Text));
+			}
+			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, null, row, DocumentRowType.Summary));
 		}
 
 		private ITableCell AddCell(ITableRow row, float width)
