@@ -193,27 +193,6 @@ namespace Infragistics.Web.UI.GridControls
 
 	#region Behaviours of the later issues (smallest shape: a named GridBehavior)
 
-	/// <summary>Selection of cells, rows and columns (completed by the selection behaviour's issue).</summary>
-	public class Selection : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Selection"; } }
-	}
-
-	/// <summary>Sorting of the columns (completed by the sorting behaviour's issue).</summary>
-	public class Sorting : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Sorting"; } }
-	}
-
-	/// <summary>Paging of the rows (completed by the paging behaviour's issue).</summary>
-	public class Paging : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "Paging"; } }
-	}
-
 	/// <summary>Virtual scrolling of the rows (completed by its behaviour's issue); exporters turn it off to export all rows.</summary>
 	public class VirtualScrolling : GridBehavior
 	{
@@ -226,13 +205,6 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		/// <summary>Gets the name of the behaviour.</summary>
 		public override string Name { get { return "RowSelectors"; } }
-	}
-
-	/// <summary>Editing of cells and rows (completed by the editing behaviours' issue).</summary>
-	public class EditingCore : GridBehavior
-	{
-		/// <summary>Gets the name of the behaviour.</summary>
-		public override string Name { get { return "EditingCore"; } }
 	}
 
 	/// <summary>Moving columns (its events are raised by the hierarchical grid's callbacks).</summary>
@@ -252,13 +224,6 @@ namespace Infragistics.Web.UI.GridControls
 	#endregion
 
 	#region Editor providers
-
-	/// <summary>
-	/// The editor providers of a grid (filled by the editing behaviours' issue).
-	/// </summary>
-	public class EditorProviderCollection : ObjectCollection
-	{
-	}
 
 	/// <summary>
 	/// Shares the editors of the editor providers between the row islands of a hierarchical grid: the loader is

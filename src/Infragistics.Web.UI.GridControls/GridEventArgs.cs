@@ -413,17 +413,17 @@ namespace Infragistics.Web.UI.GridControls
 	// paging, selection, sorting); until their files compile the delegates take EventArgs: those issues set the real type.
 
 	/// <summary>Handles RowUpdating.</summary>
-	public delegate void RowUpdatingHandler(object sender, EventArgs e);
+	public delegate void RowUpdatingHandler(object sender, RowUpdatingEventArgs e);
 	/// <summary>Handles RowUpdated.</summary>
-	public delegate void RowUpdatedHandler(object sender, EventArgs e);
+	public delegate void RowUpdatedHandler(object sender, RowUpdatedEventArgs e);
 	/// <summary>Handles RowsDeleting.</summary>
-	public delegate void RowDeletingHandler(object sender, EventArgs e);
+	public delegate void RowDeletingHandler(object sender, RowDeletingEventArgs e);
 	/// <summary>Handles RowDeleted.</summary>
-	public delegate void RowDeletedHandler(object sender, EventArgs e);
+	public delegate void RowDeletedHandler(object sender, RowDeletedEventArgs e);
 	/// <summary>Handles RowAdding.</summary>
-	public delegate void RowAddingHandler(object sender, EventArgs e);
+	public delegate void RowAddingHandler(object sender, RowAddingEventArgs e);
 	/// <summary>Handles RowAdded.</summary>
-	public delegate void RowAddedHandler(object sender, EventArgs e);
+	public delegate void RowAddedHandler(object sender, RowAddedEventArgs e);
 	/// <summary>Handles CalculateCustomSummary and CalculateSummary: returns the summary's value (null lets CalculateSummary keep the built-in one).</summary>
 	public delegate object CalculateCustomSummaryHandler(object sender, CustomSummaryEventArgs e);
 	/// <summary>Handles SummaryCalculated.</summary>
@@ -435,15 +435,15 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>Handles PopulateUniqueFilterValues.</summary>
 	public delegate void PopulateUniqueFilterValuesHandler(object sender, EventArgs e);
 	/// <summary>Handles PageIndexChanged.</summary>
-	public delegate void PageIndexChangedHandler(object sender, EventArgs e);
+	public delegate void PageIndexChangedHandler(object sender, PagingEventArgs e);
 	/// <summary>Handles CellSelectionChanged.</summary>
-	public delegate void SelectedCellEventHandler(object sender, EventArgs e);
+	public delegate void SelectedCellEventHandler(object sender, SelectedCellEventArgs e);
 	/// <summary>Handles RowSelectionChanged.</summary>
-	public delegate void SelectedRowEventHandler(object sender, EventArgs e);
+	public delegate void SelectedRowEventHandler(object sender, SelectedRowEventArgs e);
 	/// <summary>Handles ColumnSelectionChanged.</summary>
-	public delegate void SelectedColumnEventHandler(object sender, EventArgs e);
+	public delegate void SelectedColumnEventHandler(object sender, SelectedColumnEventArgs e);
 	/// <summary>Handles ColumnSorted.</summary>
-	public delegate void ColumnSortedHandler(object sender, EventArgs e);
+	public delegate void ColumnSortedHandler(object sender, SortingEventArgs e);
 
 	#endregion
 

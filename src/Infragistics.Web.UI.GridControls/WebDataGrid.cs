@@ -154,6 +154,13 @@ namespace Infragistics.Web.UI.GridControls
 
 		#region Properties
 
+		/// <summary>Gets the serializer the grid uses for JSON (the behaviours' settings reach it through their grid).</summary>
+		[Browsable(false)]
+		public new JavaScriptSerializer JavaScriptSerializer
+		{
+			get { return BaseGrid.JavaScriptSerializer; }
+		}
+
 		/// <summary>Gets the handlers of the grid's behaviour events.</summary>
 		internal virtual EventHandlerList GridEvents
 		{
@@ -698,6 +705,7 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			if (this.Behaviors.Filtering != null)
 				data = this.Behaviors.Filtering.ApplyFilters(data);
+			data = this.ShapeData(data);
 			string[] keyFields = SplitKeys(this.DataKeyFields);
 			foreach (object item in data)
 			{
@@ -715,6 +723,54 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				this.Rows.Add(record);
 				this.OnRecordBound(record);
+			}
+		}
+
+		/// <summary>
+		/// Orders the data by the sort keys (stable: equal items keep their order) and keeps the items of the current page.
+		/// </summary>
+		internal IEnumerable ShapeData(IEnumerable data)
+		{
+			List<object> items = new List<object>();
+			foreach (object item in data)
+				items.Add(item);
+			List<KeyValuePair<GridField, bool>> keys = new List<KeyValuePair<GridField, bool>>();
+			this.AddSortKeys(keys);
+			if (keys.Count > 0)
+				items = new List<object>(System.Linq.Enumerable.OrderBy(items, item => item, Comparer<object>.Create((x, y) => CompareItems(x, y, keys))));
+			Paging paging = this.Behaviors.GetBehavior<Paging>();
+			return paging != null && paging.Enabled ? paging.TakePage(items) : items;
+		}
+
+		private static int CompareItems(object x, object y, List<KeyValuePair<GridField, bool>> keys)
+		{
+			foreach (KeyValuePair<GridField, bool> key in keys)
+			{
+				BoundDataField bound = key.Key as BoundDataField;
+				if (bound == null)
+					continue;
+				object a = DataAdapterBase.GetFieldValue(x, bound.DataFieldName);
+				object b = DataAdapterBase.GetFieldValue(y, bound.DataFieldName);
+				int result = Comparer.Default.Compare(a is DBNull ? null : a, b is DBNull ? null : b);
+				if (result != 0)
+					return key.Value ? -result : result;
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Adds the fields the rows are ordered by, each with true when descending: the sorted columns of the Sorting behaviour.
+		/// </summary>
+		internal protected virtual void AddSortKeys(List<KeyValuePair<GridField, bool>> keys)
+		{
+			Sorting sorting = this.Behaviors.GetBehavior<Sorting>();
+			if (sorting == null || !sorting.Enabled)
+				return;
+			foreach (SortedColumnInfo sorted in sorting.SortedColumns)
+			{
+				GridField field = this.Fields.FromKey(sorted.ColumnKey);
+				if (field != null && sorted.SortDirection != SortDirection.None)
+					keys.Add(new KeyValuePair<GridField, bool>(field, sorted.SortDirection == SortDirection.Descending));
 			}
 		}
 
@@ -978,7 +1034,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteEndElement(); // thead
 				writer.WriteStartElement("tbody");
 				writer.WriteStartElement("apply-templates", xsl);
-				writer.WriteAttributeString("select", "Grid/Rows/Record");
+				writer.WriteAttributeString("select", "Grid/Rows/*");
 				writer.WriteEndElement();
 				writer.WriteEndElement(); // tbody
 				writer.WriteStartElement("tfoot");
@@ -1025,6 +1081,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteStartElement("tr");
 				writer.WriteAttributeString("class", "{@class}");
 				writer.WriteAttributeString("adr", "{@adr}");
+				WriteHiddenXsl(writer, "@hidden");
 				this.BehaviorEvents.OnBeforeRecordItemsXslRender(writer, null, null);
 				if (!this.BehaviorEvents.OnRecordItemsXslRendering(writer, false))
 				{
@@ -1037,7 +1094,7 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteAttributeString("test", "Islands");
 				writer.WriteStartElement("tr");
 				writer.WriteStartElement("if", xsl);
-				writer.WriteAttributeString("test", "not(@expanded = '1')");
+				writer.WriteAttributeString("test", "not(@expanded = '1') or @hidden");
 				writer.WriteStartElement("attribute", xsl);
 				writer.WriteAttributeString("name", "style");
 				writer.WriteString("display:none");
@@ -1081,10 +1138,33 @@ namespace Infragistics.Web.UI.GridControls
 				writer.WriteEndElement(); // td
 				writer.WriteEndElement(); // template
 
+				this.WriteGroupTemplateXsl(writer, fields.Count);
 				this.BehaviorEvents.OnCreateCustomTemplates(writer);
 				writer.WriteEndElement(); // stylesheet
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Writes an attribute style="display:none" when the XPath test holds.
+		/// </summary>
+		internal static void WriteHiddenXsl(XmlWriter writer, string test)
+		{
+			string xsl = HttpRunBot.XslTransformXmlns;
+			writer.WriteStartElement("if", xsl);
+			writer.WriteAttributeString("test", test);
+			writer.WriteStartElement("attribute", xsl);
+			writer.WriteAttributeString("name", "style");
+			writer.WriteString("display:none");
+			writer.WriteEndElement();
+			writer.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Writes the template of the grouped rows; the flat grid has none.
+		/// </summary>
+		internal protected virtual void WriteGroupTemplateXsl(XmlWriter writer, int fieldCount)
+		{
 		}
 
 		/// <summary>Gets the class of the cell that holds the child islands.</summary>
@@ -1141,8 +1221,7 @@ namespace Infragistics.Web.UI.GridControls
 					this.WriteRecordXml(writer, record, fields, false);
 				writer.WriteEndElement();
 				writer.WriteStartElement("Rows");
-				foreach (GridRecord record in this.Rows)
-					this.WriteRecordXml(writer, record, fields, true);
+				this.WriteRowsXml(writer, fields);
 				writer.WriteEndElement();
 				writer.WriteStartElement("Footer");
 				foreach (GridRecord record in this.FooterXml)
@@ -1153,7 +1232,16 @@ namespace Infragistics.Web.UI.GridControls
 			return sb.ToString();
 		}
 
-		private void WriteRecordXml(XmlWriter writer, GridRecord record, List<GridField> fields, bool dataRow)
+		/// <summary>
+		/// Writes the rows' XML; a grid that groups its rows writes its grouped rows between them.
+		/// </summary>
+		internal protected virtual void WriteRowsXml(XmlWriter writer, List<GridField> fields)
+		{
+			foreach (GridRecord record in this.Rows)
+				this.WriteRecordXml(writer, record, fields, true);
+		}
+
+		internal void WriteRecordXml(XmlWriter writer, GridRecord record, List<GridField> fields, bool dataRow)
 		{
 			writer.WriteStartElement("Record");
 			if (dataRow)
@@ -1254,7 +1342,7 @@ namespace Infragistics.Web.UI.GridControls
 				new RoleInfo("FooterCaption"),
 				new RoleInfo("SizeRow")
 			};
-			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", roles);
+			return new AppStyleInfo("WebDataGrid", "ig_dataGrid.css", "igg_", GridBehavior.AppendRoles(roles, _grid.Behaviors));
 		}
 
 		protected internal override void PopulateScriptDescriptor(ScriptBehaviorDescriptor descriptor)
@@ -1348,7 +1436,13 @@ namespace Infragistics.Web.UI.GridControls
 			if (!grid.IsError)
 				writer.Write(grid.RenderRecordsHtml());
 			grid.RenderStateTemplate(writer);
-			grid.TemplateContainerControl.RenderControl(writer);
+			// a behaviour's template container (e.g. RowEditingTemplate's) is rendered by its behaviour after the grid
+			foreach (Control child in grid.TemplateContainerControl.Controls)
+			{
+				TemplateContainer container = child as TemplateContainer;
+				if (container == null || !(container.Item is ITemplateBehavior))
+					child.RenderControl(writer);
+			}
 			grid.BehaviorEvents.OnAfterGridRender(writer);
 			writer.RenderEndTag();
 		}
