@@ -55,6 +55,7 @@
 		<ig:WebMonthCalendar ID="Cal" runat="server" Culture="en-US" SelectedDate="2026-03-18" MinDate="2026-03-05" MaxDate="2026-04-20" ShowWeekNumbers="true"
 			OnSelectionChanged="Selected" OnVisibleMonthChanged="MonthChanged">
 			<CssClasses DayCssClass="day" WeekendDayCssClass="weekend" OtherMonthDayCssClass="other" SelectedDayCssClass="sel" DisabledDayCssClass="off" HeaderCssClass="head" />
+			<AutoPostBackFlags SelectionChanged="On" VisibleMonthChanged="Async" />
 		</ig:WebMonthCalendar>
 		<asp:Button ID="Submit" runat="server" Text="Post back" />
 		<p><asp:Label ID="Events" runat="server" EnableViewState="false" /></p>

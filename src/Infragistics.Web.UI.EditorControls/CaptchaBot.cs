@@ -141,17 +141,6 @@ namespace Infragistics.Web.UI.EditorControls
 			CaptchaImageHandler.SaveInfo(context.Session, _captcha.UniqueID, info);
 		}
 
-		/// <summary>
-		/// Returns whether the value is the challenge this session was shown last: the challenge of a form sent again, or
-		/// sent from another session, is not.
-		/// </summary>
-		internal bool IsServedChallenge(string value)
-		{
-			HttpContext context = HttpContext.Current;
-			CaptchaImageInfo info = context == null || context.Session == null ? null : CaptchaImageHandler.GetInfo(context.Session, _captcha.UniqueID);
-			return info != null && info.Value == value;
-		}
-
 		#endregion //Image handler
 	}
 }

@@ -42,6 +42,7 @@ namespace Infragistics.Web.UI.EditorControls
 		#region Members
 
 		private CalendarCssClasses _cssClasses;
+		private CalendarAutoPostBackFlags _autoPostBackFlags;
 
 		#endregion //Members
 
@@ -228,6 +229,37 @@ namespace Infragistics.Web.UI.EditorControls
 
 		#endregion //Appearance
 
+		#region Client
+
+		/// <summary>
+		/// Gets the client events of the calendar.
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[LocalizedDescription("LD_WebMonthCalendar_P_ClientEvents")]
+		public CalendarClientEvents ClientEvents
+		{
+			get { return (CalendarClientEvents)this.GetClientEventsObject(); }
+		}
+
+		/// <summary>
+		/// Gets the client events after which the calendar posts back.
+		/// </summary>
+		[PersistenceMode(PersistenceMode.InnerProperty)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
+		[LocalizedDescription("LD_WebMonthCalendar_P_AutoPostBackFlags")]
+		public CalendarAutoPostBackFlags AutoPostBackFlags
+		{
+			get
+			{
+				if (_autoPostBackFlags == null)
+					_autoPostBackFlags = new CalendarAutoPostBackFlags(this.IsTrackingViewState);
+				return _autoPostBackFlags;
+			}
+		}
+
+		#endregion //Client
+
 		#endregion //Properties
 
 		#region Events
@@ -287,6 +319,28 @@ namespace Infragistics.Web.UI.EditorControls
 		protected override RendererBase CreateRenderer()
 		{
 			return new CalendarRenderer();
+		}
+
+		protected override ClientEventsBase CreateClientEvents()
+		{
+			return new CalendarClientEvents(this, this.IsTrackingViewState);
+		}
+
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			if (_autoPostBackFlags != null)
+				((IStateManager)_autoPostBackFlags).TrackViewState();
+		}
+
+		protected override object SaveAdditionalViewState()
+		{
+			return _autoPostBackFlags == null ? null : ((IStateManager)_autoPostBackFlags).SaveViewState();
+		}
+
+		protected override void LoadAdditionalViewState(object savedState)
+		{
+			((IStateManager)this.AutoPostBackFlags).LoadViewState(savedState);
 		}
 
 		#endregion //Base Class Overrides

@@ -43,7 +43,10 @@ namespace Fensarix.Web.Tests
 		[Fact]
 		public void MonthCalendarRendersTheMonthWithItsRoles()
 		{
-			var cal = Calendar(host.Client().Get(Page), "Cal");
+			var html = host.Client().Get(Page + "?sm=1");
+			// the auto-postback flags reach the client events of the client state
+			Assert.Contains("[\"SelectionChanged::1\",\"VisibleMonthChanged::2\"]", html);
+			var cal = Calendar(html, "Cal");
 			Assert.Contains("<tr class=\"igmc_Header head\">", cal);
 			Assert.Contains("<td class=\"igmc_MonthYear\" colspan=\"6\" id=\"Cal_title\">March 2026</td>", cal);
 			Assert.Contains("__doPostBack(&#39;Cal&#39;,&#39;m:2026-02-01&#39;)\">\u2039</a>", cal);

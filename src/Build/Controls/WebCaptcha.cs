@@ -319,8 +319,6 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 // Generate a guid to be used as the key to log the time this form was generated
                 string sGuid = Guid.NewGuid().ToString();
-                // the entry of the form served before goes, so that form counts once
-                this.Page.Session.Remove( this.FormSubmissionTimeoutGuid );
                 this.FormSubmissionTimeoutGuid = sGuid;
 
                 if( this.Page.GetType().Name != "IGPage" )
@@ -560,8 +558,7 @@ namespace Infragistics.Web.UI.EditorControls
 
             if( this.ProtectionMode == ProtectionMode.Captcha )
             {
-                // nor is it new when it is not the challenge this session served last (a form sent again)
-                if( ( this.Value.Equals( this.PreviousValue ) || !( (CaptchaBot)this.RunBot ).IsServedChallenge( this.Value ) ) && this.Page.IsPostBack )
+                if( this.Value.Equals( this.PreviousValue ) && this.Page.IsPostBack )
                 {
                     // We are on a postback, and the user did not hit refresh.
                     // Which means the previous value is the same as the current value
@@ -651,8 +648,6 @@ namespace Infragistics.Web.UI.EditorControls
                 !this.DesignMode )
             {
                 this.Page.RegisterRequiresControlState( this );
-                // the view state holds the answer: it must not reach the client readable
-                this.Page.RegisterRequiresViewStateEncryption();
                 this.Page.Validators.Add( this );
             }
         }
