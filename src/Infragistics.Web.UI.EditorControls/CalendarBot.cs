@@ -107,8 +107,6 @@ namespace Infragistics.Web.UI.EditorControls
 		/// </summary>
 		protected internal override bool HandleLoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
-			if (postCollection == null)
-				return false;
 			WebMonthCalendar calendar = _calendar;
 			DateTime oldSelected = calendar.SelectedDate, oldVisible = calendar.VisibleDate;
 			base.HandleLoadPostData(postDataKey, postCollection);

@@ -12,9 +12,7 @@ namespace Infragistics.Web.UI.EditorControls
 		/// <summary>No button.</summary>
 		None = 0,
 		/// <summary>On the right of the input.</summary>
-		OnRight = 1,
-		/// <summary>On the left of the input.</summary>
-		OnLeft = 2
+		OnRight = 1
 	}
 
 	/// <summary>
@@ -70,11 +68,7 @@ namespace Infragistics.Web.UI.EditorControls
 		/// <summary>The browser's default.</summary>
 		NotSet = 0,
 		/// <summary>All the text.</summary>
-		SelectAll = 1,
-		/// <summary>The caret goes to the start.</summary>
-		CaretToBeginning = 2,
-		/// <summary>The caret goes to the end.</summary>
-		CaretToEnd = 3
+		SelectAll = 1
 	}
 
 	/// <summary>
@@ -98,9 +92,7 @@ namespace Infragistics.Web.UI.EditorControls
 	public enum DatePickerEditMode
 	{
 		/// <summary>By typing and with the calendar.</summary>
-		KeyboardAndCalendar = 0,
-		/// <summary>With the calendar only.</summary>
-		CalendarOnly = 1
+		KeyboardAndCalendar = 0
 	}
 
 	/// <summary>
@@ -139,16 +131,14 @@ namespace Infragistics.Web.UI.EditorControls
 	}
 
 	/// <summary>
-	/// The codes of the kinds of editor, kept in WebTextEditor._editType: 0 is a plain text editor, 4..6 are numbers.
+	/// The codes of the kinds of editor, kept in WebTextEditor._editType: 0 is a plain text editor.
 	/// </summary>
 	internal static class EditType
 	{
-		public const int Text = 0;
 		public const int Mask = 1;
 		public const int DateTime = 2;
 		public const int DatePicker = 3;
 		public const int Numeric = 4;
-		public const int Currency = 5;
 		public const int Percent = 6;
 	}
 

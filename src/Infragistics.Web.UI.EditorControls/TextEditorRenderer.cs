@@ -28,17 +28,6 @@ namespace Infragistics.Web.UI.EditorControls
 
 		#endregion //Constants
 
-		#region Constructor
-
-		/// <summary>
-		/// Creates the renderer.
-		/// </summary>
-		public TextEditorRenderer()
-		{
-		}
-
-		#endregion //Constructor
-
 		#region Properties
 
 		private WebTextEditor Editor
@@ -76,9 +65,6 @@ namespace Infragistics.Web.UI.EditorControls
 			writer.RenderBeginTag(HtmlTextWriterTag.Span);
 
 			bool buttons = editor.HasButtons;
-			if (buttons)
-				this.RenderButtons(writer, ButtonDisplay.OnLeft);
-
 			this.AddInputAttributes(writer, editor, mode, text);
 			if (mode == TextBoxMode.MultiLine)
 			{
@@ -106,7 +92,7 @@ namespace Infragistics.Web.UI.EditorControls
 			}
 
 			if (buttons)
-				this.RenderButtons(writer, ButtonDisplay.OnRight);
+				this.RenderButtons(writer);
 
 			this.RenderClientStateField(writer);
 			writer.RenderEndTag();
@@ -145,15 +131,15 @@ namespace Infragistics.Web.UI.EditorControls
 		}
 
 		/// <summary>
-		/// Renders the spin buttons and the custom button that show on the side.
+		/// Renders the spin buttons and the custom button that show on the right.
 		/// </summary>
-		private void RenderButtons(HtmlTextWriter writer, ButtonDisplay side)
+		private void RenderButtons(HtmlTextWriter writer)
 		{
 			WebTextEditor editor = this.Editor;
 			TextEditorButtons buttons = editor.Buttons;
-			if (buttons.CustomButtonDisplay == side)
+			if (buttons.CustomButtonDisplay == ButtonDisplay.OnRight)
 				this.RenderButton(writer, buttons.CustomButton, TextEditorRunBot.ButtonCustom, "_b3");
-			if (buttons.SpinButtonsDisplay == side)
+			if (buttons.SpinButtonsDisplay == ButtonDisplay.OnRight)
 			{
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "inline-block");
 				writer.AddStyleAttribute(HtmlTextWriterStyle.VerticalAlign, "middle");

@@ -90,10 +90,10 @@ namespace Infragistics.Web.UI.EditorControls
 				if (string.IsNullOrEmpty(url))
 					url = button.ImageUrl;
 			}
-			if (string.IsNullOrEmpty(url) && type >= 0 && type < DefaultImages.Length)
+			if (string.IsNullOrEmpty(url))
 			{
 				string name = DefaultImages[type];
-				url = name.Insert(name.Length - 4, StateSuffixes[state < 0 || state > 3 ? 0 : state]);
+				url = name.Insert(name.Length - 4, StateSuffixes[state]);
 			}
 			return this.GetRenderImageUrl(url);
 		}
@@ -123,7 +123,6 @@ namespace Infragistics.Web.UI.EditorControls
 				case EditType.DateTime: return TextEditorAssemblyRef.DateTimeEditorTypeName;
 				case EditType.DatePicker: return TextEditorAssemblyRef.DatePickerTypeName;
 				case EditType.Numeric: return TextEditorAssemblyRef.NumericEditorTypeName;
-				case EditType.Currency: return TextEditorAssemblyRef.CurrencyEditorTypeName;
 				case EditType.Percent: return TextEditorAssemblyRef.PercentEditorTypeName;
 				default: return TextEditorAssemblyRef.TextEditorTypeName;
 			}
@@ -182,8 +181,6 @@ namespace Infragistics.Web.UI.EditorControls
 		/// </summary>
 		protected internal override bool HandleLoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
-			if (postCollection == null)
-				return false;
 			_actions.Clear();
 			base.HandleLoadPostData(postDataKey, postCollection);
 			string posted = postCollection[_editor.UniqueID];

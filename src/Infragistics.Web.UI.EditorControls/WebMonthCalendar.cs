@@ -46,17 +46,6 @@ namespace Infragistics.Web.UI.EditorControls
 
 		#endregion //Members
 
-		#region Constructor
-
-		/// <summary>
-		/// Initializes a new instance of <see cref="WebMonthCalendar"/>.
-		/// </summary>
-		public WebMonthCalendar()
-		{
-		}
-
-		#endregion //Constructor
-
 		#region Properties
 
 		#region Dates

@@ -341,12 +341,7 @@ namespace Infragistics.Web.UI.EditorControls
 		public int ItemCount
 		{
 			get { return this.RunBot.GetValue(ItemCountID, 5); }
-			set
-			{
-				if (value < 0)
-					throw new ArgumentOutOfRangeException("value");
-				this.RunBot.SetValue(ItemCountID, value);
-			}
+			set { this.RunBot.SetValue(ItemCountID, value); }
 		}
 
 		/// <summary>

@@ -501,17 +501,10 @@ namespace Infragistics.Web.UI.EditorControls
 			string text = ObjectToString(value);
 			if (text == null && !nullIsEmpty)
 				return;
-			switch (propertyName)
-			{
-				case "FirstTickmarkValueAsString":
-					this.FirstTickmarkValueAsString = text;
-					break;
-				case "LastTickmarkValueAsString":
-					this.LastTickmarkValueAsString = text;
-					break;
-				default:
-					throw new ArgumentException(propertyName, "propertyName");
-			}
+			if (propertyName == "FirstTickmarkValueAsString")
+				this.FirstTickmarkValueAsString = text;
+			else
+				this.LastTickmarkValueAsString = text;
 		}
 
 		/// <summary>

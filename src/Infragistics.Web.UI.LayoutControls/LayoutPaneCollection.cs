@@ -150,16 +150,6 @@ namespace Infragistics.Web.UI.LayoutControls
 			this.StructureChanged(pane);
 		}
 
-		/// <summary>
-		/// Checks that only panes are added.
-		/// </summary>
-		protected override void OnValidate(object value)
-		{
-			base.OnValidate(value);
-			if (!(value is LayoutPane))
-				throw new ArgumentException("Only panes can be added to the collection.", "value");
-		}
-
 		#endregion
 
 		#region View state

@@ -83,7 +83,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public int MinWidth
 		{
 			get { return this.GetValue(MinWidthID, 0); }
-			set { this.SetValue(MinWidthID, CheckSize(value)); }
+			set { this.SetValue(MinWidthID, value); }
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public int MinHeight
 		{
 			get { return this.GetValue(MinHeightID, 0); }
-			set { this.SetValue(MinHeightID, CheckSize(value)); }
+			set { this.SetValue(MinHeightID, value); }
 		}
 
 		/// <summary>
@@ -107,7 +107,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public int MaxWidth
 		{
 			get { return this.GetValue(MaxWidthID, 0); }
-			set { this.SetValue(MaxWidthID, CheckSize(value)); }
+			set { this.SetValue(MaxWidthID, value); }
 		}
 
 		/// <summary>
@@ -119,7 +119,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		public int MaxHeight
 		{
 			get { return this.GetValue(MaxHeightID, 0); }
-			set { this.SetValue(MaxHeightID, CheckSize(value)); }
+			set { this.SetValue(MaxHeightID, value); }
 		}
 
 		/// <summary>
@@ -137,13 +137,6 @@ namespace Infragistics.Web.UI.LayoutControls
 		#endregion
 
 		#region Methods
-
-		private static int CheckSize(int value)
-		{
-			if (value < 0)
-				throw new ArgumentOutOfRangeException("value", value, "The size limit of the resizer cannot be negative.");
-			return value;
-		}
 
 		/// <summary>
 		/// Returns the tool tip to show: the one set, or the localized default.

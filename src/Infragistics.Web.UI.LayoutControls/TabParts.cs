@@ -22,32 +22,17 @@ namespace Infragistics.Web.UI.LayoutControls
 	}
 
 	/// <summary>
-	/// The rounded background of the content pane of a WebTab, kept in the WebTab under the keys RB0-RB1.
+	/// The rounded background of the content pane of a WebTab, kept in the WebTab under the key RB1.
 	/// </summary>
 	public class TabRoundedBackground
 	{
-		private const string ImageUrlID = "RB0";
 		private const string CssClassID = "RB1";
-		private const int NumberOfProps = 2;
 
 		private WebTab _owner;
 
 		internal TabRoundedBackground(WebTab owner)
 		{
 			_owner = owner;
-		}
-
-		/// <summary>
-		/// Gets or sets the image of the rounded background.
-		/// </summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		[UrlProperty]
-		[LocalizedDescription("LD_TabRoundedBackground_P_ImageUrl")]
-		public string ImageUrl
-		{
-			get { return this.GetValue(ImageUrlID); }
-			set { this.SetValue(ImageUrlID, value); }
 		}
 
 		/// <summary>
@@ -58,19 +43,12 @@ namespace Infragistics.Web.UI.LayoutControls
 		[LocalizedDescription("LD_TabRoundedBackground_P_CssClass")]
 		public string CssClass
 		{
-			get { return this.GetValue(CssClassID); }
-			set { this.SetValue(CssClassID, value); }
-		}
-
-		private string GetValue(string id)
-		{
-			return _owner == null ? string.Empty : _owner.GetSubValue(id, string.Empty);
-		}
-
-		private void SetValue(string id, string value)
-		{
-			if (_owner != null)
-				_owner.SetSubValue(id, value);
+			get { return _owner == null ? string.Empty : _owner.GetSubValue(CssClassID, string.Empty); }
+			set
+			{
+				if (_owner != null)
+					_owner.SetSubValue(CssClassID, value);
+			}
 		}
 
 		/// <summary>
@@ -78,8 +56,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		/// </summary>
 		public void Reset()
 		{
-			for (int i = 0; i < NumberOfProps; i++)
-				this.SetValue("RB" + i.ToString(System.Globalization.CultureInfo.InvariantCulture), null);
+			this.CssClass = null;
 		}
 
 		/// <summary>
@@ -89,15 +66,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public bool IsEmpty
 		{
-			get
-			{
-				for (int i = 0; i < NumberOfProps; i++)
-				{
-					if (this.GetValue("RB" + i.ToString(System.Globalization.CultureInfo.InvariantCulture)).Length > 0)
-						return false;
-				}
-				return true;
-			}
+			get { return this.CssClass.Length == 0; }
 		}
 
 		/// <summary>

@@ -65,8 +65,6 @@ namespace Infragistics.Web.UI.LayoutControls
 			get { return this.RunBot.GetValue(SelectedIndexID, 0); }
 			set
 			{
-				if (value < -1)
-					throw new ArgumentOutOfRangeException("value", value, "SelectedIndex cannot be less than -1.");
 				if (value == this.SelectedIndex)
 					return;
 				this.RunBot.SetValue(SelectedIndexID, value);
@@ -224,68 +222,38 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		#endregion
 
-		#region ShouldSerialize and Reset
+		#region ShouldSerialize
 
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTabs() { return _tabs != null && _tabs.Count > 0; }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetTabs() { if (_tabs != null) _tabs.Clear(); }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAutoPostBackFlags() { return _autoPostBackFlags != null && !_autoPostBackFlags.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetAutoPostBackFlags() { if (_autoPostBackFlags != null) _autoPostBackFlags.Reset(); }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTabItemsStates() { return !this.TabItemsStates.IsEmpty; }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetTabItemsStates() { this.TabItemsStates.Reset(); }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTabMoving() { return !this.TabMoving.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetTabMoving() { this.TabMoving.Reset(); }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializePostBackOptions() { return !this.PostBackOptions.IsEmpty; }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetPostBackOptions() { this.PostBackOptions.Reset(); }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeAddNewTabItem() { return !this.AddNewTabItem.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetAddNewTabItem() { this.AddNewTabItem.Reset(); }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeCloseButton() { return !this.CloseButton.IsEmpty; }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetCloseButton() { this.CloseButton.Reset(); }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeContentPane() { return !this.ContentPane.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetContentPane() { this.ContentPane.Reset(); }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeCssClasses() { return !this.CssClasses.IsEmpty; }
 		/// <exclude/>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetCssClasses() { this.CssClasses.Reset(); }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeTabItemCssClasses() { return !this.TabItemCssClasses.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		public void ResetTabItemCssClasses() { this.TabItemCssClasses.Reset(); }
 
 		#endregion
 

@@ -167,17 +167,6 @@ namespace Infragistics.Web.UI.ListControls
 
 		#endregion // Members
 
-		#region Constructor
-
-		/// <summary>
-		/// Creates the drop-down.
-		/// </summary>
-		public WebDropDown()
-		{
-		}
-
-		#endregion // Constructor
-
 		#region Events
 
 		/// <summary>
@@ -523,12 +512,7 @@ namespace Infragistics.Web.UI.ListControls
 		public int PageSize
 		{
 			get { return this.RunBot.GetValue(PageSizeID, 10); }
-			set
-			{
-				if (value < 1)
-					throw new ArgumentOutOfRangeException("value");
-				this.RunBot.SetValue(PageSizeID, value);
-			}
+			set { this.RunBot.SetValue(PageSizeID, value); }
 		}
 
 		/// <summary>
