@@ -115,7 +115,10 @@ namespace Infragistics.Web.UI.Framework
 			return Join(this.GetStyleClassString(roleIndex), cssClass);
 		}
 
-		private static string Join(string first, string second)
+		/// <summary>
+		/// Returns the two class lists joined by a space; either may be empty.
+		/// </summary>
+		internal static string Join(string first, string second)
 		{
 			if (string.IsNullOrEmpty(second))
 				return first;
