@@ -116,7 +116,7 @@ namespace Infragistics.Web.UI.EditorControls
 			for (int i = 0; i < majors; i++)
 			{
 				bool isLast = majors > 1 && i == majors - 1;
-				this.RenderMark(writer, HtmlTextWriterTag.Span, isLast ? Join(major, last) : major, "major", Fraction(i, majors), null);
+				this.RenderMark(writer, HtmlTextWriterTag.Span, isLast ? StyleBot.Join(major, last) : major, "major", Fraction(i, majors), null);
 				for (int j = 1; j <= minors && i < majors - 1; j++)
 					this.RenderMark(writer, HtmlTextWriterTag.Span, minor, "minor", (i + (double)j / (minors + 1)) / (majors - 1), null);
 			}
@@ -149,9 +149,9 @@ namespace Infragistics.Web.UI.EditorControls
 					: WebSlider.FormatValue(start + (end - start) * fraction, tickmarks.LabelFormatString);
 				string cssClass = side;
 				if (i == 0)
-					cssClass = Join(cssClass, Join(edge, css.LabelFirstCssClass));
+					cssClass = StyleBot.Join(cssClass, StyleBot.Join(edge, css.LabelFirstCssClass));
 				if (i == count - 1 && count > 1)
-					cssClass = Join(cssClass, Join(edge, css.LabelLastCssClass));
+					cssClass = StyleBot.Join(cssClass, StyleBot.Join(edge, css.LabelLastCssClass));
 				this.RenderMark(writer, HtmlTextWriterTag.Span, cssClass, "label", fraction, text);
 			}
 			writer.RenderEndTag();
@@ -165,7 +165,7 @@ namespace Infragistics.Web.UI.EditorControls
 			SliderValueLabel label = _slider.ValueLabel;
 			string cssClass = this.StyleBot.GetStyleClassString((int)SliderRoles.ValueLabel, label.CssClass);
 			if (floating)
-				cssClass = Join(cssClass, label.FloatCssClass);
+				cssClass = StyleBot.Join(cssClass, label.FloatCssClass);
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, cssClass);
 			this.AddXAttribute(writer, ClientAttributeMarker, "valueLabel");
 			if (floating)
@@ -222,15 +222,6 @@ namespace Infragistics.Web.UI.EditorControls
 		private static string Percent(double fraction)
 		{
 			return (100 * fraction).ToString("0.####", CultureInfo.InvariantCulture) + "%";
-		}
-
-		private static string Join(string first, string second)
-		{
-			if (string.IsNullOrEmpty(second))
-				return first;
-			if (string.IsNullOrEmpty(first))
-				return second;
-			return first + " " + second;
 		}
 
 		#endregion

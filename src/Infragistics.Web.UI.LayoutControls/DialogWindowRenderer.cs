@@ -136,12 +136,12 @@ namespace Infragistics.Web.UI.LayoutControls
 				}
 				else
 				{
-					AddUnitStyle(writer, "left", dialog.Left);
-					AddUnitStyle(writer, "top", dialog.Top);
+					LayoutControl.AddUnitStyle(writer, "left", dialog.Left);
+					LayoutControl.AddUnitStyle(writer, "top", dialog.Top);
 				}
-				AddUnitStyle(writer, "width", dialog.Width);
+				LayoutControl.AddUnitStyle(writer, "width", dialog.Width);
 				if (state != DialogWindowState.Minimized)
-					AddUnitStyle(writer, "height", dialog.Height);
+					LayoutControl.AddUnitStyle(writer, "height", dialog.Height);
 			}
 			if (state == DialogWindowState.Hidden)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
@@ -152,12 +152,6 @@ namespace Infragistics.Web.UI.LayoutControls
 				if (name != "width" && name != "height" && name != "left" && name != "top" && name != "position" && name != "display")
 					writer.AddStyleAttribute(key, styles[key]);
 			}
-		}
-
-		private static void AddUnitStyle(HtmlTextWriter writer, string name, Unit value)
-		{
-			if (!value.IsEmpty)
-				writer.AddStyleAttribute(name, value.ToString(CultureInfo.InvariantCulture));
 		}
 
 		private void RenderHeader(HtmlTextWriter writer, DialogWindowHeader header, bool corners)

@@ -55,6 +55,15 @@ namespace Infragistics.Web.UI.LayoutControls
 		}
 
 		/// <summary>
+		/// Writes a style of a size when the size is set.
+		/// </summary>
+		internal static void AddUnitStyle(HtmlTextWriter writer, string name, Unit value)
+		{
+			if (!value.IsEmpty)
+				writer.AddStyleAttribute(name, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		/// <summary>
 		/// Instantiates the templates of the panes once the control is initialized, so that their controls take part in the postback.
 		/// </summary>
 		protected override void OnInit(EventArgs e)

@@ -55,8 +55,8 @@ namespace Infragistics.Web.UI.LayoutControls
 			this.AddStandardAttributesToRender(writer);
 			writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "flex");
 			writer.AddStyleAttribute("flex-direction", horizontal ? "column" : "row");
-			AddUnitStyle(writer, "width", splitter.Width);
-			AddUnitStyle(writer, "height", splitter.Height);
+			LayoutControl.AddUnitStyle(writer, "width", splitter.Width);
+			LayoutControl.AddUnitStyle(writer, "height", splitter.Height);
 			CssStyleCollection styles = splitter.Attributes.CssStyle;
 			foreach (string key in styles.Keys)
 				writer.AddStyleAttribute(key, styles[key]);
@@ -129,8 +129,8 @@ namespace Infragistics.Web.UI.LayoutControls
 				writer.AddAttribute(HtmlTextWriterAttribute.Title, pane.ToolTip);
 			string sizeName = horizontal ? "height" : "width";
 			writer.AddStyleAttribute("flex", pane.Size.IsEmpty ? "1 1 auto" : "0 0 " + pane.Size.ToString(CultureInfo.InvariantCulture));
-			AddUnitStyle(writer, "min-" + sizeName, pane.MinSize);
-			AddUnitStyle(writer, "max-" + sizeName, pane.MaxSize);
+			LayoutControl.AddUnitStyle(writer, "min-" + sizeName, pane.MinSize);
+			LayoutControl.AddUnitStyle(writer, "max-" + sizeName, pane.MaxSize);
 			writer.AddStyleAttribute(HtmlTextWriterStyle.Overflow, "auto");
 			if (pane.Collapsed)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
@@ -171,12 +171,6 @@ namespace Infragistics.Web.UI.LayoutControls
 			this.AddXAttribute(writer, ClientAttributeMarker, marker);
 			writer.RenderBeginTag(HtmlTextWriterTag.Img);
 			writer.RenderEndTag();
-		}
-
-		private static void AddUnitStyle(HtmlTextWriter writer, string name, Unit value)
-		{
-			if (!value.IsEmpty)
-				writer.AddStyleAttribute(name, value.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 }

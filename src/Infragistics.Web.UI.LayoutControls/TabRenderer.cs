@@ -76,10 +76,10 @@ namespace Infragistics.Web.UI.LayoutControls
 			int selected = tab.SelectedIndex;
 
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID);
-			writer.AddAttribute(HtmlTextWriterAttribute.Class, Join(this.StyleBot.GetCssClassAttribute(tab.CssClasses.CssClass, ControlRole), tab.CssClass));
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, StyleBot.Join(this.StyleBot.GetCssClassAttribute(tab.CssClasses.CssClass, ControlRole), tab.CssClass));
 			this.AddStandardAttributesToRender(writer);
-			AddUnitStyle(writer, "width", tab.Width);
-			AddUnitStyle(writer, "height", tab.Height);
+			LayoutControl.AddUnitStyle(writer, "width", tab.Width);
+			LayoutControl.AddUnitStyle(writer, "height", tab.Height);
 			writer.RenderBeginTag(HtmlTextWriterTag.Div);
 
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, this.StyleBot.GetCssClassAttribute(tab.CssClasses.HeaderHolderCssClass, TabStripRole));
@@ -95,7 +95,7 @@ namespace Infragistics.Web.UI.LayoutControls
 				this.RenderAddNewTab(writer, tab.AddNewTabItem);
 			writer.RenderEndTag();
 
-			writer.AddAttribute(HtmlTextWriterAttribute.Class, Join(this.StyleBot.GetCssClassAttribute(tab.ContentPane.HolderCssClass, ContentHolderRole), tab.ContentPane.RoundedBackground.CssClass));
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, StyleBot.Join(this.StyleBot.GetCssClassAttribute(tab.ContentPane.HolderCssClass, ContentHolderRole), tab.ContentPane.RoundedBackground.CssClass));
 			this.AddXAttribute(writer, ClientAttributeMarker, "content");
 			writer.RenderBeginTag(HtmlTextWriterTag.Div);
 			for (int i = 0; i < tabs.Count; i++)
@@ -124,16 +124,16 @@ namespace Infragistics.Web.UI.LayoutControls
 			TabItemCssClasses all = tab.TabItemCssClasses;
 			string cssClass = this.StyleBot.GetCssClassAttribute(Pick(own.CssClass, all.CssClass), TabRole);
 			if (selected && tab.TabItemsStates.EnableSelected)
-				cssClass = Join(cssClass, this.StyleBot.GetCssClassAttribute(Pick(own.SelectedCssClass, all.SelectedCssClass), TabSelectedRole));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetCssClassAttribute(Pick(own.SelectedCssClass, all.SelectedCssClass), TabSelectedRole));
 			if (!item.Enabled && tab.TabItemsStates.EnableDisabled)
-				cssClass = Join(cssClass, this.StyleBot.GetCssClassAttribute(Pick(own.DisabledCssClass, all.DisabledCssClass), TabDisabledRole));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetCssClassAttribute(Pick(own.DisabledCssClass, all.DisabledCssClass), TabDisabledRole));
 			if (item._isLast)
-				cssClass = Join(cssClass, this.StyleBot.GetStyleClassString(TabLastRole));
-			writer.AddAttribute(HtmlTextWriterAttribute.Class, Join(cssClass, item.CssClass));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetStyleClassString(TabLastRole));
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, StyleBot.Join(cssClass, item.CssClass));
 			this.AddXAttribute(writer, ClientAttributeAddress, index.ToString(CultureInfo.InvariantCulture));
 			if (item.ToolTip.Length > 0)
 				writer.AddAttribute(HtmlTextWriterAttribute.Title, item.ToolTip);
-			AddUnitStyle(writer, "width", item.TabSize);
+			LayoutControl.AddUnitStyle(writer, "width", item.TabSize);
 			writer.RenderBeginTag(HtmlTextWriterTag.Div);
 
 			bool trailing = item.ImageAlignment == TabImageAlignment.Trailing;
@@ -200,19 +200,6 @@ namespace Infragistics.Web.UI.LayoutControls
 		private static string Pick(string own, string inherited)
 		{
 			return own.Length > 0 ? own : inherited;
-		}
-
-		private static string Join(string first, string second)
-		{
-			if (string.IsNullOrEmpty(second))
-				return first;
-			return string.IsNullOrEmpty(first) ? second : first + " " + second;
-		}
-
-		private static void AddUnitStyle(HtmlTextWriter writer, string name, Unit value)
-		{
-			if (!value.IsEmpty)
-				writer.AddStyleAttribute(name, value.ToString(CultureInfo.InvariantCulture));
 		}
 	}
 }

@@ -93,11 +93,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			string cssClass = this.StyleBot.GetCssClassAttribute(item.CssClass, DropDownBot.ListItemRole);
 			if (item.Selected)
-				cssClass = Join(cssClass, this.StyleBot.GetCssClassAttribute(item.SelectedCssClass, DropDownBot.ListItemSelectedRole));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetCssClassAttribute(item.SelectedCssClass, DropDownBot.ListItemSelectedRole));
 			if (item.Disabled)
-				cssClass = Join(cssClass, this.StyleBot.GetCssClassAttribute(item.DisabledCssClass, DropDownBot.ListItemDisabledRole));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetCssClassAttribute(item.DisabledCssClass, DropDownBot.ListItemDisabledRole));
 			if (item.Activated)
-				cssClass = Join(cssClass, this.StyleBot.GetCssClassAttribute(item.ActiveCssClass, DropDownBot.ListItemActiveRole));
+				cssClass = StyleBot.Join(cssClass, this.StyleBot.GetCssClassAttribute(item.ActiveCssClass, DropDownBot.ListItemActiveRole));
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, cssClass);
 			this.AddXAttribute(writer, ClientAttributeAddress, item.Index.ToString(CultureInfo.InvariantCulture));
 			writer.AddAttribute("data-value", item.Value);
@@ -181,11 +181,6 @@ namespace Infragistics.Web.UI.ListControls
 			writer.RenderBeginTag(link ? HtmlTextWriterTag.A : HtmlTextWriterTag.Span);
 			writer.Write(text);
 			writer.RenderEndTag();
-		}
-
-		private static string Join(string first, string second)
-		{
-			return string.IsNullOrEmpty(second) ? first : first + " " + second;
 		}
 
 		#endregion // Render
