@@ -418,7 +418,7 @@ namespace Infragistics.Web.UI.EditorControls
 		/// <summary>
 		/// Returns the decimal separator of the editor's kind of number.
 		/// </summary>
-		internal virtual string DecimalSeparator(NumberFormatInfo info)
+		internal string DecimalSeparator(NumberFormatInfo info)
 		{
 			string point = _editType == EditType.Percent ? info.PercentDecimalSeparator : info.NumberDecimalSeparator;
 			return string.IsNullOrEmpty(point) ? "." : point;

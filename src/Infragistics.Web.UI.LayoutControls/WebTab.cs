@@ -222,41 +222,6 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		#endregion
 
-		#region ShouldSerialize
-
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeTabs() { return _tabs != null && _tabs.Count > 0; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeAutoPostBackFlags() { return _autoPostBackFlags != null && !_autoPostBackFlags.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeTabItemsStates() { return !this.TabItemsStates.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeTabMoving() { return !this.TabMoving.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializePostBackOptions() { return !this.PostBackOptions.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeAddNewTabItem() { return !this.AddNewTabItem.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeCloseButton() { return !this.CloseButton.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeContentPane() { return !this.ContentPane.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeCssClasses() { return !this.CssClasses.IsEmpty; }
-		/// <exclude/>
-		[EditorBrowsable(EditorBrowsableState.Never)]
-		protected bool ShouldSerializeTabItemCssClasses() { return !this.TabItemCssClasses.IsEmpty; }
-
-		#endregion
-
 		#region Sub-values
 
 		/// <summary>
