@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Text;
 using System.Web.UI;
 using Infragistics.Web.UI.Framework;
 
@@ -30,17 +29,6 @@ namespace Infragistics.Web.UI.EditorControls
 		internal const int RoleDisabledDay = 12;
 
 		#endregion //Roles
-
-		#region Constructor
-
-		/// <summary>
-		/// Creates the renderer.
-		/// </summary>
-		public CalendarRenderer()
-		{
-		}
-
-		#endregion //Constructor
 
 		#region Rendering
 
@@ -81,14 +69,14 @@ namespace Infragistics.Web.UI.EditorControls
 			// title: previous link, month and year, next link
 			AddClass(writer, this.Css(RoleHeader, classes.HeaderCssClass));
 			writer.RenderBeginTag(HtmlTextWriterTag.Tr);
-			this.RenderMonthLink(writer, visible > DateTime.MinValue.AddMonths(1) ? visible.AddMonths(-1) : DateTime.MinValue, "\u2039", "_prev");
+			this.RenderMonthLink(writer, visible.AddMonths(-1), "\u2039", "_prev");
 			AddClass(writer, this.Css(RoleMonthYear, classes.MonthYearCssClass));
 			writer.AddAttribute(HtmlTextWriterAttribute.Colspan, (columns - 2).ToString(CultureInfo.InvariantCulture));
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, calendar.ClientID + "_title");
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
 			writer.WriteEncodedText(visible.ToString(info.YearMonthPattern, info));
 			writer.RenderEndTag();
-			this.RenderMonthLink(writer, visible.Year < 9999 || visible.Month < 12 ? visible.AddMonths(1) : DateTime.MinValue, "\u203A", "_next");
+			this.RenderMonthLink(writer, visible.AddMonths(1), "\u203A", "_next");
 			writer.RenderEndTag();
 
 			// days of the week
@@ -113,7 +101,7 @@ namespace Infragistics.Web.UI.EditorControls
 
 			// six weeks from the first day of the week on or before the first of the month
 			int offset = ((int)visible.DayOfWeek - firstDay + 7) % 7;
-			DateTime date = visible.Ticks >= TimeSpan.TicksPerDay * offset ? visible.AddDays(-offset) : visible;
+			DateTime date = visible.AddDays(-offset);
 			for (int week = 0; week < 6; week++)
 			{
 				writer.RenderBeginTag(HtmlTextWriterTag.Tr);
@@ -127,8 +115,6 @@ namespace Infragistics.Web.UI.EditorControls
 				for (int i = 0; i < 7; i++)
 				{
 					this.RenderDay(writer, date, visible, selected, today);
-					if (date.Date == DateTime.MaxValue.Date)
-						break;
 					date = date.AddDays(1);
 				}
 				writer.RenderEndTag();
@@ -157,29 +143,23 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			WebMonthCalendar calendar = this.Calendar;
 			CalendarCssClasses classes = calendar.CssClasses;
-			StringBuilder css = new StringBuilder(this.Css(RoleDay, classes.DayCssClass));
+			string css = this.Css(RoleDay, classes.DayCssClass);
 			bool selectable = calendar.IsSelectable(date);
 			if (date.DayOfWeek == DayOfWeek.Saturday || date.DayOfWeek == DayOfWeek.Sunday)
-				Append(css, this.Css(RoleWeekendDay, classes.WeekendDayCssClass));
+				css = StyleBot.Join(css, this.Css(RoleWeekendDay, classes.WeekendDayCssClass));
 			if (date.Month != visible.Month || date.Year != visible.Year)
-				Append(css, this.Css(RoleOtherMonthDay, classes.OtherMonthDayCssClass));
+				css = StyleBot.Join(css, this.Css(RoleOtherMonthDay, classes.OtherMonthDayCssClass));
 			if (date == today)
-				Append(css, this.Css(RoleTodayDay, classes.TodayDayCssClass));
+				css = StyleBot.Join(css, this.Css(RoleTodayDay, classes.TodayDayCssClass));
 			if (date == selected)
-				Append(css, this.Css(RoleSelectedDay, classes.SelectedDayCssClass));
+				css = StyleBot.Join(css, this.Css(RoleSelectedDay, classes.SelectedDayCssClass));
 			if (!selectable)
-				Append(css, this.Css(RoleDisabledDay, classes.DisabledDayCssClass));
-			AddClass(writer, css.ToString());
+				css = StyleBot.Join(css, this.Css(RoleDisabledDay, classes.DisabledDayCssClass));
+			AddClass(writer, css);
 			writer.AddAttribute(HtmlTextWriterAttribute.Title, date.ToString(calendar.Culture.DateTimeFormat.LongDatePattern, calendar.Culture));
 			writer.RenderBeginTag(HtmlTextWriterTag.Td);
 			this.RenderLink(writer, CalendarBot.DayArgument, selectable ? date : DateTime.MinValue, date.Day.ToString(CultureInfo.InvariantCulture));
 			writer.RenderEndTag();
-		}
-
-		private static void Append(StringBuilder css, string more)
-		{
-			if (more.Length > 0)
-				css.Append(css.Length > 0 ? " " : string.Empty).Append(more);
 		}
 
 		private void RenderMonthLink(HtmlTextWriter writer, DateTime month, string text, string idSuffix)
@@ -197,7 +177,7 @@ namespace Infragistics.Web.UI.EditorControls
 		private void RenderLink(HtmlTextWriter writer, string argument, DateTime date, string text)
 		{
 			Page page = this.Calendar.Page;
-			if (date == DateTime.MinValue || page == null || this.DesignMode)
+			if (date == DateTime.MinValue || page == null)
 			{
 				writer.WriteEncodedText(text);
 				return;
