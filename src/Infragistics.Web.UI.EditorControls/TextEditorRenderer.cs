@@ -58,7 +58,7 @@ namespace Infragistics.Web.UI.EditorControls
 			this.AddStandardAttributesToRender(writer);
 			string css = this.StyleBot.GetCssClassAttribute(editor.CssClass, RoleControl);
 			if (empty && editor.NullText.Length > 0)
-				css = (css + " " + this.StyleBot.GetStyleClassString(RoleNull, editor.NullTextCssClass)).Trim();
+				css = StyleBot.Join(css, this.StyleBot.GetStyleClassString(RoleNull, editor.NullTextCssClass));
 			if (!string.IsNullOrEmpty(css))
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, css);
 			writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "inline-block");
@@ -158,7 +158,7 @@ namespace Infragistics.Web.UI.EditorControls
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, editor.ClientID + idSuffix);
 			string css = this.StyleBot.GetStyleClassString(RoleButton, buttons.ButtonCssClass);
 			if (!editor.Enabled0)
-				css = (css + " " + buttons.ButtonDisabledCssClass).Trim();
+				css = StyleBot.Join(css, buttons.ButtonDisabledCssClass);
 			if (css.Length > 0)
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, css);
 			if (button.ToolTip.Length > 0)

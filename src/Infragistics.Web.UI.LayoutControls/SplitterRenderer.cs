@@ -86,9 +86,7 @@ namespace Infragistics.Web.UI.LayoutControls
 				pane.InitialSize = pane.Size.IsEmpty ? string.Empty : pane.Size.ToString(CultureInfo.InvariantCulture);
 				pane.MarginFlag = (i > 0 ? MarginBefore : 0) | (i < count - 1 ? MarginAfter : 0);
 			}
-			SplitterBot bot = this.RunBot as SplitterBot;
-			if (bot != null)
-				bot.SaveExtraValues(this.GetCollapseImages(splitter.SplitterBar, horizontal));
+			((SplitterBot)this.RunBot).SaveExtraValues(this.GetCollapseImages(splitter.SplitterBar, horizontal));
 		}
 
 		/// <summary>
@@ -119,9 +117,7 @@ namespace Infragistics.Web.UI.LayoutControls
 
 		private void RenderPane(HtmlTextWriter writer, WebSplitter splitter, SplitterPane pane, int index, bool horizontal)
 		{
-			string cssClass = this.StyleBot.GetCssClassAttribute(splitter.PaneCssClass, PaneRole);
-			if (pane.CssClass.Length > 0)
-				cssClass = cssClass.Length > 0 ? cssClass + " " + pane.CssClass : pane.CssClass;
+			string cssClass = StyleBot.Join(this.StyleBot.GetCssClassAttribute(splitter.PaneCssClass, PaneRole), pane.CssClass);
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ClientID + "_pane" + index.ToString(CultureInfo.InvariantCulture));
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, cssClass);
 			this.AddXAttribute(writer, ClientAttributeAddress, index.ToString(CultureInfo.InvariantCulture));
@@ -142,10 +138,8 @@ namespace Infragistics.Web.UI.LayoutControls
 		private void RenderBar(HtmlTextWriter writer, WebSplitter splitter, SplitterPane previous, SplitterPane next, int index, bool horizontal)
 		{
 			SplitterBar bar = splitter.SplitterBar;
-			string cssClass = this.StyleBot.GetCssClassAttribute(bar.CssClass, horizontal ? HSplitBarRole : VSplitBarRole);
-			string thickness = this.StyleBot.GetCssClassAttribute(bar.ThicknessCssClass, horizontal ? HSplitBarHeightRole : VSplitBarWidthRole);
-			if (thickness.Length > 0)
-				cssClass = cssClass.Length > 0 ? cssClass + " " + thickness : thickness;
+			string cssClass = StyleBot.Join(this.StyleBot.GetCssClassAttribute(bar.CssClass, horizontal ? HSplitBarRole : VSplitBarRole),
+				this.StyleBot.GetCssClassAttribute(bar.ThicknessCssClass, horizontal ? HSplitBarHeightRole : VSplitBarWidthRole));
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, cssClass);
 			this.AddXAttribute(writer, ClientAttributeMarker, "bar" + index.ToString(CultureInfo.InvariantCulture));
 			writer.AddStyleAttribute("flex", "0 0 auto");
