@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Web.UI.Framework;
@@ -40,30 +41,14 @@ namespace Infragistics.Web.UI.LayoutControls
 		/// </summary>
 		internal static List<ContentTabItem> GetVisibleOrder(TabItemCollection tabs)
 		{
-			List<KeyValuePair<int, ContentTabItem>> keyed = new List<KeyValuePair<int, ContentTabItem>>();
-			for (int i = 0; i < tabs.Count; i++)
+			List<ContentTabItem> visible = new List<ContentTabItem>();
+			foreach (ContentTabItem item in tabs)
 			{
-				ContentTabItem item = tabs[i];
 				if (!item.Hidden)
-					keyed.Add(new KeyValuePair<int, ContentTabItem>(item.VisibleIndex >= 0 ? item.VisibleIndex : i, item));
+					visible.Add(item);
 			}
-			List<ContentTabItem> order = new List<ContentTabItem>();
-			foreach (KeyValuePair<int, ContentTabItem> pair in StableSort(keyed))
-				order.Add(pair.Value);
-			return order;
-		}
-
-		private static List<KeyValuePair<int, ContentTabItem>> StableSort(List<KeyValuePair<int, ContentTabItem>> items)
-		{
-			List<KeyValuePair<int, ContentTabItem>> sorted = new List<KeyValuePair<int, ContentTabItem>>();
-			foreach (KeyValuePair<int, ContentTabItem> item in items)
-			{
-				int at = sorted.Count;
-				while (at > 0 && sorted[at - 1].Key > item.Key)
-					at--;
-				sorted.Insert(at, item);
-			}
-			return sorted;
+			// OrderBy is stable: tabs of the same key keep their order in the collection
+			return visible.OrderBy(item => item.VisibleIndex >= 0 ? item.VisibleIndex : tabs.IndexOf(item)).ToList();
 		}
 
 		/// <summary>
