@@ -124,16 +124,6 @@ namespace Infragistics.Web.UI.EditorControls
 				return value;
 			return base.ConvertFrom(context, culture, value);
 		}
-
-		/// <summary>
-		/// Writes a number or a date with the invariant culture.
-		/// </summary>
-		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-		{
-			if (destinationType == typeof(string))
-				return WebSlider.ObjectToString(value) ?? string.Empty;
-			return base.ConvertTo(context, culture, value, destinationType);
-		}
 	}
 
 	#endregion

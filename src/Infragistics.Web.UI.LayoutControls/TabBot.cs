@@ -167,14 +167,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		{
 			if (operation.Length <= position || operation[position] == null)
 				return -1;
-			try
-			{
-				return Convert.ToInt32(operation[position], CultureInfo.InvariantCulture);
-			}
-			catch (FormatException)
-			{
-				return -1;
-			}
+			return Convert.ToInt32(operation[position], CultureInfo.InvariantCulture);
 		}
 
 		private void CloseTab(int index)
