@@ -116,9 +116,9 @@ namespace Infragistics.Web.UI.EditorControls
 			for (int i = 0; i < majors; i++)
 			{
 				bool isLast = majors > 1 && i == majors - 1;
-				this.RenderMark(writer, HtmlTextWriterTag.Span, isLast ? StyleBot.Join(major, last) : major, "major", Fraction(i, majors), null);
+				this.RenderMark(writer, isLast ? StyleBot.Join(major, last) : major, "major", Fraction(i, majors), null);
 				for (int j = 1; j <= minors && i < majors - 1; j++)
-					this.RenderMark(writer, HtmlTextWriterTag.Span, minor, "minor", (i + (double)j / (minors + 1)) / (majors - 1), null);
+					this.RenderMark(writer, minor, "minor", (i + (double)j / (minors + 1)) / (majors - 1), null);
 			}
 			writer.RenderEndTag();
 		}
@@ -152,7 +152,7 @@ namespace Infragistics.Web.UI.EditorControls
 					cssClass = StyleBot.Join(cssClass, StyleBot.Join(edge, css.LabelFirstCssClass));
 				if (i == count - 1 && count > 1)
 					cssClass = StyleBot.Join(cssClass, StyleBot.Join(edge, css.LabelLastCssClass));
-				this.RenderMark(writer, HtmlTextWriterTag.Span, cssClass, "label", fraction, text);
+				this.RenderMark(writer, cssClass, "label", fraction, text);
 			}
 			writer.RenderEndTag();
 		}
@@ -175,13 +175,13 @@ namespace Infragistics.Web.UI.EditorControls
 			writer.RenderEndTag();
 		}
 
-		private void RenderMark(HtmlTextWriter writer, HtmlTextWriterTag tag, string cssClass, string marker, double fraction, string text)
+		private void RenderMark(HtmlTextWriter writer, string cssClass, string marker, double fraction, string text)
 		{
 			if (!string.IsNullOrEmpty(cssClass))
 				writer.AddAttribute(HtmlTextWriterAttribute.Class, cssClass);
 			this.AddXAttribute(writer, ClientAttributeMarker, marker);
 			writer.AddStyleAttribute(this.Side, Percent(fraction));
-			writer.RenderBeginTag(tag);
+			writer.RenderBeginTag(HtmlTextWriterTag.Span);
 			if (text != null)
 				writer.WriteEncodedText(text);
 			writer.RenderEndTag();

@@ -104,12 +104,7 @@ namespace Infragistics.Web.UI.ListControls
 		/// </summary>
 		public override bool IsEmpty
 		{
-			get
-			{
-				if (!IsDataPossible)
-					return true;
-				return ValueChanged == AutoPostBackFlag.Off && SelectionChanged == AutoPostBackFlag.Off;
-			}
+			get { return ValueChanged == AutoPostBackFlag.Off && SelectionChanged == AutoPostBackFlag.Off; }
 		}
 
 		/// <summary>
