@@ -89,6 +89,13 @@ High">
 			<ImageItemBinding ImageUrlField="Url" AltTextField="Name" ToolTipField="Tip" />
 			<AjaxIndicator Text="Loading images" BlockArea="Control" RelativeToControl="True" />
 		</ig:WebImageViewer>
+		<ig:WebImageViewer ID="DeclaredViewer" runat="server">
+			<Items><ig:ImageItem ImageUrl="~/images/blank1.png" AltText="declared1" /></Items>
+		</ig:WebImageViewer>
+		<ig:WebImageViewer ID="SourceViewer" runat="server" DataSourceID="ImageSource" OnItemBound="Viewer_ItemBound">
+			<ImageItemBinding ImageUrlField="Url" AltTextField="Name" />
+		</ig:WebImageViewer>
+		<asp:ObjectDataSource ID="ImageSource" runat="server" TypeName="ExampleData" SelectMethod="Images" />
 		<asp:Literal ID="PreloadImages" runat="server" EnableViewState="false" />
 		<p>Events: <asp:Label ID="Events" runat="server" EnableViewState="false" /></p>
 		<asp:Button ID="Submit" runat="server" Text="Post back" />

@@ -65,6 +65,23 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void RefreshCallbackMakesANewChallengeThatTheHandlerServes()
+		{
+			var site = host.Client();
+			var html = site.Get(Page + "?only=Digits");
+			var audio = WebUtility.HtmlDecode(Regex.Match(html, "<a href=\"([^\"]+)\"").Groups[1].Value);
+			site.Get(audio);
+			var before = site.Bytes;
+			// the answer: the length of the event validation, '|', it, then the JSON list [client state, html of the captcha]
+			var answer = site.PostBack(Page + "?only=Digits", html, new Dictionary<string, string> { ["__CALLBACKID"] = "Digits", ["__CALLBACKPARAM"] = "{}" });
+			Assert.Contains("\\u003cimg id=\\\"Digits_img\\\"", answer);
+			// the sounds of other digits (the same five in the same order: 1 in 30240)
+			site.Get(audio);
+			Assert.Equal(200, site.Status);
+			Assert.NotEqual(before, site.Bytes);
+		}
+
+		[Fact]
 		public void RightAnswerInAValidationGroupIsValid()
 		{
 			var site = host.Client();

@@ -89,7 +89,7 @@ namespace Fensarix.Web.Tests
 		{
 			var site = host.Client();
 			var html = site.Get(Page);
-			Assert.Equal("ItemBound blank1;ItemBound blank2;ItemBound blank3;", Events(html));
+			Assert.StartsWith("ItemBound blank1;ItemBound blank2;ItemBound blank3;", Events(html));
 			Assert.Contains("<span class=\"igiv_PrevButton\" mkr=\"prev\">&lt;</span>", Control(html, "Viewer"));
 			Assert.Contains("[\"ImageSelected::1\"]", html);
 			Assert.Contains("<img class=\"igiv_Image\" adr=\"2\" src=\"images/blank3.png\" alt=\"blank3\" title=\"Placeholder blank3.png\" />", Control(html, "Viewer"));
@@ -98,6 +98,15 @@ namespace Fensarix.Web.Tests
 			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Viewer_clientState"] = "[[null,1]]" });
 			Assert.Equal("SelectedIndexChanged 1 blank2;", Events(html));
 			Assert.Contains("<img class=\"igiv_SelectedImage igiv_Image\" adr=\"1\" src=\"images/blank2.png\"", Control(html, "Viewer"));
+		}
+
+		[Fact]
+		public void ImageViewerShowsDeclaredImagesAndBindsByDataSourceID()
+		{
+			var html = host.Client().Get(Page);
+			Assert.EndsWith("ItemBound blank3;ItemBound source2;ItemBound source3;", Events(html));
+			Assert.Contains("<img class=\"igiv_Image\" adr=\"0\" src=\"images/blank1.png\" alt=\"declared1\" />", Control(html, "DeclaredViewer"));
+			Assert.Contains("<img class=\"igiv_Image\" adr=\"1\" src=\"images/blank3.png\" alt=\"source3\" />", Control(html, "SourceViewer"));
 		}
 
 		[Fact]

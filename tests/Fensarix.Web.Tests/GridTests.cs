@@ -41,6 +41,17 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void DataSourceIDBindsTheRowsOnEveryRequest()
+		{
+			var site = host.Client();
+			var html = site.Get("/GridDataSource.aspx");
+			const string row = "<tr class=\"igg_AltItem\" adr=\"1\"><td>BONAP</td><td>Bon app&#39;</td></tr>";
+			Assert.Contains(row, html);
+			// the rows are not kept in view state: the grid selects them again
+			Assert.Contains(row, site.PostBack("/GridDataSource.aspx", html));
+		}
+
+		[Fact]
 		public void SelfReferenceAndObjectListNestTheirChildren()
 		{
 			var html = host.Client().Get("/Grid.aspx");

@@ -334,11 +334,12 @@ namespace Infragistics.Web.UI.EditorControls
 
         #region CallbackCreated
         /// <summary>
-        /// Inherited from ControlMain, not used
+        /// Inherited from ControlMain: the refresh callback makes a new challenge, as OnPreRender does (callbacks skip PreRender)
         /// </summary>
         /// <param name="callbackObject"></param>
         protected override void CallbackCreated( CallbackObject callbackObject )
         {
+            this.OnPreRender( EventArgs.Empty );
         }
         #endregion // CallbackCreated
 

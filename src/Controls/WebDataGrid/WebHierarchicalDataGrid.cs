@@ -854,6 +854,9 @@ namespace Infragistics.Web.UI.GridControls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // rows are not kept in view state: a grid bound by DataSourceID selects them again on postback
+            if (this.Page != null && this.Page.IsPostBack && this.IsBoundUsingDataSourceID && !this.EnableDataViewState)
+                this.RequiresDataBinding = true;
             if (!DesignMode)
             {
                 SharedGridEditorsLoader.EnsureDefaultEditors(this);
