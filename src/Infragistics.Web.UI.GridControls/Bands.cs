@@ -91,43 +91,11 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Gets the band of the key, or null.
-		/// </summary>
-		public Band this[string key]
-		{
-			get
-			{
-				foreach (Band band in this.List)
-				{
-					if (band.Key == key)
-						return band;
-				}
-				return null;
-			}
-		}
-
-		/// <summary>
 		/// Adds a band.
 		/// </summary>
 		public void Add(Band band)
 		{
 			this.InternalAdd(band);
-		}
-
-		/// <summary>
-		/// Removes a band.
-		/// </summary>
-		public void Remove(Band band)
-		{
-			this.InternalRemove(band);
-		}
-
-		/// <summary>
-		/// Returns the index of the band.
-		/// </summary>
-		public int IndexOf(Band band)
-		{
-			return base.IndexOf(band);
 		}
 
 		/// <summary>

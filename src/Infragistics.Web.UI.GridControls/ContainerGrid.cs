@@ -128,7 +128,7 @@ namespace Infragistics.Web.UI.GridControls
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
-		public new ContainerGridClientEvents ClientEvents
+		public ContainerGridClientEvents ClientEvents
 		{
 			get { return (ContainerGridClientEvents)this.GetClientEventsObject(); }
 		}
@@ -558,10 +558,10 @@ namespace Infragistics.Web.UI.GridControls
 			List<GridRecord> rows = new List<GridRecord>();
 			foreach (GridRecord row in this.Rows)
 				rows.Add(row);
-			this.BuildGroupRows(rows, 0, null, this.GroupRows);
+			this.BuildGroupRows(rows, 0, this.GroupRows);
 		}
 
-		private void BuildGroupRows(List<GridRecord> rows, int level, GroupedRecord parent, List<GroupedRecord> groups)
+		private void BuildGroupRows(List<GridRecord> rows, int level, List<GroupedRecord> groups)
 		{
 			GroupingSettings settings = _band.GroupingSettings;
 			GridField field = _groupFields[level];
@@ -574,10 +574,8 @@ namespace Infragistics.Web.UI.GridControls
 				if (group == null || !comparer.AreEqual(group.Value, value))
 				{
 					group = new GroupedRecord(this);
-					group.Column = field;
 					group.Value = value;
 					group.Level = level;
-					group.ParentGroupedRecord = parent;
 					group.Expanded = settings.InitialRowExpandStateResolved == ExpandState.Expanded;
 					group.Index = groups.Count;
 					groups.Add(group);
@@ -592,7 +590,7 @@ namespace Infragistics.Web.UI.GridControls
 					first == null ? string.Empty : first.Text, grouped.Rows.Count);
 				_mainGrid.OnEventGroupedRowInitialized(this, grouped);
 				if (level + 1 < _groupFields.Count)
-					this.BuildGroupRows(grouped.Rows, level + 1, grouped, grouped.ChildGroupRows);
+					this.BuildGroupRows(grouped.Rows, level + 1, grouped.ChildGroupRows);
 			}
 		}
 
@@ -894,14 +892,6 @@ namespace Infragistics.Web.UI.GridControls
 				foreach (ContainerGrid island in row.RowIslands)
 					CollectExpansion(island, expanded);
 			}
-		}
-
-		/// <summary>
-		/// Saves the view state only once a request: the hierarchical grid saves it too.
-		/// </summary>
-		protected override object SaveViewState()
-		{
-			return base.SaveViewState();
 		}
 
 		bool IStateManager.IsTrackingViewState

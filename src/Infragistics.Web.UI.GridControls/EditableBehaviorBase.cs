@@ -95,8 +95,6 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public enum EditMouseClickAction
 	{
-		/// <summary>The mouse does not open it.</summary>
-		None,
 		/// <summary>A single click.</summary>
 		Single,
 		/// <summary>A double click.</summary>
@@ -137,11 +135,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Creates the attribute for the holding type.</summary>
 		public ParentObjectTypeAttribute(Type parentType)
 		{
-			this.ParentType = parentType;
 		}
-
-		/// <summary>Gets the holding type.</summary>
-		public Type ParentType { get; private set; }
 	}
 
 	/// <summary>
@@ -153,11 +147,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Creates the attribute for the designer's type name.</summary>
 		public GridBehaviorDesignerAttribute(string designerTypeName)
 		{
-			this.DesignerTypeName = designerTypeName;
 		}
-
-		/// <summary>Gets the designer's type name.</summary>
-		public string DesignerTypeName { get; private set; }
 	}
 
 	/// <summary>
@@ -379,11 +369,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
-		/// <summary>Creates a setting of the grid.</summary>
-		public EditingColumnSetting(WebDataGrid grid) : base(grid)
-		{
-		}
-
 		/// <summary>Gets or sets the ID of the grid's editor provider that edits the column.</summary>
 		[DefaultValue("")]
 		[NotifyParentProperty(true)]
@@ -428,12 +413,6 @@ namespace Infragistics.Web.UI.GridControls
 		public new EditingColumnSetting this[int index]
 		{
 			get { return (EditingColumnSetting)this.List[index]; }
-		}
-
-		/// <summary>Adds a setting.</summary>
-		public void Add(EditingColumnSetting setting)
-		{
-			this.InternalAdd(setting);
 		}
 	}
 

@@ -15,8 +15,6 @@ namespace Infragistics.Web.UI.GridControls
 		string ID { get; }
 		/// <summary>Gets the client id of the editor control.</summary>
 		string ClientID { get; }
-		/// <summary>Gets whether the provider edits values of the type.</summary>
-		bool CanEdit(Type type);
 		/// <summary>Gets whether the provider shows values of the type in the cells.</summary>
 		bool CanRender(Type type);
 		/// <summary>Returns the text of a cell value.</summary>
@@ -165,11 +163,6 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.EditorControl.ClientID; }
 		}
 
-		bool IEditorProvider.CanEdit(Type type)
-		{
-			return type == null || this.CanEditType(type);
-		}
-
 		bool IEditorProvider.CanRender(Type type)
 		{
 			return type != null && this.CanRenderType(type);
@@ -242,7 +235,7 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Adds a provider.
+		/// Adds a provider (the page parser adds the declared providers through it).
 		/// </summary>
 		public void Add(IEditorProvider provider)
 		{

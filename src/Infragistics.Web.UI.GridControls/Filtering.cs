@@ -24,12 +24,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>How the client cases the unique values of a column in the filter drop-down.</summary>
 	public enum UniqueValueCasing
 	{
-		/// <summary>As they are.</summary>
-		None,
 		/// <summary>Lower case.</summary>
-		Lower,
-		/// <summary>Upper case.</summary>
-		Upper
+		Lower
 	}
 
 	#endregion
@@ -134,14 +130,6 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				return _columnSettings;
 			}
-		}
-
-		/// <summary>Gets the client events of the behaviour.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public new FilteringClientEvents ClientEvents
-		{
-			get { return (FilteringClientEvents)base.ClientEvents; }
 		}
 
 		ColumnSettingCollection IColumnSettings.ColumnSettings

@@ -140,12 +140,6 @@ namespace Infragistics.Web.UI.GridControls
 			set { this.SetValue(1, value); }
 		}
 
-		/// <summary>Gets the rule as its number.</summary>
-		internal int RuleIndex
-		{
-			get { return this.GetValue(0, 0); }
-		}
-
 		#endregion
 
 		#region Expressions

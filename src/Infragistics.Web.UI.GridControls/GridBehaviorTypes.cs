@@ -52,18 +52,6 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Gets the client events of the behaviour.
-		/// </summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[NotifyParentProperty(true)]
-		[TypeConverter(typeof(ExpandableObjectConverter))]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public new ActivationClientEvents ClientEvents
-		{
-			get { return (ActivationClientEvents)base.ClientEvents; }
-		}
-
-		/// <summary>
 		/// Gets or sets the active cell; null when no cell is active.
 		/// </summary>
 		[Browsable(false)]
@@ -238,14 +226,6 @@ namespace Infragistics.Web.UI.GridControls
 		/// Gets or sets the state of the loader (3: the editors are loaded on demand by the grid).
 		/// </summary>
 		public int Flag { get; set; }
-
-		/// <summary>
-		/// Gets the grid that owns the shared editors.
-		/// </summary>
-		public WebDataGrid Grid
-		{
-			get { return _grid; }
-		}
 
 		/// <summary>
 		/// Sets the grid that owns the shared editors.

@@ -88,11 +88,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public GridBehaviorAttribute(Type behaviorType)
 		{
-			this.BehaviorType = behaviorType;
 		}
-
-		/// <summary>Gets the behaviour type.</summary>
-		public Type BehaviorType { get; private set; }
 	}
 
 	/// <summary>
@@ -106,11 +102,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		public BandEditorBrowsableAttribute(bool browsable)
 		{
-			this.Browsable = browsable;
 		}
-
-		/// <summary>Gets whether the member is shown.</summary>
-		public bool Browsable { get; private set; }
 	}
 
 	#endregion
@@ -340,11 +332,6 @@ namespace Infragistics.Web.UI.GridControls
 			this.BehaviorEvents_PreRender(_grid);
 		}
 
-		internal ClientEventsBase ClientEventsInternal
-		{
-			get { return _clientEvents; }
-		}
-
 		/// <summary>
 		/// Copies the behaviour for another grid: the stored values and the client events.
 		/// </summary>
@@ -492,7 +479,7 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Gets the behaviour at the index.
+		/// Gets the behaviour at the index (it also tells the page parser the type of the declared behaviours).
 		/// </summary>
 		public GridBehavior this[int index]
 		{
@@ -505,14 +492,6 @@ namespace Infragistics.Web.UI.GridControls
 		public void Add(GridBehavior behavior)
 		{
 			this.InternalAdd(behavior);
-		}
-
-		/// <summary>
-		/// Removes a behaviour.
-		/// </summary>
-		public void Remove(GridBehavior behavior)
-		{
-			this.InternalRemove(behavior);
 		}
 
 		/// <summary>
@@ -540,14 +519,6 @@ namespace Infragistics.Web.UI.GridControls
 		public T GetBehaviorByInterface<T>() where T : class
 		{
 			return this.GetBehavior<T>();
-		}
-
-		/// <summary>
-		/// Gets the Activation behaviour, or null.
-		/// </summary>
-		public Activation Activation
-		{
-			get { return this.GetBehavior<Activation>(); }
 		}
 
 		/// <summary>
@@ -622,7 +593,7 @@ namespace Infragistics.Web.UI.GridControls
 
 	/// <summary>
 	/// The hooks through which the behaviours take part in the grid's rendering: the XSL hooks while the grid builds
-	/// its stylesheet, AfterGridRender, RegisterScripts, and the header and footer changes.
+	/// its stylesheet, AfterGridRender and RegisterScripts.
 	/// </summary>
 	public class GridBehaviorEvents
 	{
@@ -640,10 +611,6 @@ namespace Infragistics.Web.UI.GridControls
 		public delegate void BeforeRenderingFooterSizeRowHandler(object sender, CancelEventArgs e);
 		/// <summary>Handles AfterGridRender.</summary>
 		public delegate void AfterGridRenderHandler(object sender, RenderEventArgs e);
-		/// <summary>Handles the record hooks: the writer, the record's selector and expansion classes.</summary>
-		public delegate void RecordXslRenderHandler(object sender, RecordXslEventArgs e);
-		/// <summary>Handles the header and footer changes of a band.</summary>
-		public delegate void BandChangedHandler(object sender, BandEventArgs e);
 
 		#endregion
 
@@ -686,16 +653,6 @@ namespace Infragistics.Web.UI.GridControls
 		public event BeforeRenderingFooterSizeRowHandler BeforeRenderingFooterSizeRow;
 		/// <summary>Occurs after the grid has rendered.</summary>
 		public event AfterGridRenderHandler AfterGridRender;
-		/// <summary>Occurs before a record template is written.</summary>
-		public event RecordXslRenderHandler BeforeAuxiliaryRecordXslRender;
-		/// <summary>Occurs when the leading cells of a record are written (e.g. row selectors).</summary>
-		public event RecordXslRenderHandler BeforeRecordItemsXslRender;
-		/// <summary>Occurs when the cells of a record are written; a handler that writes them sets Rendered.</summary>
-		public event RecordXslRenderHandler RecordItemsXslRendering;
-		/// <summary>Occurs when ShowHeader of a band changes.</summary>
-		public event BandChangedHandler ShowHeaderChanged;
-		/// <summary>Occurs when ShowFooter of a band changes.</summary>
-		public event BandChangedHandler ShowFooterChanged;
 		/// <summary>Occurs before the grid renders.</summary>
 		public event EventHandler PreRender;
 
@@ -748,105 +705,57 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Lets the behaviours write what goes before a record template.
+		/// Called before a record template is written; no behaviour here writes anything there.
 		/// </summary>
 		public void OnBeforeAuxiliaryRecordXslRender(XmlWriter writer)
 		{
-			if (this.BeforeAuxiliaryRecordXslRender != null)
-				this.BeforeAuxiliaryRecordXslRender(_grid, new RecordXslEventArgs(writer, null, null, false));
 		}
 
 		/// <summary>
-		/// Lets the behaviours write the leading cells of a record, then writes the expansion cell of the grid.
+		/// Writes the leading cells of a record: the expansion cell of the grid.
 		/// </summary>
 		public void OnBeforeRecordItemsXslRender(XmlWriter writer, string selectorCss, string expansionCss)
 		{
-			if (this.BeforeRecordItemsXslRender != null)
-				this.BeforeRecordItemsXslRender(_grid, new RecordXslEventArgs(writer, selectorCss, expansionCss, false));
 			if (_grid != null)
 				_grid.RenderExpansionCellXsl(writer, expansionCss);
 		}
 
 		/// <summary>
-		/// Lets a behaviour write the cells of a record; returns true when one did.
+		/// Returns whether a behaviour wrote the cells of a record: none here does, so the grid writes them.
 		/// </summary>
 		public bool OnRecordItemsXslRendering(XmlWriter writer, bool auxiliary)
 		{
-			if (this.RecordItemsXslRendering == null)
-				return false;
-			RecordXslEventArgs e = new RecordXslEventArgs(writer, null, null, auxiliary);
-			this.RecordItemsXslRendering(_grid, e);
-			return e.Rendered;
+			return false;
 		}
 
 		/// <summary>
-		/// Tells the behaviours that ShowHeader of the band changed.
+		/// Called when ShowHeader of the band changed; the grid reads it when it renders.
 		/// </summary>
 		public void OnShowHeaderChanged(IBand band)
 		{
-			if (this.ShowHeaderChanged != null)
-				this.ShowHeaderChanged(_grid, new BandEventArgs(band));
 		}
 
 		/// <summary>
-		/// Tells the behaviours that ShowFooter of the band changed.
+		/// Called when ShowFooter of the band changed; the grid reads it when it renders.
 		/// </summary>
 		public void OnShowFooterChanged(IBand band)
 		{
-			if (this.ShowFooterChanged != null)
-				this.ShowFooterChanged(_grid, new BandEventArgs(band));
 		}
 
 		#endregion
 	}
 
 	/// <summary>
-	/// The hooks of the hierarchical grid: a band's header and footer changes reach the row islands of the band.
+	/// The hooks of the hierarchical grid.
 	/// </summary>
 	public class GridHierarchicalBehaviorEvents : GridBehaviorEvents
 	{
-		private WebHierarchicalDataGrid _mainGrid;
-
 		/// <summary>
 		/// Creates the hooks of the hierarchical grid.
 		/// </summary>
 		public GridHierarchicalBehaviorEvents(WebHierarchicalDataGrid grid)
 		{
-			_mainGrid = grid;
 		}
-
-		/// <summary>
-		/// Gets the hierarchical grid.
-		/// </summary>
-		public WebHierarchicalDataGrid MainGrid
-		{
-			get { return _mainGrid; }
-		}
-	}
-
-	/// <summary>
-	/// Arguments of the record hooks.
-	/// </summary>
-	public class RecordXslEventArgs : RenderingXslEventArgs
-	{
-		/// <summary>
-		/// Creates the arguments.
-		/// </summary>
-		public RecordXslEventArgs(XmlWriter writer, string selectorCss, string expansionCss, bool auxiliary) : base(writer)
-		{
-			this.SelectorCss = selectorCss;
-			this.ExpansionCss = expansionCss;
-			this.Auxiliary = auxiliary;
-		}
-
-		/// <summary>Gets the class of the record's selector cell.</summary>
-		public string SelectorCss { get; private set; }
-		/// <summary>Gets the class of the record's expansion cell.</summary>
-		public string ExpansionCss { get; private set; }
-		/// <summary>Gets whether the record is an auxiliary one (e.g. the add-new row).</summary>
-		public bool Auxiliary { get; private set; }
-		/// <summary>Gets or sets whether a handler wrote the cells.</summary>
-		public bool Rendered { get; set; }
 	}
 
 	#endregion
@@ -899,13 +808,6 @@ namespace Infragistics.Web.UI.GridControls
 			get { return !this.HeaderCheckBoxChecked; }
 		}
 
-		/// <summary>
-		/// Returns a text for the designer.
-		/// </summary>
-		public override string ToString()
-		{
-			return this.IsEmpty ? string.Empty : "(Has Data)";
-		}
 	}
 
 	#endregion

@@ -196,18 +196,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// <summary>
 	/// Arguments of ItemCommand.
 	/// </summary>
-	public class HandleCommandEventArgs : CommandEventArgs
+	public class HandleCommandEventArgs : EventArgs
 	{
-		/// <summary>
-		/// Creates the arguments of the command raised in the row.
-		/// </summary>
-		public HandleCommandEventArgs(GridRecord row, CommandEventArgs e) : base(e)
-		{
-			this.Row = row;
-		}
-
-		/// <summary>Gets the row of the command.</summary>
-		public GridRecord Row { get; private set; }
 		/// <summary>Gets or sets whether the command has been handled.</summary>
 		public bool Handled { get; set; }
 	}
@@ -217,16 +207,6 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class HeaderCheckBoxEventArgs : EventArgs
 	{
-		/// <summary>
-		/// Creates the arguments for the column.
-		/// </summary>
-		public HeaderCheckBoxEventArgs(GridField column)
-		{
-			this.Column = column;
-		}
-
-		/// <summary>Gets the column.</summary>
-		public GridField Column { get; private set; }
 	}
 
 	/// <summary>
@@ -409,8 +389,6 @@ namespace Infragistics.Web.UI.GridControls
 	#endregion
 
 	#region Delegates of the behaviours' events
-	// The argument types of these events belong to the behaviours of the later issues (editing, filtering, summaries,
-	// paging, selection, sorting); until their files compile the delegates take EventArgs: those issues set the real type.
 
 	/// <summary>Handles RowUpdating.</summary>
 	public delegate void RowUpdatingHandler(object sender, RowUpdatingEventArgs e);

@@ -242,8 +242,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal virtual void CopyPropertiesTo(ControlDataField field, bool track)
 		{
-			if (field == null)
-				return;
 			this.CopyTo(field);
 			field._type = _type;
 			if (_header != null)
@@ -501,15 +499,6 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.GetValue("CssClass", string.Empty); }
 			set { this.SetValue("CssClass", value); }
 		}
-
-		/// <summary>Gets or sets the tooltip.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		public string Tooltip
-		{
-			get { return this.GetValue("Tooltip", string.Empty); }
-			set { this.SetValue("Tooltip", value); }
-		}
 	}
 
 	#endregion
@@ -575,24 +564,6 @@ namespace Infragistics.Web.UI.GridControls
 		public int Add(GridField field)
 		{
 			return this.InternalAdd(field);
-		}
-
-		/// <summary>Inserts a column.</summary>
-		public void Insert(int index, GridField field)
-		{
-			this.InternalInsert(index, field);
-		}
-
-		/// <summary>Removes a column.</summary>
-		public void Remove(GridField field)
-		{
-			this.InternalRemove(field);
-		}
-
-		/// <summary>Returns whether the collection holds the column.</summary>
-		public bool Contains(GridField field)
-		{
-			return this.InnerList.Contains(field);
 		}
 
 		/// <summary>

@@ -79,7 +79,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				if (_items == null)
-					_items = new GridRecordItemCollection(this);
+					_items = new GridRecordItemCollection();
 				return _items;
 			}
 		}
@@ -161,12 +161,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>Gets or sets the class of the cell.</summary>
 		public string CssClass { get; set; }
-
-		/// <summary>Gets the index of the cell in its row.</summary>
-		public int Index
-		{
-			get { return _row.Items.IndexOf(this); }
-		}
 	}
 
 	/// <summary>
@@ -174,12 +168,10 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GridRecordItemCollection : IEnumerable
 	{
-		private GridRecord _row;
 		private List<GridRecordItem> _items = new List<GridRecordItem>();
 
-		internal GridRecordItemCollection(GridRecord row)
+		internal GridRecordItemCollection()
 		{
-			_row = row;
 		}
 
 		/// <summary>Gets the number of cells.</summary>
@@ -208,11 +200,6 @@ namespace Infragistics.Web.UI.GridControls
 		internal void Add(GridRecordItem item)
 		{
 			_items.Add(item);
-		}
-
-		internal int IndexOf(GridRecordItem item)
-		{
-			return _items.IndexOf(item);
 		}
 
 		/// <summary>Enumerates the cells.</summary>
@@ -347,24 +334,6 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		/// <summary>
-		/// Gets whether the row can have children: its band has child bands or refers to itself, and a filled row has child rows or shows empty islands.
-		/// </summary>
-		public bool IsEmptyParent
-		{
-			get
-			{
-				if (_populateState != PopulationState.Populated)
-					return false;
-				foreach (ContainerGrid island in this.RowIslands)
-				{
-					if (island.Rows.Count > 0)
-						return false;
-				}
-				return true;
-			}
-		}
-
 		#endregion
 
 		#region Methods
@@ -419,17 +388,11 @@ namespace Infragistics.Web.UI.GridControls
 		{
 		}
 
-		/// <summary>Gets the grouped column.</summary>
-		public GridField Column { get; internal set; }
-
 		/// <summary>Gets the value the rows of the group share (that of the first row).</summary>
 		public object Value { get; internal set; }
 
 		/// <summary>Gets the depth of the grouped row: the index of its column among the grouped columns.</summary>
 		public int Level { get; internal set; }
-
-		/// <summary>Gets the grouped row this one is in; null at the first level.</summary>
-		public GroupedRecord ParentGroupedRecord { get; internal set; }
 
 		/// <summary>Gets or sets whether the rows of the group are shown.</summary>
 		public bool Expanded { get; set; }
@@ -527,12 +490,6 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private List<GridRecord> _records = new List<GridRecord>();
 
-		/// <summary>Gets the number of rows.</summary>
-		public int Count
-		{
-			get { return _records.Count; }
-		}
-
 		/// <summary>Adds a row.</summary>
 		public void Add(GridRecord record)
 		{
@@ -555,12 +512,6 @@ namespace Infragistics.Web.UI.GridControls
 		public void Remove(GridRecord record)
 		{
 			_records.Remove(record);
-		}
-
-		/// <summary>Removes every row.</summary>
-		public void Clear()
-		{
-			_records.Clear();
 		}
 
 		/// <summary>Enumerates the rows.</summary>

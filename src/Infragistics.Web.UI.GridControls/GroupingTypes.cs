@@ -103,18 +103,9 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class GroupedColumns : ObjectCollection
 	{
-		private GroupingSettings _owner;
-
 		/// <summary>Creates the collection of the settings.</summary>
 		public GroupedColumns(GroupingSettings owner)
 		{
-			_owner = owner;
-		}
-
-		/// <summary>Gets the settings that own the collection.</summary>
-		public GroupingSettings Owner
-		{
-			get { return _owner; }
 		}
 
 		/// <summary>Gets the grouped column at the index.</summary>
@@ -156,12 +147,6 @@ namespace Infragistics.Web.UI.GridControls
 				this.InternalRemove(column);
 		}
 
-		/// <summary>Returns the index of the grouped column.</summary>
-		public int IndexOf(GroupedColumn column)
-		{
-			return base.IndexOf(column);
-		}
-
 		/// <summary>Creates a grouped column when view state is loaded.</summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
@@ -198,12 +183,6 @@ namespace Infragistics.Web.UI.GridControls
 		public new ColumnGroupingSetting this[string columnKey]
 		{
 			get { return base[columnKey] as ColumnGroupingSetting; }
-		}
-
-		/// <summary>Adds a setting.</summary>
-		public void Add(ColumnGroupingSetting setting)
-		{
-			base.Add(setting);
 		}
 
 		/// <summary>Creates a setting when view state is loaded.</summary>

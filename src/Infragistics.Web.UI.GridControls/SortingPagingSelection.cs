@@ -152,18 +152,6 @@ namespace Infragistics.Web.UI.GridControls
 			_owner.SetValue(Sorting.SortedColumnsID, string.Join(",", entries.ToArray()));
 		}
 
-		/// <summary>Gets the number of sorted columns.</summary>
-		public int Count
-		{
-			get { return this.Items.Count; }
-		}
-
-		/// <summary>Gets the sorted column at the index.</summary>
-		public SortedColumnInfo this[int index]
-		{
-			get { return this.Items[index]; }
-		}
-
 		/// <summary>Sorts by the column too, after the columns already sorted (or changes its direction).</summary>
 		public void Add(string columnKey, SortDirection sortDirection)
 		{
@@ -171,20 +159,6 @@ namespace Infragistics.Web.UI.GridControls
 			items.RemoveAll(item => item.ColumnKey == columnKey);
 			items.Add(new SortedColumnInfo(columnKey, sortDirection));
 			this.Save(items);
-		}
-
-		/// <summary>Stops sorting by the column.</summary>
-		public void Remove(string columnKey)
-		{
-			List<SortedColumnInfo> items = this.Items;
-			items.RemoveAll(item => item.ColumnKey == columnKey);
-			this.Save(items);
-		}
-
-		/// <summary>Stops sorting.</summary>
-		public void Clear()
-		{
-			this.Save(new List<SortedColumnInfo>());
 		}
 
 		/// <summary>Enumerates the sorted columns.</summary>
@@ -429,53 +403,13 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		private void Change(T item, bool add)
-		{
-			if (_set == null)
-				throw new NotSupportedException();
-			List<string> addresses = PostedChanges.Split(_get());
-			addresses.Remove(_address(item));
-			if (add)
-				addresses.Add(_address(item));
-			_set(string.Join(",", addresses.ToArray()));
-		}
-
-		/// <summary>Gets the number of selected objects.</summary>
-		public int Count
-		{
-			get { return this.Items.Count; }
-		}
-
-		/// <summary>Gets the selected object at the index.</summary>
-		public T this[int index]
-		{
-			get { return this.Items[index]; }
-		}
-
 		/// <summary>Selects the object.</summary>
 		public void Add(T item)
 		{
-			this.Change(item, true);
-		}
-
-		/// <summary>Unselects the object.</summary>
-		public void Remove(T item)
-		{
-			this.Change(item, false);
-		}
-
-		/// <summary>Unselects everything.</summary>
-		public void Clear()
-		{
-			if (_set == null)
-				throw new NotSupportedException();
-			_set(string.Empty);
-		}
-
-		/// <summary>Returns whether the object is selected.</summary>
-		public bool Contains(T item)
-		{
-			return item != null && PostedChanges.Split(_get()).Contains(_address(item));
+			List<string> addresses = PostedChanges.Split(_get());
+			addresses.Remove(_address(item));
+			addresses.Add(_address(item));
+			_set(string.Join(",", addresses.ToArray()));
 		}
 
 		/// <summary>Enumerates the selected objects.</summary>

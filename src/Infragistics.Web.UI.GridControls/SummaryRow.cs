@@ -43,18 +43,14 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>
 		/// Creates the information of the column.
 		/// </summary>
-		public ColumnSummaryInfo(string columnKey, GridField column, Summaries summaries)
+		public ColumnSummaryInfo(string columnKey, Summaries summaries)
 		{
 			this.ColumnKey = columnKey;
-			this.Column = column;
 			this.Summaries = summaries;
 		}
 
 		/// <summary>Gets the key of the column.</summary>
 		public string ColumnKey { get; private set; }
-
-		/// <summary>Gets the column.</summary>
-		public GridField Column { get; private set; }
 
 		/// <summary>Gets the summaries of the column.</summary>
 		public Summaries Summaries { get; private set; }
@@ -118,14 +114,6 @@ namespace Infragistics.Web.UI.GridControls
 				}
 				return _columnSettings;
 			}
-		}
-
-		/// <summary>Gets the client events of the behaviour.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public new SummaryRowClientEvents ClientEvents
-		{
-			get { return (SummaryRowClientEvents)base.ClientEvents; }
 		}
 
 		/// <summary>
@@ -206,7 +194,7 @@ namespace Infragistics.Web.UI.GridControls
 				GridField column = this.Grid.Fields.FromKey(setting.ColumnKey);
 				if (!setting.Enabled || column == null)
 					continue;
-				ColumnSummaryInfo info = new ColumnSummaryInfo(column.Key, column, new Summaries());
+				ColumnSummaryInfo info = new ColumnSummaryInfo(column.Key, new Summaries());
 				_calculated.Add(info);
 				for (int i = 0; i < setting.SummarySettings.Count; i++)
 				{

@@ -108,7 +108,6 @@ namespace Infragistics.Web.UI.GridControls
 		private PlaceHolder _templateContainer;
 		private string _errorMessage;
 		private bool _isError;
-		private bool _requireRecordsClear;
 		private DataSourceObjectView _dataView;
 
 		#endregion
@@ -170,15 +169,6 @@ namespace Infragistics.Web.UI.GridControls
 					_gridEvents = new EventHandlerList();
 				return _gridEvents;
 			}
-		}
-
-		/// <summary>Gets the client events of the grid.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		[TypeConverter(typeof(ExpandableObjectConverter))]
-		public GridClientEvents ClientEvents
-		{
-			get { return (GridClientEvents)this.GetClientEventsObject(); }
 		}
 
 		/// <summary>Gets the events that post back by themselves.</summary>
@@ -356,12 +346,6 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		/// <summary>Gets whether the behaviours have been made.</summary>
-		internal bool HasBehaviors
-		{
-			get { return _behaviors != null; }
-		}
-
 		/// <summary>Gets the hooks of the behaviours.</summary>
 		[Browsable(false)]
 		public GridBehaviorEvents BehaviorEvents
@@ -493,16 +477,7 @@ namespace Infragistics.Web.UI.GridControls
 			set { _isError = value; }
 		}
 
-		internal string ErrorMessage
-		{
-			get { return _errorMessage; }
-		}
-
-		internal bool RequireRecordsClear
-		{
-			get { return _requireRecordsClear; }
-			set { _requireRecordsClear = value; }
-		}
+		internal bool RequireRecordsClear { get; set; }
 
 		internal bool HasColumnsInternal
 		{
@@ -597,15 +572,6 @@ namespace Infragistics.Web.UI.GridControls
 				handler(this, e);
 		}
 
-		/// <summary>
-		/// Occurs when a posted active cell differs from the saved one.
-		/// </summary>
-		public event ActiveCellChangedEventHandler ActiveCellChanged
-		{
-			add { this.GridEvents.AddHandler(EventActiveCellChangedID, value); }
-			remove { this.GridEvents.RemoveHandler(EventActiveCellChangedID, value); }
-		}
-
 		#endregion
 
 		#region Client events
@@ -698,7 +664,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			this.EnsureBehaviorsLoaded();
 			this.ClearRecords();
-			_requireRecordsClear = false;
 			_isError = false;
 			this.CreateFields(data, view);
 			if (data == null)
@@ -1402,14 +1367,6 @@ namespace Infragistics.Web.UI.GridControls
 			base.LoadTransactionList(deferLoadPostDataProcessing);
 			foreach (GridBehavior behavior in _grid.Behaviors)
 				((IClientState)behavior).LoadTransationList(deferLoadPostDataProcessing);
-		}
-
-		/// <summary>
-		/// Gets the queued events.
-		/// </summary>
-		internal List<Pair> QueuedEvents
-		{
-			get { return this.EventList; }
 		}
 	}
 

@@ -1,7 +1,6 @@
 using System;
 
 using Infragistics.Documents.Reports.Report;
-using Infragistics.Documents.Reports.Report.Table;
 
 namespace Infragistics.Web.UI.GridControls
 {
@@ -48,25 +47,14 @@ namespace Infragistics.Web.UI.GridControls
 	#region Cells
 
 	/// <summary>
-	/// Base of the arguments of the cell events: the document cell and the text written into it.
+	/// Base of the arguments of the cell events: the text written into the document cell.
 	/// </summary>
 	public abstract class DocumentCellEventArgsBase : EventArgs
 	{
-		private ITableCell _reportCell;
-		private WebDataGrid _grid;
-
-		protected DocumentCellEventArgsBase(WebDataGrid grid, ITableCell reportCell, string text)
+		protected DocumentCellEventArgsBase(string text)
 		{
-			_grid = grid;
-			_reportCell = reportCell;
 			this.Text = text;
 		}
-
-		/// <summary>Gets the grid (or child grid of a hierarchical grid) that holds the cell.</summary>
-		public WebDataGrid Grid { get { return _grid; } }
-
-		/// <summary>Gets the cell of the document.</summary>
-		public ITableCell ReportCell { get { return _reportCell; } }
 
 		/// <summary>Gets or sets the text written into the document cell; while exporting, a change shows in the document.</summary>
 		public string Text { get; set; }
@@ -79,8 +67,8 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private GridField _field;
 
-		public DocumentGridFieldCaptionExportedEventArgs(WebDataGrid grid, GridField field, ITableCell reportCell, string text)
-			: base(grid, reportCell, text)
+		public DocumentGridFieldCaptionExportedEventArgs(GridField field, string text)
+			: base(text)
 		{
 			_field = field;
 		}
@@ -94,8 +82,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class DocumentGridFieldCaptionExportingEventArgs : DocumentGridFieldCaptionExportedEventArgs
 	{
-		public DocumentGridFieldCaptionExportingEventArgs(WebDataGrid grid, GridField field, ITableCell reportCell, string text)
-			: base(grid, field, reportCell, text)
+		public DocumentGridFieldCaptionExportingEventArgs(GridField field, string text)
+			: base(field, text)
 		{
 		}
 
@@ -109,8 +97,8 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private GridRecordItem _gridCell;
 
-		public DocumentGridRecordItemExportedEventArgs(WebDataGrid grid, GridRecordItem gridCell, ITableCell reportCell, string text)
-			: base(grid, reportCell, text)
+		public DocumentGridRecordItemExportedEventArgs(GridRecordItem gridCell, string text)
+			: base(text)
 		{
 			_gridCell = gridCell;
 		}
@@ -124,8 +112,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class DocumentGridRecordItemExportingEventArgs : DocumentGridRecordItemExportedEventArgs
 	{
-		public DocumentGridRecordItemExportingEventArgs(WebDataGrid grid, GridRecordItem gridCell, ITableCell reportCell, string text)
-			: base(grid, gridCell, reportCell, text)
+		public DocumentGridRecordItemExportingEventArgs(GridRecordItem gridCell, string text)
+			: base(gridCell, text)
 		{
 		}
 
@@ -139,8 +127,8 @@ namespace Infragistics.Web.UI.GridControls
 	{
 		private GridField _field;
 
-		public DocumentSummaryCellExportedEventArgs(WebDataGrid grid, GridField field, ITableCell reportCell, string text)
-			: base(grid, reportCell, text)
+		public DocumentSummaryCellExportedEventArgs(GridField field, string text)
+			: base(text)
 		{
 			_field = field;
 		}
@@ -154,8 +142,8 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class DocumentSummaryCellExportingEventArgs : DocumentSummaryCellExportedEventArgs
 	{
-		public DocumentSummaryCellExportingEventArgs(WebDataGrid grid, GridField field, ITableCell reportCell, string text)
-			: base(grid, field, reportCell, text)
+		public DocumentSummaryCellExportingEventArgs(GridField field, string text)
+			: base(field, text)
 		{
 		}
 
@@ -196,39 +184,29 @@ namespace Infragistics.Web.UI.GridControls
 	/// </summary>
 	public class DocumentGridRowExportedEventArgs : EventArgs
 	{
-		private WebDataGrid _grid;
 		private GridRecord _row;
-		private ITableRow _reportRow;
 		private DocumentRowType _rowType;
 
-		public DocumentGridRowExportedEventArgs(WebDataGrid grid, GridRecord row, ITableRow reportRow, DocumentRowType rowType)
+		public DocumentGridRowExportedEventArgs(GridRecord row, DocumentRowType rowType)
 		{
-			_grid = grid;
 			_row = row;
-			_reportRow = reportRow;
 			_rowType = rowType;
 		}
 
-		/// <summary>Gets the grid (or child grid of a hierarchical grid) of the row.</summary>
-		public WebDataGrid Grid { get { return _grid; } }
-
 		/// <summary>Gets the grid's record; null for the header and summary rows.</summary>
 		public GridRecord Row { get { return _row; } }
-
-		/// <summary>Gets the row of the document.</summary>
-		public ITableRow ReportRow { get { return _reportRow; } }
 
 		/// <summary>Gets what the row holds.</summary>
 		public DocumentRowType RowType { get { return _rowType; } }
 	}
 
 	/// <summary>
-	/// Arguments of DocumentRowExporting: a row about to be written; ReportRow is null until it is. Cancel leaves the row (and its child rows) out.
+	/// Arguments of DocumentRowExporting: a row about to be written. Cancel leaves the row (and its child rows) out.
 	/// </summary>
 	public class DocumentGridRowExportingEventArgs : DocumentGridRowExportedEventArgs
 	{
-		public DocumentGridRowExportingEventArgs(WebDataGrid grid, GridRecord row, DocumentRowType rowType)
-			: base(grid, row, null, rowType)
+		public DocumentGridRowExportingEventArgs(GridRecord row, DocumentRowType rowType)
+			: base(row, rowType)
 		{
 		}
 

@@ -108,7 +108,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		private void RenderHeader(WebDataGrid grid, ITable table, List<GridField> fields, float[] widths)
 		{
-			DocumentGridRowExportingEventArgs rowArgs = new DocumentGridRowExportingEventArgs(grid, null, DocumentRowType.Header);
+			DocumentGridRowExportingEventArgs rowArgs = new DocumentGridRowExportingEventArgs(null, DocumentRowType.Header);
 			if (!_exporter.OnDocumentRowExporting(rowArgs))
 				return;
 
@@ -117,12 +117,12 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				GridField field = fields[i];
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(grid, field, cell, PlainText(field.HeaderText));
+				DocumentGridFieldCaptionExportingEventArgs args = new DocumentGridFieldCaptionExportingEventArgs(field, PlainText(field.HeaderText));
 				if (_exporter.OnGridFieldCaptionExporting(args))
 					this.WriteText(cell, args.Text, this.ResolveStyle(grid.HeaderCaptionCssClass, field.Header.CssClass), HeaderBackColor, true);
-				_exporter.OnGridFieldCaptionExported(new DocumentGridFieldCaptionExportedEventArgs(grid, field, cell, args.Text));
+				_exporter.OnGridFieldCaptionExported(new DocumentGridFieldCaptionExportedEventArgs(field, args.Text));
 			}
-			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, null, row, DocumentRowType.Header));
+			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(null, DocumentRowType.Header));
 		}
 
 		/// <summary>
@@ -130,7 +130,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		private bool RenderRecord(WebDataGrid grid, ITable table, GridRecord record, List<GridField> fields, float[] widths)
 		{
-			DocumentGridRowExportingEventArgs rowArgs = new DocumentGridRowExportingEventArgs(grid, record, DocumentRowType.Record);
+			DocumentGridRowExportingEventArgs rowArgs = new DocumentGridRowExportingEventArgs(record, DocumentRowType.Record);
 			if (!_exporter.OnDocumentRowExporting(rowArgs))
 				return false;
 
@@ -142,12 +142,12 @@ namespace Infragistics.Web.UI.GridControls
 				// A record without cells of its own (a group-by row) gets empty cells.
 				GridRecordItem item = field.Index < record.Items.Count ? record.Items[field.Index] : null;
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentGridRecordItemExportingEventArgs args = new DocumentGridRecordItemExportingEventArgs(grid, item, cell, item == null ? string.Empty : PlainText(item.Text));
+				DocumentGridRecordItemExportingEventArgs args = new DocumentGridRecordItemExportingEventArgs(item, item == null ? string.Empty : PlainText(item.Text));
 				if (_exporter.OnGridRecordItemExporting(args))
 					this.WriteText(cell, args.Text, this.ResolveStyle(rowCss, item == null ? null : item.CssClass), Color.Empty, false);
-				_exporter.OnGridRecordItemExported(new DocumentGridRecordItemExportedEventArgs(grid, item, cell, args.Text));
+				_exporter.OnGridRecordItemExported(new DocumentGridRecordItemExportedEventArgs(item, args.Text));
 			}
-			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, record, row, DocumentRowType.Record));
+			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(record, DocumentRowType.Record));
 			return true;
 		}
 
@@ -157,7 +157,7 @@ namespace Infragistics.Web.UI.GridControls
 		private void RenderSummaries(WebDataGrid grid, ITable table, SummaryRow summaryRow, List<GridField> fields, float[] widths)
 		{
 			summaryRow.CalculateSummaries();
-			if (summaryRow.CalculatedSummaries.Count == 0 || !_exporter.OnDocumentRowExporting(new DocumentGridRowExportingEventArgs(grid, null, DocumentRowType.Summary)))
+			if (summaryRow.CalculatedSummaries.Count == 0 || !_exporter.OnDocumentRowExporting(new DocumentGridRowExportingEventArgs(null, DocumentRowType.Summary)))
 				return;
 
 			ITableRow row = table.AddRow(false);
@@ -171,12 +171,12 @@ namespace Infragistics.Web.UI.GridControls
 						texts.Add(SummaryRow.GetSummaryText(info.Summaries[j], field));
 				}
 				ITableCell cell = this.AddCell(row, widths[i]);
-				DocumentSummaryCellExportingEventArgs args = new DocumentSummaryCellExportingEventArgs(grid, field, cell, string.Join("\n", texts.ToArray()));
+				DocumentSummaryCellExportingEventArgs args = new DocumentSummaryCellExportingEventArgs(field, string.Join("\n", texts.ToArray()));
 				if (_exporter.OnSummaryCellExporting(args))
 					this.WriteText(cell, args.Text, this.ResolveStyle(null, null), HeaderBackColor, false);
-				_exporter.OnSummaryCellExported(new DocumentSummaryCellExportedEventArgs(grid, field, cell, args.Text));
+				_exporter.OnSummaryCellExported(new DocumentSummaryCellExportedEventArgs(field, args.Text));
 			}
-			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(grid, null, row, DocumentRowType.Summary));
+			_exporter.OnDocumentRowExported(new DocumentGridRowExportedEventArgs(null, DocumentRowType.Summary));
 		}
 
 		private ITableCell AddCell(ITableRow row, float width)
