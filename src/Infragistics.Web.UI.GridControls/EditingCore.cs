@@ -227,17 +227,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override int LoadClientObjects(object[] objects)
 		{
-			int index = base.LoadClientObjects(objects);
-			foreach (GridBehavior behavior in this.Behaviors)
-			{
-				if (index >= objects.Length)
-					break;
-				object[] state = objects[index] as object[];
-				if (state != null)
-					((IClientState)behavior).LoadClientState(state);
-				index++;
-			}
-			return index;
+			return GridBehavior.LoadClientStates(this.Behaviors, objects, base.LoadClientObjects(objects));
 		}
 
 		/// <summary>
@@ -363,39 +353,18 @@ namespace Infragistics.Web.UI.GridControls
 			if (row == null)
 				return;
 			Hashtable values = this.ToFieldValues(posted, true);
-			Hashtable oldValues = new Hashtable();
-			foreach (GridRecordItem item in row.Items)
-			{
-				BoundDataField field = item.Column as BoundDataField;
-				if (field != null && !string.IsNullOrEmpty(field.DataFieldName))
-					oldValues[field.DataFieldName] = item.Value;
-			}
-			RowUpdatingEventArgs args = new RowUpdatingEventArgs(row, values, oldValues);
-			RowUpdatingHandler updating = (RowUpdatingHandler)this.Grid.GridEvents[WebDataGrid.EventRowUpdatingID];
-			if (updating != null)
-				updating(this.EventSender, args);
+			RowUpdatingEventArgs args = new RowUpdatingEventArgs(row, values, ValuesOf(row));
+			this.Raise(WebDataGrid.EventRowUpdatingID, args);
 			if (args.Cancel)
 				return;
-			Exception error = null;
-			try
+			this.ApplyChange(delegate
 			{
 				DataSourceView control = this.DataSourceControlView;
 				if (control != null)
 					control.Update(this.KeysOf(row), args.Values, args.OldValues, delegate(int count, Exception e) { return e == null; });
 				else
 					WriteValues(row.DataItem, args.Values);
-			}
-			catch (Exception e)
-			{
-				error = e;
-			}
-			this._rebind = true;
-			RowUpdatedEventArgs done = new RowUpdatedEventArgs(row.IDPair, error);
-			RowUpdatedHandler updated = (RowUpdatedHandler)this.Grid.GridEvents[WebDataGrid.EventRowUpdatedID];
-			if (updated != null)
-				updated(this.EventSender, done);
-			if (error != null && !done.ExceptionHandled)
-				throw error;
+			}, WebDataGrid.EventRowUpdatedID, error => new RowUpdatedEventArgs(row.IDPair, error));
 		}
 
 		private void AddRow(Dictionary<string, object> posted)
@@ -413,31 +382,17 @@ namespace Infragistics.Web.UI.GridControls
 				}
 			}
 			RowAddingEventArgs args = new RowAddingEventArgs(values);
-			RowAddingHandler handler = (RowAddingHandler)this.Grid.GridEvents[WebDataGrid.EventRowAddingID];
-			if (handler != null)
-				handler(this.EventSender, args);
+			this.Raise(WebDataGrid.EventRowAddingID, args);
 			if (args.Cancel)
 				return;
-			Exception error = null;
-			try
+			this.ApplyChange(delegate
 			{
 				DataSourceView control = this.DataSourceControlView;
 				if (control != null)
 					control.Insert(args.Values, delegate(int count, Exception e) { return e == null; });
 				else
 					this.InsertItem(args.Values);
-			}
-			catch (Exception e)
-			{
-				error = e;
-			}
-			this._rebind = true;
-			RowAddedEventArgs done = new RowAddedEventArgs(null, error);
-			RowAddedHandler added = (RowAddedHandler)this.Grid.GridEvents[WebDataGrid.EventRowAddedID];
-			if (added != null)
-				added(this.EventSender, done);
-			if (error != null && !done.ExceptionHandled)
-				throw error;
+			}, WebDataGrid.EventRowAddedID, error => new RowAddedEventArgs(null, error));
 		}
 
 		private void DeleteRow(GridRecord row)
@@ -445,40 +400,64 @@ namespace Infragistics.Web.UI.GridControls
 			if (row == null)
 				return;
 			RowDeletingEventArgs args = new RowDeletingEventArgs(row);
-			RowDeletingHandler handler = (RowDeletingHandler)this.Grid.GridEvents[WebDataGrid.EventRowDeletingID];
-			if (handler != null)
-				handler(this.EventSender, args);
+			this.Raise(WebDataGrid.EventRowDeletingID, args);
 			if (args.Cancel)
 				return;
-			Exception error = null;
-			try
+			this.ApplyChange(delegate
 			{
 				DataSourceView control = this.DataSourceControlView;
 				if (control != null)
-				{
-					Hashtable oldValues = new Hashtable();
-					foreach (GridRecordItem item in row.Items)
-					{
-						BoundDataField field = item.Column as BoundDataField;
-						if (field != null && !string.IsNullOrEmpty(field.DataFieldName))
-							oldValues[field.DataFieldName] = item.Value;
-					}
-					control.Delete(this.KeysOf(row), oldValues, delegate(int count, Exception e) { return e == null; });
-				}
+					control.Delete(this.KeysOf(row), ValuesOf(row), delegate(int count, Exception e) { return e == null; });
 				else
-					this.DeleteItem(row.DataItem);
+					((DataRowView)row.DataItem).Row.Delete();
+			}, WebDataGrid.EventRowDeletedID, error => new RowDeletedEventArgs(row.IDPair, error));
+		}
+
+		/// <summary>
+		/// Makes a change of the data, has the grid bind again before it renders, and raises the event that tells the change was made,
+		/// with the exception it threw; the exception is thrown again unless a handler set ExceptionHandled.
+		/// </summary>
+		private void ApplyChange(Action change, object eventKey, Func<Exception, EditedEventArgs> createArgs)
+		{
+			Exception error = null;
+			try
+			{
+				change();
 			}
 			catch (Exception e)
 			{
 				error = e;
 			}
 			this._rebind = true;
-			RowDeletedEventArgs done = new RowDeletedEventArgs(row.IDPair, error);
-			RowDeletedHandler deleted = (RowDeletedHandler)this.Grid.GridEvents[WebDataGrid.EventRowDeletedID];
-			if (deleted != null)
-				deleted(this.EventSender, done);
+			EditedEventArgs done = createArgs(error);
+			this.Raise(eventKey, done);
 			if (error != null && !done.ExceptionHandled)
 				throw error;
+		}
+
+		/// <summary>
+		/// Raises an editing event of the grid.
+		/// </summary>
+		private void Raise(object eventKey, EventArgs e)
+		{
+			Delegate handler = this.Grid.GridEvents[eventKey];
+			if (handler != null)
+				handler.DynamicInvoke(this.EventSender, e);
+		}
+
+		/// <summary>
+		/// Returns the values of the row's bound cells by data field.
+		/// </summary>
+		private static Hashtable ValuesOf(GridRecord row)
+		{
+			Hashtable values = new Hashtable();
+			foreach (GridRecordItem item in row.Items)
+			{
+				BoundDataField field = item.Column as BoundDataField;
+				if (field != null && !string.IsNullOrEmpty(field.DataFieldName))
+					values[field.DataFieldName] = item.Value;
+			}
+			return values;
 		}
 
 		/// <summary>
@@ -540,81 +519,26 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Writes the values into a data item: a DataSet row, a dictionary or an object's properties.
+		/// Writes the values into the DataSet row of a data item.
 		/// </summary>
 		private static void WriteValues(object item, IDictionary values)
 		{
-			if (item == null)
-				throw new InvalidOperationException("The row has no data item to update: bind the grid before the posted edits are applied.");
-			DataRowView rowView = item as DataRowView;
-			DataRow dataRow = rowView != null ? rowView.Row : item as DataRow;
+			DataRow row = ((DataRowView)item).Row;
 			foreach (DictionaryEntry entry in values)
-			{
-				string name = (string)entry.Key;
-				if (dataRow != null)
-					dataRow[name] = entry.Value ?? DBNull.Value;
-				else if (item is IDictionary)
-					((IDictionary)item)[name] = entry.Value;
-				else
-				{
-					PropertyDescriptor property = TypeDescriptor.GetProperties(item).Find(name, true);
-					if (property != null && !property.IsReadOnly)
-						property.SetValue(item, entry.Value);
-				}
-			}
+				row[(string)entry.Key] = entry.Value ?? DBNull.Value;
 		}
 
 		/// <summary>
-		/// Adds an item with the values to the grid's data: a new row of the DataSet table (or child view), a new object of the list.
+		/// Adds a row with the values to the grid's DataSet table (or child view).
 		/// </summary>
 		private void InsertItem(IDictionary values)
 		{
-			DataSourceObjectView view = this.DataView;
-			IEnumerable data = null;
-			if (this.Grid.Rows.Count > 0 && this.Grid.Rows[0].DataItem is DataRowView)
-				data = ((DataRowView)this.Grid.Rows[0].DataItem).DataView;
-			else if (view != null)
-				data = view.Select(DataSourceSelectArguments.Empty);
-			System.Data.DataView dataView = data as System.Data.DataView;
-			if (dataView != null)
-			{
-				DataRowView rowView = dataView.AddNew();
-				WriteValues(rowView, values);
-				rowView.EndEdit();
-				return;
-			}
-			IList list = data as IList;
-			if (list == null || list.IsFixedSize || list.IsReadOnly)
-				throw new NotSupportedException("The grid's data does not take new rows.");
-			Type itemType = list.Count > 0 && list[0] != null ? list[0].GetType() : null;
-			if (itemType == null && list.GetType().IsGenericType)
-				itemType = list.GetType().GetGenericArguments()[0];
-			if (itemType == null)
-				throw new NotSupportedException("The grid's data does not tell the type of its rows.");
-			object item = Activator.CreateInstance(itemType);
-			WriteValues(item, values);
-			list.Add(item);
-		}
-
-		/// <summary>
-		/// Removes the data item of a row from the grid's data.
-		/// </summary>
-		private void DeleteItem(object item)
-		{
-			if (item == null)
-				throw new InvalidOperationException("The row has no data item to delete: bind the grid before the posted edits are applied.");
-			DataRowView rowView = item as DataRowView;
-			DataRow dataRow = rowView != null ? rowView.Row : item as DataRow;
-			if (dataRow != null)
-			{
-				dataRow.Delete();
-				return;
-			}
-			DataSourceObjectView view = this.DataView;
-			IList list = view == null ? null : view.Select(DataSourceSelectArguments.Empty) as IList;
-			if (list == null || list.IsFixedSize || list.IsReadOnly)
-				throw new NotSupportedException("The grid's data does not remove rows.");
-			list.Remove(item);
+			System.Data.DataView view = this.Grid.Rows.Count > 0
+				? ((DataRowView)this.Grid.Rows[0].DataItem).DataView
+				: (System.Data.DataView)this.DataView.Select(DataSourceSelectArguments.Empty);
+			DataRowView row = view.AddNew();
+			WriteValues(row, values);
+			row.EndEdit();
 		}
 
 		#endregion

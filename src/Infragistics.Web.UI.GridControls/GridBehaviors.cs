@@ -312,6 +312,23 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
+		/// <summary>
+		/// Loads the posted states of the behaviours, in their order, from the index of the posted objects on; returns the index after them.
+		/// </summary>
+		internal static int LoadClientStates(GridBehaviorCollection behaviors, object[] objects, int index)
+		{
+			foreach (GridBehavior behavior in behaviors)
+			{
+				if (index >= objects.Length)
+					break;
+				object[] state = objects[index] as object[];
+				if (state != null)
+					((IClientState)behavior).LoadClientState(state);
+				index++;
+			}
+			return index;
+		}
+
 		internal void Load()
 		{
 			this.OnLoad();

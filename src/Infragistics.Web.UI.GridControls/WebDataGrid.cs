@@ -1346,17 +1346,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override int LoadClientObjects(object[] objects)
 		{
-			int index = base.LoadClientObjects(objects);
-			foreach (GridBehavior behavior in _grid.Behaviors)
-			{
-				if (index >= objects.Length)
-					break;
-				object[] state = objects[index] as object[];
-				if (state != null)
-					((IClientState)behavior).LoadClientState(state);
-				index++;
-			}
-			return index;
+			return GridBehavior.LoadClientStates(_grid.Behaviors, objects, base.LoadClientObjects(objects));
 		}
 
 		/// <summary>
