@@ -457,28 +457,14 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Returns the row of the address ("3", or "3.0.1" for row 1 of island 0 of row 3), or null.
+		/// Returns the row of the address ("3", or "3.0.1" for row 1 of island 0 of row 3).
 		/// </summary>
-		public ContainerGridRecord FindRowByAddress(string address)
+		private ContainerGridRecord FindRowByAddress(string address)
 		{
-			if (string.IsNullOrEmpty(address))
-				return null;
 			string[] parts = address.Split('.');
-			ContainerGrid grid = this;
-			ContainerGridRecord row = null;
-			for (int i = 0; i < parts.Length; i += 2)
-			{
-				int rowIndex;
-				if (!int.TryParse(parts[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out rowIndex) || rowIndex < 0 || rowIndex >= grid.Rows.Count)
-					return null;
-				row = (ContainerGridRecord)grid.Rows[rowIndex];
-				if (i + 1 >= parts.Length)
-					break;
-				int islandIndex;
-				if (!int.TryParse(parts[i + 1], NumberStyles.Integer, CultureInfo.InvariantCulture, out islandIndex) || islandIndex < 0 || islandIndex >= row.RowIslands.Count)
-					return null;
-				grid = row.RowIslands[islandIndex];
-			}
+			ContainerGridRecord row = (ContainerGridRecord)this.Rows[int.Parse(parts[0], CultureInfo.InvariantCulture)];
+			for (int i = 1; i + 1 < parts.Length; i += 2)
+				row = (ContainerGridRecord)row.RowIslands[int.Parse(parts[i], CultureInfo.InvariantCulture)].Rows[int.Parse(parts[i + 1], CultureInfo.InvariantCulture)];
 			return row;
 		}
 
@@ -488,8 +474,6 @@ namespace Infragistics.Web.UI.GridControls
 		internal void ApplyClientAction(string type, string address)
 		{
 			ContainerGridRecord row = this.FindRowByAddress(address);
-			if (row == null)
-				return;
 			if (type == "populate" || type == "expand")
 				row.Expanded = true;
 			else if (type == "collapse")
@@ -950,18 +934,10 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
-			object[] actions = state as object[];
-			if (actions == null)
-				return;
-			foreach (object item in actions)
+			foreach (Dictionary<string, object> action in (object[])state)
 			{
-				Dictionary<string, object> action = item as Dictionary<string, object>;
-				if (action == null || !action.ContainsKey("type"))
-					continue;
-				Dictionary<string, object> value = action.ContainsKey("value") ? action["value"] as Dictionary<string, object> : null;
-				object address = value != null && value.ContainsKey("row") ? value["row"] : null;
-				if (address != null)
-					this.EventList.Add(new Pair(action["type"] as string, Convert.ToString(address, CultureInfo.InvariantCulture)));
+				object address = ((Dictionary<string, object>)action["value"])["row"];
+				this.EventList.Add(new Pair((string)action["type"], Convert.ToString(address, CultureInfo.InvariantCulture)));
 			}
 		}
 

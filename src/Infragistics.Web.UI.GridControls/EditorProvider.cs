@@ -222,8 +222,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			Type type = typeof(EditorProviderCollection).Assembly.GetType(typeof(EditorProviderCollection).Namespace + "." + objectType, false);
-			return type == null || !typeof(IEditorProvider).IsAssignableFrom(type) ? null : (ICollectionObject)Activator.CreateInstance(type);
+			return GridBehaviorCollection.CreateObject(objectType);
 		}
 
 		/// <summary>

@@ -487,12 +487,16 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			if (string.IsNullOrEmpty(objectType))
-				return null;
-			Type type = typeof(GridBehavior).Assembly.GetType(typeof(GridBehavior).Namespace + "." + objectType, false);
-			if (type == null || !typeof(GridBehavior).IsAssignableFrom(type) || type.IsAbstract)
-				return null;
-			return (ICollectionObject)Activator.CreateInstance(type);
+			return CreateObject(objectType);
+		}
+
+		/// <summary>
+		/// Creates an object of the grid's namespace from the type name its collection saved in view state
+		/// (a behaviour, a column, a column setting, an editor provider).
+		/// </summary>
+		internal static ICollectionObject CreateObject(string objectType)
+		{
+			return (ICollectionObject)Activator.CreateInstance(typeof(GridBehavior).Assembly.GetType(typeof(GridBehavior).Namespace + "." + objectType, true));
 		}
 
 		/// <summary>
@@ -935,8 +939,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Creates a setting from its type name when view state is loaded.</summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			Type type = typeof(ColumnSetting).Assembly.GetType(typeof(ColumnSetting).Namespace + "." + objectType, false);
-			return type == null || !typeof(ColumnSetting).IsAssignableFrom(type) ? null : (ICollectionObject)Activator.CreateInstance(type);
+			return GridBehaviorCollection.CreateObject(objectType);
 		}
 
 		/// <summary>Gets the setting of the column key, or null.</summary>

@@ -600,8 +600,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			Type type = typeof(GridField).Assembly.GetType(typeof(GridField).Namespace + "." + objectType, false);
-			return type == null || !typeof(GridField).IsAssignableFrom(type) ? null : (ICollectionObject)Activator.CreateInstance(type);
+			return GridBehaviorCollection.CreateObject(objectType);
 		}
 	}
 
