@@ -286,14 +286,9 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		private GridRecord FindRow(object[] key)
 		{
-			if (key == null || key.Length == 0)
-				return null;
 			if (WebDataGrid.SplitKeys(this.Grid.DataKeyFields).Length > 0)
 				return this.Grid.Rows.FromKey(key);
-			int index;
-			if (!int.TryParse(Convert.ToString(key[0], CultureInfo.InvariantCulture), NumberStyles.Integer, CultureInfo.InvariantCulture, out index))
-				return null;
-			return index >= 0 && index < this.Grid.Rows.Count ? this.Grid.Rows[index] : null;
+			return this.Grid.Rows[Convert.ToInt32(key[0], CultureInfo.InvariantCulture)];
 		}
 
 		/// <summary>

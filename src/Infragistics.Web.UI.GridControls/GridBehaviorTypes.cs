@@ -81,15 +81,10 @@ namespace Infragistics.Web.UI.GridControls
 
 		private GridRecordItem ResolveCell(string address)
 		{
-			if (string.IsNullOrEmpty(address) || this.Grid == null)
+			if (string.IsNullOrEmpty(address))
 				return null;
 			int colon = address.IndexOf(':');
-			int rowIndex;
-			if (colon < 0 || !int.TryParse(address.Substring(0, colon), NumberStyles.Integer, CultureInfo.InvariantCulture, out rowIndex))
-				return null;
-			if (rowIndex < 0 || rowIndex >= this.Grid.Rows.Count)
-				return null;
-			return this.Grid.Rows[rowIndex].Items.FindItemByKey(address.Substring(colon + 1));
+			return this.Grid.Rows[int.Parse(address.Substring(0, colon), CultureInfo.InvariantCulture)].Items.FindItemByKey(address.Substring(colon + 1));
 		}
 
 		/// <summary>

@@ -137,9 +137,7 @@ namespace Infragistics.Web.UI.GridControls
 			foreach (string entry in PostedChanges.Split(list))
 			{
 				int colon = entry.LastIndexOf(':');
-				int direction;
-				if (colon > 0 && int.TryParse(entry.Substring(colon + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out direction))
-					items.Add(new SortedColumnInfo(entry.Substring(0, colon), (SortDirection)direction));
+				items.Add(new SortedColumnInfo(entry.Substring(0, colon), (SortDirection)int.Parse(entry.Substring(colon + 1), CultureInfo.InvariantCulture)));
 			}
 			return items;
 		}
@@ -501,22 +499,18 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal GridRecord ResolveRow(string address)
 		{
-			int index;
-			if (this.Grid == null || !int.TryParse(address, NumberStyles.Integer, CultureInfo.InvariantCulture, out index) || index < 0 || index >= this.Grid.Rows.Count)
-				return null;
-			return this.Grid.Rows[index];
+			return this.Grid.Rows[int.Parse(address, CultureInfo.InvariantCulture)];
 		}
 
 		internal GridRecordItem ResolveCell(string address)
 		{
 			int colon = address.IndexOf(':');
-			GridRecord row = colon < 0 ? null : this.ResolveRow(address.Substring(0, colon));
-			return row == null ? null : row.Items.FindItemByKey(address.Substring(colon + 1));
+			return this.ResolveRow(address.Substring(0, colon)).Items.FindItemByKey(address.Substring(colon + 1));
 		}
 
 		internal GridField ResolveColumn(string key)
 		{
-			return this.Grid == null ? null : this.Grid.Fields.FromKey(key);
+			return this.Grid.Fields.FromKey(key);
 		}
 
 		/// <summary>Loads the posted properties and notes the selections that changed.</summary>

@@ -861,7 +861,7 @@ namespace Infragistics.Web.UI.GridControls
 		protected override object SaveAdditionalViewState()
 		{
 			object columns = _columns == null ? null : ((IStateManager)_columns).SaveViewState();
-			object behaviors = _behaviors == null || !this.SavesBehaviors ? null : ((IStateManager)_behaviors).SaveViewState();
+			object behaviors = _behaviors == null ? null : ((IStateManager)_behaviors).SaveViewState();
 			object flags = _autoPostBackFlags == null ? null : ((IStateManager)_autoPostBackFlags).SaveViewState();
 			return columns == null && behaviors == null && flags == null ? null : new Triplet(columns, behaviors, flags);
 		}
@@ -876,7 +876,7 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			if (state.First != null && this.SavesColumns)
 				((IStateManager)this.Columns).LoadViewState(state.First);
-			if (state.Second != null && this.SavesBehaviors)
+			if (state.Second != null)
 				((IStateManager)this.Behaviors).LoadViewState(state.Second);
 			if (state.Third != null)
 				((IStateManager)this.AutoPostBackFlags).LoadViewState(state.Third);
@@ -884,12 +884,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>Gets whether the grid's own view state holds its columns.</summary>
 		protected virtual bool SavesColumns
-		{
-			get { return true; }
-		}
-
-		/// <summary>Gets whether the grid's own view state holds its behaviours.</summary>
-		protected virtual bool SavesBehaviors
 		{
 			get { return true; }
 		}
