@@ -46,7 +46,7 @@ namespace Infragistics.Web.UI.GridControls
 			_mainGrid = mainGrid;
 			_parentRow = parentRow;
 			_band = band;
-			if (parentRow == null && mainGrid != null && !string.IsNullOrEmpty(mainGrid.ID))
+			if (parentRow == null && !string.IsNullOrEmpty(mainGrid.ID))
 				this.ID = mainGrid.ID + "_gv";
 		}
 
@@ -138,7 +138,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				if (_parentRow != null && _mainGrid != null)
+				if (_parentRow != null)
 					return _mainGrid.GridView.GridEvents;
 				return base.GridEvents;
 			}
@@ -220,14 +220,14 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets the hierarchical grid's setting.</summary>
 		public override bool EnableAjax
 		{
-			get { return _mainGrid != null ? _mainGrid.EnableAjax : base.EnableAjax; }
+			get { return _mainGrid.EnableAjax; }
 			set { base.EnableAjax = value; }
 		}
 
 		/// <summary>Gets the hierarchical grid's setting.</summary>
 		public override bool EnableDataViewState
 		{
-			get { return _mainGrid != null ? _mainGrid.EnableDataViewState : base.EnableDataViewState; }
+			get { return _mainGrid.EnableDataViewState; }
 			set { base.EnableDataViewState = value; }
 		}
 
@@ -240,7 +240,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets the root grid.</summary>
 		private ContainerGrid RootGrid
 		{
-			get { return _mainGrid == null ? this : _mainGrid.GridView; }
+			get { return _mainGrid.GridView; }
 		}
 
 		/// <summary>Gets the band's own columns are saved by the band.</summary>
@@ -502,7 +502,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				List<KeyValuePair<GroupedColumn, GridField>> fields = new List<KeyValuePair<GroupedColumn, GridField>>();
-				if (_band == null || _mainGrid == null)
+				if (_band == null)
 					return fields;
 				foreach (GroupedColumn column in _band.GroupingSettings.GroupedColumns)
 				{
@@ -684,7 +684,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets whether the island shows the expansion column.</summary>
 		private bool HasExpansionColumn
 		{
-			get { return _mainGrid != null && this.HasChildBands; }
+			get { return this.HasChildBands; }
 		}
 
 		/// <summary>Gets the number of leading cells: an indent cell per grouped column, then the expansion column.</summary>
@@ -703,8 +703,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				if (_mainGrid == null)
-					return string.Empty;
 				string css = this.BandObject != null ? this.BandObject.ExpandableAreaCssClass : _mainGrid.ExpandableAreaCssClass;
 				return this.MainRoleCss(2, css);
 			}
@@ -800,7 +798,7 @@ namespace Infragistics.Web.UI.GridControls
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
 			bool result = this.RunBot.HandleLoadPostData(postDataKey, postCollection);
-			if (_parentRow != null || _mainGrid == null)
+			if (_parentRow != null)
 				return result;
 			// the child-counter handshake: the hierarchical grid handles its own post data once its children have theirs
 			_mainGrid.loadPostDataChildCounter++;
@@ -816,7 +814,7 @@ namespace Infragistics.Web.UI.GridControls
 		void IPostBackDataHandler.RaisePostDataChangedEvent()
 		{
 			this.RaisePostDataChangedEvent();
-			if (_parentRow != null || _mainGrid == null)
+			if (_parentRow != null)
 				return;
 			_mainGrid.raisePostDataChangedEventChildCounter++;
 			((IPostBackDataHandler)_mainGrid).RaisePostDataChangedEvent();

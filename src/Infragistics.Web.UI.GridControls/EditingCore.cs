@@ -463,7 +463,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				ContainerGrid container = this.Grid as ContainerGrid;
-				return container != null && container.MainGrid != null ? (object)container.MainGrid : this.Grid;
+				return container != null ? (object)container.MainGrid : this.Grid;
 			}
 		}
 
@@ -492,7 +492,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				ContainerGrid container = this.Grid as ContainerGrid;
-				if (container != null && container.MainGrid != null)
+				if (container != null)
 					return container.MainGrid.GetDataView(container.DataMember, container, false);
 				return this.Grid.GetDataView();
 			}

@@ -237,7 +237,7 @@ namespace Infragistics.Web.UI.GridControls
 		private void Rebind()
 		{
 			WebDataGrid grid = this.Grid;
-			if (grid is ContainerGrid && ((ContainerGrid)grid).MainGrid != null)
+			if (grid is ContainerGrid)
 				grid.DataBind();
 			else
 			{
