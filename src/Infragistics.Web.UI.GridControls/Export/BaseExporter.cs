@@ -158,7 +158,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected void DownloadDocument(byte[] document)
 		{
-			HttpResponse response = this.Page != null ? this.Page.Response : HttpContext.Current.Response;
+			HttpResponse response = this.Page.Response;
 			response.Clear();
 			response.ContentType = this.MimeType;
 			response.AddHeader("Content-Disposition", "attachment; filename=\"" + this.DownloadName + "." + this.DownloadExtension + "\"");
@@ -221,9 +221,6 @@ namespace Infragistics.Web.UI.GridControls
 		protected object LoadLinkedStyles(RunBot runBot)
 		{
 			List<string> styles = new List<string>();
-			if (this.Page == null)
-				return styles;
-
 			List<string> paths = new List<string>();
 			AppStyleInfo info = runBot == null ? null : runBot.GetAppStyleInfo();
 			if (info != null && !string.IsNullOrEmpty(info.CssFileName))
@@ -270,7 +267,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		private string GetPageHead()
 		{
-			if (this.Page == null || this.Page.Header == null)
+			if (this.Page.Header == null)
 				return string.Empty;
 			using (StringWriter writer = new StringWriter())
 			{
