@@ -46,7 +46,7 @@ namespace Infragistics.Web.UI.GridControls
 			_mainGrid = mainGrid;
 			_parentRow = parentRow;
 			_band = band;
-			if (parentRow == null && mainGrid != null && !string.IsNullOrEmpty(mainGrid.ID))
+			if (parentRow == null && !string.IsNullOrEmpty(mainGrid.ID))
 				this.ID = mainGrid.ID + "_gv";
 		}
 
@@ -128,7 +128,7 @@ namespace Infragistics.Web.UI.GridControls
 		[PersistenceMode(PersistenceMode.InnerProperty)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[TypeConverter(typeof(ExpandableObjectConverter))]
-		public new ContainerGridClientEvents ClientEvents
+		public ContainerGridClientEvents ClientEvents
 		{
 			get { return (ContainerGridClientEvents)this.GetClientEventsObject(); }
 		}
@@ -138,7 +138,7 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				if (_parentRow != null && _mainGrid != null)
+				if (_parentRow != null)
 					return _mainGrid.GridView.GridEvents;
 				return base.GridEvents;
 			}
@@ -220,14 +220,14 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets the hierarchical grid's setting.</summary>
 		public override bool EnableAjax
 		{
-			get { return _mainGrid != null ? _mainGrid.EnableAjax : base.EnableAjax; }
+			get { return _mainGrid.EnableAjax; }
 			set { base.EnableAjax = value; }
 		}
 
 		/// <summary>Gets the hierarchical grid's setting.</summary>
 		public override bool EnableDataViewState
 		{
-			get { return _mainGrid != null ? _mainGrid.EnableDataViewState : base.EnableDataViewState; }
+			get { return _mainGrid.EnableDataViewState; }
 			set { base.EnableDataViewState = value; }
 		}
 
@@ -240,7 +240,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets the root grid.</summary>
 		private ContainerGrid RootGrid
 		{
-			get { return _mainGrid == null ? this : _mainGrid.GridView; }
+			get { return _mainGrid.GridView; }
 		}
 
 		/// <summary>Gets the band's own columns are saved by the band.</summary>
@@ -457,28 +457,14 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Returns the row of the address ("3", or "3.0.1" for row 1 of island 0 of row 3), or null.
+		/// Returns the row of the address ("3", or "3.0.1" for row 1 of island 0 of row 3).
 		/// </summary>
-		public ContainerGridRecord FindRowByAddress(string address)
+		private ContainerGridRecord FindRowByAddress(string address)
 		{
-			if (string.IsNullOrEmpty(address))
-				return null;
 			string[] parts = address.Split('.');
-			ContainerGrid grid = this;
-			ContainerGridRecord row = null;
-			for (int i = 0; i < parts.Length; i += 2)
-			{
-				int rowIndex;
-				if (!int.TryParse(parts[i], NumberStyles.Integer, CultureInfo.InvariantCulture, out rowIndex) || rowIndex < 0 || rowIndex >= grid.Rows.Count)
-					return null;
-				row = (ContainerGridRecord)grid.Rows[rowIndex];
-				if (i + 1 >= parts.Length)
-					break;
-				int islandIndex;
-				if (!int.TryParse(parts[i + 1], NumberStyles.Integer, CultureInfo.InvariantCulture, out islandIndex) || islandIndex < 0 || islandIndex >= row.RowIslands.Count)
-					return null;
-				grid = row.RowIslands[islandIndex];
-			}
+			ContainerGridRecord row = (ContainerGridRecord)this.Rows[int.Parse(parts[0], CultureInfo.InvariantCulture)];
+			for (int i = 1; i + 1 < parts.Length; i += 2)
+				row = (ContainerGridRecord)row.RowIslands[int.Parse(parts[i], CultureInfo.InvariantCulture)].Rows[int.Parse(parts[i + 1], CultureInfo.InvariantCulture)];
 			return row;
 		}
 
@@ -488,8 +474,6 @@ namespace Infragistics.Web.UI.GridControls
 		internal void ApplyClientAction(string type, string address)
 		{
 			ContainerGridRecord row = this.FindRowByAddress(address);
-			if (row == null)
-				return;
 			if (type == "populate" || type == "expand")
 				row.Expanded = true;
 			else if (type == "collapse")
@@ -518,7 +502,7 @@ namespace Infragistics.Web.UI.GridControls
 			get
 			{
 				List<KeyValuePair<GroupedColumn, GridField>> fields = new List<KeyValuePair<GroupedColumn, GridField>>();
-				if (_band == null || _mainGrid == null)
+				if (_band == null)
 					return fields;
 				foreach (GroupedColumn column in _band.GroupingSettings.GroupedColumns)
 				{
@@ -558,10 +542,10 @@ namespace Infragistics.Web.UI.GridControls
 			List<GridRecord> rows = new List<GridRecord>();
 			foreach (GridRecord row in this.Rows)
 				rows.Add(row);
-			this.BuildGroupRows(rows, 0, null, this.GroupRows);
+			this.BuildGroupRows(rows, 0, this.GroupRows);
 		}
 
-		private void BuildGroupRows(List<GridRecord> rows, int level, GroupedRecord parent, List<GroupedRecord> groups)
+		private void BuildGroupRows(List<GridRecord> rows, int level, List<GroupedRecord> groups)
 		{
 			GroupingSettings settings = _band.GroupingSettings;
 			GridField field = _groupFields[level];
@@ -574,10 +558,8 @@ namespace Infragistics.Web.UI.GridControls
 				if (group == null || !comparer.AreEqual(group.Value, value))
 				{
 					group = new GroupedRecord(this);
-					group.Column = field;
 					group.Value = value;
 					group.Level = level;
-					group.ParentGroupedRecord = parent;
 					group.Expanded = settings.InitialRowExpandStateResolved == ExpandState.Expanded;
 					group.Index = groups.Count;
 					groups.Add(group);
@@ -592,7 +574,7 @@ namespace Infragistics.Web.UI.GridControls
 					first == null ? string.Empty : first.Text, grouped.Rows.Count);
 				_mainGrid.OnEventGroupedRowInitialized(this, grouped);
 				if (level + 1 < _groupFields.Count)
-					this.BuildGroupRows(grouped.Rows, level + 1, grouped, grouped.ChildGroupRows);
+					this.BuildGroupRows(grouped.Rows, level + 1, grouped.ChildGroupRows);
 			}
 		}
 
@@ -702,7 +684,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <summary>Gets whether the island shows the expansion column.</summary>
 		private bool HasExpansionColumn
 		{
-			get { return _mainGrid != null && this.HasChildBands; }
+			get { return this.HasChildBands; }
 		}
 
 		/// <summary>Gets the number of leading cells: an indent cell per grouped column, then the expansion column.</summary>
@@ -721,8 +703,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			get
 			{
-				if (_mainGrid == null)
-					return string.Empty;
 				string css = this.BandObject != null ? this.BandObject.ExpandableAreaCssClass : _mainGrid.ExpandableAreaCssClass;
 				return this.MainRoleCss(2, css);
 			}
@@ -818,7 +798,7 @@ namespace Infragistics.Web.UI.GridControls
 		bool IPostBackDataHandler.LoadPostData(string postDataKey, NameValueCollection postCollection)
 		{
 			bool result = this.RunBot.HandleLoadPostData(postDataKey, postCollection);
-			if (_parentRow != null || _mainGrid == null)
+			if (_parentRow != null)
 				return result;
 			// the child-counter handshake: the hierarchical grid handles its own post data once its children have theirs
 			_mainGrid.loadPostDataChildCounter++;
@@ -834,7 +814,7 @@ namespace Infragistics.Web.UI.GridControls
 		void IPostBackDataHandler.RaisePostDataChangedEvent()
 		{
 			this.RaisePostDataChangedEvent();
-			if (_parentRow != null || _mainGrid == null)
+			if (_parentRow != null)
 				return;
 			_mainGrid.raisePostDataChangedEventChildCounter++;
 			((IPostBackDataHandler)_mainGrid).RaisePostDataChangedEvent();
@@ -896,14 +876,6 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		/// <summary>
-		/// Saves the view state only once a request: the hierarchical grid saves it too.
-		/// </summary>
-		protected override object SaveViewState()
-		{
-			return base.SaveViewState();
-		}
-
 		bool IStateManager.IsTrackingViewState
 		{
 			get { return this.IsTrackingViewState; }
@@ -960,18 +932,10 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
-			object[] actions = state as object[];
-			if (actions == null)
-				return;
-			foreach (object item in actions)
+			foreach (Dictionary<string, object> action in (object[])state)
 			{
-				Dictionary<string, object> action = item as Dictionary<string, object>;
-				if (action == null || !action.ContainsKey("type"))
-					continue;
-				Dictionary<string, object> value = action.ContainsKey("value") ? action["value"] as Dictionary<string, object> : null;
-				object address = value != null && value.ContainsKey("row") ? value["row"] : null;
-				if (address != null)
-					this.EventList.Add(new Pair(action["type"] as string, Convert.ToString(address, CultureInfo.InvariantCulture)));
+				object address = ((Dictionary<string, object>)action["value"])["row"];
+				this.EventList.Add(new Pair((string)action["type"], Convert.ToString(address, CultureInfo.InvariantCulture)));
 			}
 		}
 

@@ -52,18 +52,6 @@ namespace Infragistics.Web.UI.GridControls
 		}
 
 		/// <summary>
-		/// Gets the client events of the behaviour.
-		/// </summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[NotifyParentProperty(true)]
-		[TypeConverter(typeof(ExpandableObjectConverter))]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public new ActivationClientEvents ClientEvents
-		{
-			get { return (ActivationClientEvents)base.ClientEvents; }
-		}
-
-		/// <summary>
 		/// Gets or sets the active cell; null when no cell is active.
 		/// </summary>
 		[Browsable(false)]
@@ -93,15 +81,10 @@ namespace Infragistics.Web.UI.GridControls
 
 		private GridRecordItem ResolveCell(string address)
 		{
-			if (string.IsNullOrEmpty(address) || this.Grid == null)
+			if (string.IsNullOrEmpty(address))
 				return null;
 			int colon = address.IndexOf(':');
-			int rowIndex;
-			if (colon < 0 || !int.TryParse(address.Substring(0, colon), NumberStyles.Integer, CultureInfo.InvariantCulture, out rowIndex))
-				return null;
-			if (rowIndex < 0 || rowIndex >= this.Grid.Rows.Count)
-				return null;
-			return this.Grid.Rows[rowIndex].Items.FindItemByKey(address.Substring(colon + 1));
+			return this.Grid.Rows[int.Parse(address.Substring(0, colon), CultureInfo.InvariantCulture)].Items.FindItemByKey(address.Substring(colon + 1));
 		}
 
 		/// <summary>
@@ -238,14 +221,6 @@ namespace Infragistics.Web.UI.GridControls
 		/// Gets or sets the state of the loader (3: the editors are loaded on demand by the grid).
 		/// </summary>
 		public int Flag { get; set; }
-
-		/// <summary>
-		/// Gets the grid that owns the shared editors.
-		/// </summary>
-		public WebDataGrid Grid
-		{
-			get { return _grid; }
-		}
 
 		/// <summary>
 		/// Sets the grid that owns the shared editors.

@@ -242,8 +242,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal virtual void CopyPropertiesTo(ControlDataField field, bool track)
 		{
-			if (field == null)
-				return;
 			this.CopyTo(field);
 			field._type = _type;
 			if (_header != null)
@@ -501,15 +499,6 @@ namespace Infragistics.Web.UI.GridControls
 			get { return this.GetValue("CssClass", string.Empty); }
 			set { this.SetValue("CssClass", value); }
 		}
-
-		/// <summary>Gets or sets the tooltip.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		public string Tooltip
-		{
-			get { return this.GetValue("Tooltip", string.Empty); }
-			set { this.SetValue("Tooltip", value); }
-		}
 	}
 
 	#endregion
@@ -577,24 +566,6 @@ namespace Infragistics.Web.UI.GridControls
 			return this.InternalAdd(field);
 		}
 
-		/// <summary>Inserts a column.</summary>
-		public void Insert(int index, GridField field)
-		{
-			this.InternalInsert(index, field);
-		}
-
-		/// <summary>Removes a column.</summary>
-		public void Remove(GridField field)
-		{
-			this.InternalRemove(field);
-		}
-
-		/// <summary>Returns whether the collection holds the column.</summary>
-		public bool Contains(GridField field)
-		{
-			return this.InnerList.Contains(field);
-		}
-
 		/// <summary>
 		/// Returns the columns in their visible order.
 		/// </summary>
@@ -629,8 +600,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			Type type = typeof(GridField).Assembly.GetType(typeof(GridField).Namespace + "." + objectType, false);
-			return type == null || !typeof(GridField).IsAssignableFrom(type) ? null : (ICollectionObject)Activator.CreateInstance(type);
+			return GridBehaviorCollection.CreateObject(objectType);
 		}
 	}
 

@@ -137,9 +137,7 @@ namespace Infragistics.Web.UI.GridControls
 			foreach (string entry in PostedChanges.Split(list))
 			{
 				int colon = entry.LastIndexOf(':');
-				int direction;
-				if (colon > 0 && int.TryParse(entry.Substring(colon + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out direction))
-					items.Add(new SortedColumnInfo(entry.Substring(0, colon), (SortDirection)direction));
+				items.Add(new SortedColumnInfo(entry.Substring(0, colon), (SortDirection)int.Parse(entry.Substring(colon + 1), CultureInfo.InvariantCulture)));
 			}
 			return items;
 		}
@@ -152,18 +150,6 @@ namespace Infragistics.Web.UI.GridControls
 			_owner.SetValue(Sorting.SortedColumnsID, string.Join(",", entries.ToArray()));
 		}
 
-		/// <summary>Gets the number of sorted columns.</summary>
-		public int Count
-		{
-			get { return this.Items.Count; }
-		}
-
-		/// <summary>Gets the sorted column at the index.</summary>
-		public SortedColumnInfo this[int index]
-		{
-			get { return this.Items[index]; }
-		}
-
 		/// <summary>Sorts by the column too, after the columns already sorted (or changes its direction).</summary>
 		public void Add(string columnKey, SortDirection sortDirection)
 		{
@@ -171,20 +157,6 @@ namespace Infragistics.Web.UI.GridControls
 			items.RemoveAll(item => item.ColumnKey == columnKey);
 			items.Add(new SortedColumnInfo(columnKey, sortDirection));
 			this.Save(items);
-		}
-
-		/// <summary>Stops sorting by the column.</summary>
-		public void Remove(string columnKey)
-		{
-			List<SortedColumnInfo> items = this.Items;
-			items.RemoveAll(item => item.ColumnKey == columnKey);
-			this.Save(items);
-		}
-
-		/// <summary>Stops sorting.</summary>
-		public void Clear()
-		{
-			this.Save(new List<SortedColumnInfo>());
 		}
 
 		/// <summary>Enumerates the sorted columns.</summary>
@@ -429,53 +401,13 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		private void Change(T item, bool add)
-		{
-			if (_set == null)
-				throw new NotSupportedException();
-			List<string> addresses = PostedChanges.Split(_get());
-			addresses.Remove(_address(item));
-			if (add)
-				addresses.Add(_address(item));
-			_set(string.Join(",", addresses.ToArray()));
-		}
-
-		/// <summary>Gets the number of selected objects.</summary>
-		public int Count
-		{
-			get { return this.Items.Count; }
-		}
-
-		/// <summary>Gets the selected object at the index.</summary>
-		public T this[int index]
-		{
-			get { return this.Items[index]; }
-		}
-
 		/// <summary>Selects the object.</summary>
 		public void Add(T item)
 		{
-			this.Change(item, true);
-		}
-
-		/// <summary>Unselects the object.</summary>
-		public void Remove(T item)
-		{
-			this.Change(item, false);
-		}
-
-		/// <summary>Unselects everything.</summary>
-		public void Clear()
-		{
-			if (_set == null)
-				throw new NotSupportedException();
-			_set(string.Empty);
-		}
-
-		/// <summary>Returns whether the object is selected.</summary>
-		public bool Contains(T item)
-		{
-			return item != null && PostedChanges.Split(_get()).Contains(_address(item));
+			List<string> addresses = PostedChanges.Split(_get());
+			addresses.Remove(_address(item));
+			addresses.Add(_address(item));
+			_set(string.Join(",", addresses.ToArray()));
 		}
 
 		/// <summary>Enumerates the selected objects.</summary>
@@ -567,22 +499,18 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal GridRecord ResolveRow(string address)
 		{
-			int index;
-			if (this.Grid == null || !int.TryParse(address, NumberStyles.Integer, CultureInfo.InvariantCulture, out index) || index < 0 || index >= this.Grid.Rows.Count)
-				return null;
-			return this.Grid.Rows[index];
+			return this.Grid.Rows[int.Parse(address, CultureInfo.InvariantCulture)];
 		}
 
 		internal GridRecordItem ResolveCell(string address)
 		{
 			int colon = address.IndexOf(':');
-			GridRecord row = colon < 0 ? null : this.ResolveRow(address.Substring(0, colon));
-			return row == null ? null : row.Items.FindItemByKey(address.Substring(colon + 1));
+			return this.ResolveRow(address.Substring(0, colon)).Items.FindItemByKey(address.Substring(colon + 1));
 		}
 
 		internal GridField ResolveColumn(string key)
 		{
-			return this.Grid == null ? null : this.Grid.Fields.FromKey(key);
+			return this.Grid.Fields.FromKey(key);
 		}
 
 		/// <summary>Loads the posted properties and notes the selections that changed.</summary>

@@ -108,7 +108,6 @@ namespace Infragistics.Web.UI.GridControls
 		private PlaceHolder _templateContainer;
 		private string _errorMessage;
 		private bool _isError;
-		private bool _requireRecordsClear;
 		private DataSourceObjectView _dataView;
 
 		#endregion
@@ -170,15 +169,6 @@ namespace Infragistics.Web.UI.GridControls
 					_gridEvents = new EventHandlerList();
 				return _gridEvents;
 			}
-		}
-
-		/// <summary>Gets the client events of the grid.</summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		[TypeConverter(typeof(ExpandableObjectConverter))]
-		public GridClientEvents ClientEvents
-		{
-			get { return (GridClientEvents)this.GetClientEventsObject(); }
 		}
 
 		/// <summary>Gets the events that post back by themselves.</summary>
@@ -356,12 +346,6 @@ namespace Infragistics.Web.UI.GridControls
 			}
 		}
 
-		/// <summary>Gets whether the behaviours have been made.</summary>
-		internal bool HasBehaviors
-		{
-			get { return _behaviors != null; }
-		}
-
 		/// <summary>Gets the hooks of the behaviours.</summary>
 		[Browsable(false)]
 		public GridBehaviorEvents BehaviorEvents
@@ -493,16 +477,7 @@ namespace Infragistics.Web.UI.GridControls
 			set { _isError = value; }
 		}
 
-		internal string ErrorMessage
-		{
-			get { return _errorMessage; }
-		}
-
-		internal bool RequireRecordsClear
-		{
-			get { return _requireRecordsClear; }
-			set { _requireRecordsClear = value; }
-		}
+		internal bool RequireRecordsClear { get; set; }
 
 		internal bool HasColumnsInternal
 		{
@@ -597,15 +572,6 @@ namespace Infragistics.Web.UI.GridControls
 				handler(this, e);
 		}
 
-		/// <summary>
-		/// Occurs when a posted active cell differs from the saved one.
-		/// </summary>
-		public event ActiveCellChangedEventHandler ActiveCellChanged
-		{
-			add { this.GridEvents.AddHandler(EventActiveCellChangedID, value); }
-			remove { this.GridEvents.RemoveHandler(EventActiveCellChangedID, value); }
-		}
-
 		#endregion
 
 		#region Client events
@@ -698,7 +664,6 @@ namespace Infragistics.Web.UI.GridControls
 		{
 			this.EnsureBehaviorsLoaded();
 			this.ClearRecords();
-			_requireRecordsClear = false;
 			_isError = false;
 			this.CreateFields(data, view);
 			if (data == null)
@@ -896,7 +861,7 @@ namespace Infragistics.Web.UI.GridControls
 		protected override object SaveAdditionalViewState()
 		{
 			object columns = _columns == null ? null : ((IStateManager)_columns).SaveViewState();
-			object behaviors = _behaviors == null || !this.SavesBehaviors ? null : ((IStateManager)_behaviors).SaveViewState();
+			object behaviors = _behaviors == null ? null : ((IStateManager)_behaviors).SaveViewState();
 			object flags = _autoPostBackFlags == null ? null : ((IStateManager)_autoPostBackFlags).SaveViewState();
 			return columns == null && behaviors == null && flags == null ? null : new Triplet(columns, behaviors, flags);
 		}
@@ -911,7 +876,7 @@ namespace Infragistics.Web.UI.GridControls
 				return;
 			if (state.First != null && this.SavesColumns)
 				((IStateManager)this.Columns).LoadViewState(state.First);
-			if (state.Second != null && this.SavesBehaviors)
+			if (state.Second != null)
 				((IStateManager)this.Behaviors).LoadViewState(state.Second);
 			if (state.Third != null)
 				((IStateManager)this.AutoPostBackFlags).LoadViewState(state.Third);
@@ -919,12 +884,6 @@ namespace Infragistics.Web.UI.GridControls
 
 		/// <summary>Gets whether the grid's own view state holds its columns.</summary>
 		protected virtual bool SavesColumns
-		{
-			get { return true; }
-		}
-
-		/// <summary>Gets whether the grid's own view state holds its behaviours.</summary>
-		protected virtual bool SavesBehaviors
 		{
 			get { return true; }
 		}
@@ -1381,17 +1340,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// </summary>
 		protected override int LoadClientObjects(object[] objects)
 		{
-			int index = base.LoadClientObjects(objects);
-			foreach (GridBehavior behavior in _grid.Behaviors)
-			{
-				if (index >= objects.Length)
-					break;
-				object[] state = objects[index] as object[];
-				if (state != null)
-					((IClientState)behavior).LoadClientState(state);
-				index++;
-			}
-			return index;
+			return GridBehavior.LoadClientStates(_grid.Behaviors, objects, base.LoadClientObjects(objects));
 		}
 
 		/// <summary>
@@ -1402,14 +1351,6 @@ namespace Infragistics.Web.UI.GridControls
 			base.LoadTransactionList(deferLoadPostDataProcessing);
 			foreach (GridBehavior behavior in _grid.Behaviors)
 				((IClientState)behavior).LoadTransationList(deferLoadPostDataProcessing);
-		}
-
-		/// <summary>
-		/// Gets the queued events.
-		/// </summary>
-		internal List<Pair> QueuedEvents
-		{
-			get { return this.EventList; }
 		}
 	}
 
