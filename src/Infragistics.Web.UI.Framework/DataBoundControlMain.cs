@@ -406,5 +406,32 @@ namespace Infragistics.Web.UI.Framework
 			}
 			return item;
 		}
+
+		/// <summary>
+		/// Tracks the changes of the items.
+		/// </summary>
+		protected override void TrackViewState()
+		{
+			base.TrackViewState();
+			if (this.Items != null)
+				((IStateManager)this.Items).TrackViewState();
+		}
+
+		/// <summary>
+		/// Saves the items, so that items added in code or bound are there again on postback.
+		/// </summary>
+		protected override object SaveAdditionalViewState()
+		{
+			return this.Items == null ? null : ((IStateManager)this.Items).SaveViewState();
+		}
+
+		/// <summary>
+		/// Loads the items.
+		/// </summary>
+		protected override void LoadAdditionalViewState(object savedState)
+		{
+			if (savedState != null && this.Items != null)
+				((IStateManager)this.Items).LoadViewState(savedState);
+		}
 	}
 }
