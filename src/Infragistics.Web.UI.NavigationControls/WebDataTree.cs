@@ -896,7 +896,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected override void TrackViewState()
 		{
 			base.TrackViewState();
-			((IStateManager)this.Nodes).TrackViewState();
 			((IStateManager)this.NodeSettings).TrackViewState();
 			if (_nodeEditing != null)
 				((IStateManager)_nodeEditing).TrackViewState();
@@ -909,7 +908,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		{
 			object[] state = new object[]
 			{
-				((IStateManager)this.Nodes).SaveViewState(),
+				base.SaveAdditionalViewState(),
 				_nodeSettings == null ? null : ((IStateManager)_nodeSettings).SaveViewState(),
 				_nodeEditing == null ? null : ((IStateManager)_nodeEditing).SaveViewState(),
 				_autoPostBackFlags == null ? null : ((IStateManager)_autoPostBackFlags).SaveViewState()
@@ -928,8 +927,7 @@ namespace Infragistics.Web.UI.NavigationControls
 			object[] state = savedState as object[];
 			if (state == null)
 				return;
-			if (state[0] != null)
-				((IStateManager)this.Nodes).LoadViewState(state[0]);
+			base.LoadAdditionalViewState(state[0]);
 			if (state[1] != null)
 				((IStateManager)this.NodeSettings).LoadViewState(state[1]);
 			if (state[2] != null)
