@@ -56,13 +56,13 @@
 			</Groups>
 		</ig:WebExplorerBar>
 		<asp:XmlDataSource ID="BooksSource" runat="server" DataFile="~/Books.xml" XPath="/Catalog/Genre" />
-		<ig:WebExplorerBar ID="BoundBar" runat="server" EnableViewState="false" DataSourceID="BooksSource" OnGroupBound="BoundBar_GroupBound" OnItemBound="BoundBar_ItemBound">
+		<ig:WebExplorerBar ID="BoundBar" runat="server" DataSourceID="BooksSource" OnGroupBound="BoundBar_GroupBound" OnItemBound="BoundBar_ItemBound">
 			<DataBindings>
 				<ig:ExplorerBarItemBinding Depth="0" TextField="name" ValueField="id" />
 				<ig:ExplorerBarItemBinding Depth="1" TextField="title" NavigateUrlField="isbn" />
 			</DataBindings>
 		</ig:WebExplorerBar>
-		<ig:WebDataMenu ID="BoundMenu" runat="server" EnableViewState="false" DataSourceID="BooksSource" OnItemBound="Menu_ItemBound">
+		<ig:WebDataMenu ID="BoundMenu" runat="server" DataSourceID="BooksSource" OnItemBound="Menu_ItemBound">
 			<GroupSettings Orientation="Horizontal" />
 			<DataBindings>
 				<ig:DataMenuItemBinding DataMember="Genre" TextField="name" />

@@ -27,6 +27,7 @@
 	}
 
 	void BoundTree_NodeBound(object sender, DataTreeNodeEventArgs e) { Write("Bound " + e.Node.Level + ":" + e.Node.Text); }
+	void SiteTree_NodeBound(object sender, DataTreeNodeEventArgs e) { Write("Site " + e.Node.Level + ":" + e.Node.Text + " " + e.Node.NavigateUrl); }
 
 	// Job 4: the node API on a tree made in code.
 	void Api_Click(object sender, EventArgs e)
@@ -99,6 +100,12 @@
 				<ig:DataTreeNodeBinding DataMember="Genre" TextField="name" ValueField="id" />
 				<ig:DataTreeNodeBinding DataMember="Book" TextField="title" TextFormatString="Book: {0}" NavigateUrlFields="isbn,title"
 					NavigateUrlFormatString="http://example.com/book?isbn={0}&amp;t={1}" ImageUrlField="cover" />
+			</DataBindings>
+		</ig:WebDataTree>
+		<asp:SiteMapDataSource ID="SiteSource" runat="server" />
+		<ig:WebDataTree ID="SiteTree" runat="server" DataSourceID="SiteSource" OnNodeBound="SiteTree_NodeBound">
+			<DataBindings>
+				<ig:DataTreeNodeBinding DataMember="SiteMapNode" TextField="Title" NavigateUrlFields="Url" ToolTipField="Description" />
 			</DataBindings>
 		</ig:WebDataTree>
 		<ig:WebDataTree ID="TemplateTree" runat="server">

@@ -82,5 +82,22 @@ namespace Fensarix.Web.Tests
 			Assert.StartsWith("MenuItemSelected Open Open;MenuItemClick Help;", Result(selected));
 			Assert.Contains("<li class=\"igdm_MenuItem mi igdm_MenuItemSelected chosen\" adr=\"0.0\">", selected);
 		}
+
+		[Fact]
+		public void MenuCallbacksAddAndRemoveItemsAndAnswerWithStateAndMarkup()
+		{
+			var site = host.Client();
+			var html = site.Get("/Menu.aspx");
+			string Callback(string param) => Regex.Unescape(site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["__CALLBACKID"] = "Menu", ["__CALLBACKPARAM"] = param }));
+			// Added under File: the state holds it, the markup is File's with it last.
+			var added = Callback("{\"type\":\"add\",\"address\":\"0\",\"text\":\"New\"}");
+			Assert.Matches("\"0\\.3\":\\[\\[[^\\]]*\"New\"", added);
+			Assert.Matches("(?s)<li class=\"igdm_MenuItem mi igdm_MenuItemParent\" adr=\"0\">.*adr=\"0.2\">.*<li class=\"igdm_MenuItem mi\" adr=\"0.3\"><a class=\"igdm_MenuItemLink\"><span class=\"igdm_MenuItemText\">New</span></a></li>\\s*</ul></li>\"\\]$", added);
+			// A root item removed: the markup is the menu's root list without it.
+			var removed = Callback("{\"type\":\"remove\",\"address\":\"1\"}");
+			Assert.DoesNotContain("\"1\":[[", removed);
+			Assert.Matches("(?s),\"<ul class=\"igdm_MenuGroup igdm_MenuGroupVertical\"[^>]*>\\s*<li [^>]*adr=\"0\">.*</ul>\"\\]$", removed);
+			Assert.DoesNotContain("Help", removed);
+		}
 	}
 }

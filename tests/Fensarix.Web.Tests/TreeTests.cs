@@ -32,7 +32,17 @@ namespace Fensarix.Web.Tests
 			Assert.Contains("href=\"http://example.com/book?isbn=111&amp;t=Dune\" mkr=\"txt\"><img src=\"dune.png\" alt=\"\" class=\"igdt_NodeImage\" />Book: Dune</a>", bound);
 			Assert.DoesNotContain("Desert", bound);
 			Assert.DoesNotContain("display:none", bound);
-			Assert.Equal("Bound 0:Fiction;Bound 1:Book: Dune;Bound 1:Book: Emma;Bound 0:Science;Bound 1:Book: Cosmos;", Result(html));
+			Assert.StartsWith("Bound 0:Fiction;Bound 1:Book: Dune;Bound 1:Book: Emma;Bound 0:Science;Bound 1:Book: Cosmos;Site", Result(html));
+		}
+
+		[Fact]
+		public void SiteMapNodesAreBoundThroughTheNodeBinding()
+		{
+			var html = host.Client().Get("/Tree.aspx");
+			Assert.EndsWith("Site 0:Home /Default.aspx;Site 1:Tree /Tree.aspx;Site 1:Menu /Menu.aspx;Site 2:Explorer bar /Menu.aspx?part=bar;", Result(html));
+			var tree = Tree(html, "SiteTree");
+			Assert.Contains("adr=\"0.1\"><img src=\"ig_res/Default/images/igdt_NodeExpand.png\" alt=\"+\" class=\"igdt_NodeExpand\" mkr=\"exp\" /><a class=\"igdt_Node igdt_NodeParent\" href=\"/Menu.aspx\" title=\"WebExplorerBar and WebDataMenu\" mkr=\"txt\">Menu</a>", tree);
+			Assert.Contains("adr=\"0.1.0\"><a class=\"igdt_Node\" href=\"/Menu.aspx?part=bar\" mkr=\"txt\">Explorer bar</a>", tree);
 		}
 
 		[Fact]
