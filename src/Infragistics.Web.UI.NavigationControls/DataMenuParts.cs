@@ -157,9 +157,7 @@ namespace Infragistics.Web.UI.NavigationControls
 	{
 		private const int ItemClickID = 3;
 		private const int ItemSelectedID = 4;
-		private const int ItemHoveredID = 5;
-		private const int ItemUnhoveredID = 6;
-		private static string[] _namesLocal = new string[] { "ItemClick", "ItemSelected", "ItemHovered", "ItemUnhovered" };
+		private static string[] _namesLocal = new string[] { "ItemClick", "ItemSelected" };
 		private WebDataMenu _menu;
 
 		/// <summary>
@@ -189,24 +187,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		{
 			get { return this.GetProperty(ItemSelectedID); }
 			set { this.SetProperty(ItemSelectedID, value); }
-		}
-
-		/// <summary>The handler of the mouse entering an item.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		public string ItemHovered
-		{
-			get { return this.GetProperty(ItemHoveredID); }
-			set { this.SetProperty(ItemHoveredID, value); }
-		}
-
-		/// <summary>The handler of the mouse leaving an item.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		public string ItemUnhovered
-		{
-			get { return this.GetProperty(ItemUnhoveredID); }
-			set { this.SetProperty(ItemUnhoveredID, value); }
 		}
 
 		/// <summary>

@@ -19,7 +19,6 @@ namespace Infragistics.Web.UI.NavigationControls
 
 		#region Members
 
-		private object _owner;
 		private RunBot _runBot;
 		private string _markerName;
 		private string _altText;
@@ -32,7 +31,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		public ImageCheckBox(object owner, RunBot runBot, string markerName, string defaultAltText)
 		{
-			_owner = owner;
 			_runBot = runBot;
 			_markerName = markerName;
 			_altText = defaultAltText;
@@ -55,7 +53,7 @@ namespace Infragistics.Web.UI.NavigationControls
 			get
 			{
 				string image = _state == CheckBoxState.Checked ? CheckedImage : (_state == CheckBoxState.Partial ? PartialImage : UncheckedImage);
-				return _runBot == null ? image : _runBot.StyleBot.ResolveImageUrl(image);
+				return _runBot.StyleBot.ResolveImageUrl(image);
 			}
 		}
 

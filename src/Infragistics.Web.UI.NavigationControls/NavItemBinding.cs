@@ -183,7 +183,6 @@ namespace Infragistics.Web.UI.NavigationControls
 				return;
 			INavigateUIData navigateData = value as INavigateUIData;
 			IHierarchyData hierarchyData = value as IHierarchyData;
-			bool isXml = hierarchyData != null && hierarchyData.Item is System.Xml.XmlNode;
 
 			string text = ToText(_textDescriptor, value);
 			if (text != null && this.TextFormatString.Length > 0)
@@ -210,7 +209,7 @@ namespace Infragistics.Web.UI.NavigationControls
 				else if (values[0] != null)
 					url = Convert.ToString(values[0], CultureInfo.InvariantCulture);
 			}
-			else if (navigateData != null && !isXml)
+			else if (navigateData != null)
 			{
 				url = navigateData.NavigateUrl;
 			}
@@ -221,7 +220,7 @@ namespace Infragistics.Web.UI.NavigationControls
 			if (target != null)
 				item.Target = target;
 			string toolTip = ToText(_toolTipDescriptor, value);
-			if (toolTip == null && navigateData != null && !isXml)
+			if (toolTip == null && navigateData != null)
 				toolTip = navigateData.Description;
 			if (toolTip != null)
 				item.ToolTip = toolTip;

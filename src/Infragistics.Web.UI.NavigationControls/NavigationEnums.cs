@@ -250,12 +250,10 @@ namespace Infragistics.Web.UI.NavigationControls
 	}
 
 	/// <summary>
-	/// An image of the explorer bar's built templates; the expander image knows whether it shows the expand state.
+	/// An image of the explorer bar's built templates.
 	/// </summary>
 	public class IGImage : System.Web.UI.WebControls.Image
 	{
-		private bool _showsExpand;
-
 		/// <summary>
 		/// Creates the image.
 		/// </summary>
@@ -268,15 +266,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		public IGImage(bool showsExpand)
 		{
-			_showsExpand = showsExpand;
-		}
-
-		/// <summary>
-		/// Gets whether the image shows the expand (collapsed) state.
-		/// </summary>
-		public bool ShowsExpand
-		{
-			get { return _showsExpand; }
 		}
 	}
 

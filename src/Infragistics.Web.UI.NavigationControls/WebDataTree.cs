@@ -614,7 +614,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		internal bool ForceDataBinding
 		{
 			get { return _forceDataBinding; }
-			set { _forceDataBinding = value; }
 		}
 
 		/// <summary>
