@@ -93,22 +93,6 @@ namespace Infragistics.Web.UI.Framework
 	}
 
 	/// <summary>
-	/// The maker's licensing is not part of this assembly: this provider never grants a licence.
-	/// </summary>
-	public class UltraLicenseProvider : LicenseProvider
-	{
-		/// <summary>
-		/// Grants no licence.
-		/// </summary>
-		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
-		{
-			if (allowExceptions)
-				throw new LicenseException(type, instance);
-			return null;
-		}
-	}
-
-	/// <summary>
 	/// The version string of the designers.
 	/// </summary>
 	public static class ControlBase
