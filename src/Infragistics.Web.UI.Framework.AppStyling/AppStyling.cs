@@ -11,13 +11,12 @@ using System.Web.UI.WebControls;
 namespace Infragistics.Web.UI.Framework.AppStyling
 {
 	/// <summary>
-	/// The app styling of a control: its name, CSS file, class prefix and roles.
+	/// The app styling of a control: its CSS file, class prefix and roles.
 	/// </summary>
 	public class AppStyleInfo
 	{
 		#region Members
 
-		private string _controlName;
 		private string _cssFileName;
 		private string _cssPrefix;
 		private RoleInfo[] _roles;
@@ -29,21 +28,12 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		/// </summary>
 		public AppStyleInfo(string controlName, string cssFileName, string cssPrefix, RoleInfo[] roles)
 		{
-			_controlName = controlName;
 			_cssFileName = cssFileName;
 			_cssPrefix = cssPrefix ?? string.Empty;
 			_roles = roles ?? new RoleInfo[0];
 		}
 
 		#region Properties
-
-		/// <summary>
-		/// Gets the name of the control.
-		/// </summary>
-		public string ControlName
-		{
-			get { return _controlName; }
-		}
 
 		/// <summary>
 		/// Gets the CSS file of the control.

@@ -21,7 +21,6 @@ namespace Infragistics.Web.UI.Framework.Persistence
 	/// </summary>
 	public class ControlData
 	{
-		private string _controlID;
 		private List<PropertyData> _properties = new List<PropertyData>();
 
 		/// <summary>
@@ -29,15 +28,6 @@ namespace Infragistics.Web.UI.Framework.Persistence
 		/// </summary>
 		public ControlData(string controlID)
 		{
-			_controlID = controlID;
-		}
-
-		/// <summary>
-		/// Gets the id of the control.
-		/// </summary>
-		public string ControlID
-		{
-			get { return _controlID; }
 		}
 
 		/// <summary>

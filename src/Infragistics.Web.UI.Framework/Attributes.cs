@@ -9,22 +9,11 @@ namespace Infragistics.Web.UI.Framework
 	[AttributeUsage(AttributeTargets.All)]
 	public sealed class SwitchToDesignViewAttribute : Attribute
 	{
-		private bool _value;
-
 		/// <summary>
 		/// Creates the attribute.
 		/// </summary>
 		public SwitchToDesignViewAttribute(bool value)
 		{
-			_value = value;
-		}
-
-		/// <summary>
-		/// Gets whether the designer switches to the design view.
-		/// </summary>
-		public bool Value
-		{
-			get { return _value; }
 		}
 	}
 
@@ -34,22 +23,11 @@ namespace Infragistics.Web.UI.Framework
 	[AttributeUsage(AttributeTargets.All)]
 	public sealed class ClientSideEventArgumentsAttribute : Attribute
 	{
-		private string[] _nameTypePairs;
-
 		/// <summary>
 		/// Creates the attribute with the name and type of each argument.
 		/// </summary>
 		public ClientSideEventArgumentsAttribute(params string[] nameTypePairs)
 		{
-			_nameTypePairs = nameTypePairs;
-		}
-
-		/// <summary>
-		/// Gets the name and type of each argument.
-		/// </summary>
-		public string[] NameTypePairs
-		{
-			get { return _nameTypePairs; }
 		}
 	}
 
@@ -73,22 +51,11 @@ namespace Infragistics.Web.UI.Framework
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class UltraLicenseAttribute : Attribute
 	{
-		private string _productName;
-
 		/// <summary>
 		/// Creates the attribute for the product.
 		/// </summary>
 		public UltraLicenseAttribute(string productName)
 		{
-			_productName = productName;
-		}
-
-		/// <summary>
-		/// Gets the name of the product.
-		/// </summary>
-		public string ProductName
-		{
-			get { return _productName; }
 		}
 	}
 

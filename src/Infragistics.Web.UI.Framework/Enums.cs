@@ -7,16 +7,8 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	public enum AnimationEquationType
 	{
-		/// <summary>Linear.</summary>
-		Linear = 0,
-		/// <summary>Eases in.</summary>
-		EaseIn = 1,
-		/// <summary>Eases out.</summary>
-		EaseOut = 2,
 		/// <summary>Eases in and out.</summary>
-		EaseInOut = 3,
-		/// <summary>Bounces.</summary>
-		Bounce = 4
+		EaseInOut = 3
 	}
 
 	/// <summary>
@@ -57,10 +49,8 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	public enum StructureFlags
 	{
-		/// <summary>The client flags.</summary>
-		Flags = 0,
-		/// <summary>The tool tip.</summary>
-		ToolTip,
+		/// <summary>The tool tip (slot 0 holds the client flags).</summary>
+		ToolTip = 1,
 		/// <summary>The key.</summary>
 		Key,
 		/// <summary>The navigate url.</summary>

@@ -358,7 +358,6 @@ namespace Infragistics.Web.UI.Framework
 	/// </summary>
 	public class IDPair
 	{
-		private int _index;
 		private object[] _key;
 
 		/// <summary>
@@ -366,16 +365,7 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		public IDPair(int index, object[] key)
 		{
-			_index = index;
 			_key = key;
-		}
-
-		/// <summary>
-		/// Gets the index of the row.
-		/// </summary>
-		public int Index
-		{
-			get { return _index; }
 		}
 
 		/// <summary>

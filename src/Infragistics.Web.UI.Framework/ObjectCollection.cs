@@ -173,8 +173,6 @@ namespace Infragistics.Web.UI.Framework
 				if (item != null)
 					item.SetDirty();
 			}
-			if (_trackingJournal)
-				this.ViewStateJournal.AddRecord(index, "i", value);
 		}
 
 		/// <summary>
@@ -188,8 +186,6 @@ namespace Infragistics.Web.UI.Framework
 				item.OnRemovedFromCollection(this);
 			if (_isTrackingViewState)
 				_dirty = true;
-			if (_trackingJournal)
-				this.ViewStateJournal.AddRecord(index, "r", null);
 		}
 
 		/// <summary>
@@ -206,8 +202,6 @@ namespace Infragistics.Web.UI.Framework
 			base.OnClear();
 			if (_isTrackingViewState)
 				_dirty = true;
-			if (_trackingJournal)
-				this.ViewStateJournal.AddRecord(-1, "c", null);
 		}
 
 		#endregion
@@ -268,8 +262,6 @@ namespace Infragistics.Web.UI.Framework
 			if ((bool)state.First)
 			{
 				string[] types = (string[])state.Second;
-				bool journal = _trackingJournal;
-				_trackingJournal = false;
 				this.InnerList.Clear();
 				for (int i = 0; i < types.Length; i++)
 				{
@@ -277,7 +269,6 @@ namespace Infragistics.Web.UI.Framework
 					if (item != null)
 						this.InternalAdd(item);
 				}
-				_trackingJournal = journal;
 				_dirty = true;
 			}
 			for (int i = 0; i < states.Length && i < this.InnerList.Count; i++)
@@ -326,15 +317,7 @@ namespace Infragistics.Web.UI.Framework
 		private ArrayList _records = new ArrayList();
 
 		/// <summary>
-		/// Gets the records, each a Triplet of index, operation and item.
-		/// </summary>
-		public ArrayList Records
-		{
-			get { return _records; }
-		}
-
-		/// <summary>
-		/// Adds a record.
+		/// Adds a record, a Triplet of index, operation and item.
 		/// </summary>
 		public void AddRecord(int index, string operation, object item)
 		{

@@ -12,8 +12,6 @@ namespace Infragistics.Web.UI.Framework
 		private string _roleName;
 		private int _index;
 		private string _selector;
-		private int _order;
-		private RoleState _state;
 
 		#endregion
 
@@ -41,7 +39,6 @@ namespace Infragistics.Web.UI.Framework
 		public RoleInfo(string roleName, int index, string selector, int order) : this(roleName, index)
 		{
 			_selector = selector;
-			_order = order;
 		}
 
 		/// <summary>
@@ -50,7 +47,6 @@ namespace Infragistics.Web.UI.Framework
 		public RoleInfo(string roleName, int index, string selector, RoleState state) : this(roleName, index)
 		{
 			_selector = selector;
-			_state = state;
 		}
 
 		#endregion
@@ -82,22 +78,6 @@ namespace Infragistics.Web.UI.Framework
 		{
 			get { return _selector; }
 			set { _selector = value; }
-		}
-
-		/// <summary>
-		/// Gets the order of the role's rules.
-		/// </summary>
-		public int Order
-		{
-			get { return _order; }
-		}
-
-		/// <summary>
-		/// Gets the state of the role.
-		/// </summary>
-		public RoleState State
-		{
-			get { return _state; }
 		}
 
 		#endregion

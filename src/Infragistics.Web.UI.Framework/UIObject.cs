@@ -112,13 +112,6 @@ namespace Infragistics.Web.UI.Framework
 		{
 		}
 
-		/// <summary>
-		/// Creates the item, tracking view state at once when asked.
-		/// </summary>
-		public CollectionUIObject(bool trackViewState) : base(trackViewState)
-		{
-		}
-
 		#endregion
 
 		#region Properties
@@ -197,13 +190,6 @@ namespace Infragistics.Web.UI.Framework
 		/// Creates the item.
 		/// </summary>
 		public HierarchicalUIObject()
-		{
-		}
-
-		/// <summary>
-		/// Creates the item, tracking view state at once when asked.
-		/// </summary>
-		public HierarchicalUIObject(bool trackViewState) : base(trackViewState)
 		{
 		}
 

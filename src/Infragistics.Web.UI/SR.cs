@@ -22,8 +22,6 @@ namespace Infragistics.Web.UI
 		/// </summary>
 		public static string GetString(string name)
 		{
-			if (name == null)
-				return null;
 			try
 			{
 				if (_resources == null)
@@ -42,9 +40,7 @@ namespace Infragistics.Web.UI
 		public static string GetString(string name, params object[] args)
 		{
 			string format = GetString(name);
-			if (format == null || args == null || args.Length == 0)
-				return format;
-			return string.Format(CultureInfo.CurrentCulture, format, args);
+			return format == null ? null : string.Format(CultureInfo.CurrentCulture, format, args);
 		}
 
 		#endregion
@@ -64,14 +60,6 @@ namespace Infragistics.Web.UI.Shared
 		public static string GetString(string name)
 		{
 			return Infragistics.Web.UI.SR.GetString(name);
-		}
-
-		/// <summary>
-		/// Returns the string of the resource key formatted with the arguments, or null when the key is unknown.
-		/// </summary>
-		public static string GetString(string name, params object[] args)
-		{
-			return Infragistics.Web.UI.SR.GetString(name, args);
 		}
 	}
 }

@@ -92,25 +92,7 @@ namespace Infragistics.Web.UI
 	public enum RelativeLocation
 	{
 		/// <summary>Not set.</summary>
-		NotSet = 0,
-		/// <summary>Top left.</summary>
-		TopLeft,
-		/// <summary>Top center.</summary>
-		TopCenter,
-		/// <summary>Top right.</summary>
-		TopRight,
-		/// <summary>Middle left.</summary>
-		MiddleLeft,
-		/// <summary>Middle center.</summary>
-		MiddleCenter,
-		/// <summary>Middle right.</summary>
-		MiddleRight,
-		/// <summary>Bottom left.</summary>
-		BottomLeft,
-		/// <summary>Bottom center.</summary>
-		BottomCenter,
-		/// <summary>Bottom right.</summary>
-		BottomRight
+		NotSet = 0
 	}
 
 	/// <summary>
