@@ -169,26 +169,6 @@ namespace Infragistics.Web.UI.NavigationControls
 			_menu = owner;
 		}
 
-		/// <summary>The handler of a click on an item.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		[ClientSideEventArguments("sender", "Infragistics.Web.UI.WebDataMenu", "eventArgs", "Infragistics.Web.UI.DataMenuItemEventArgs")]
-		public string ItemClick
-		{
-			get { return this.GetProperty(ItemClickID); }
-			set { this.SetProperty(ItemClickID, value); }
-		}
-
-		/// <summary>The handler of a selection of an item.</summary>
-		[DefaultValue("")]
-		[NotifyParentProperty(true)]
-		[ClientSideEventArguments("sender", "Infragistics.Web.UI.WebDataMenu", "eventArgs", "Infragistics.Web.UI.DataMenuItemEventArgs")]
-		public string ItemSelected
-		{
-			get { return this.GetProperty(ItemSelectedID); }
-			set { this.SetProperty(ItemSelectedID, value); }
-		}
-
 		/// <summary>
 		/// ItemClick posts back when the menu has a server handler and its flag says so; ItemSelected as its flag says.
 		/// </summary>

@@ -30,7 +30,6 @@ namespace Infragistics.Web.UI.NavigationControls
 
 		#region Members
 
-		private HierarchicalDataBoundControlMain _control;
 		private PropertyDescriptor _textDescriptor;
 		private PropertyDescriptor _valueDescriptor;
 		private PropertyDescriptor _targetDescriptor;
@@ -54,7 +53,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		public NavItemBinding(HierarchicalDataBoundControlMain control)
 		{
-			_control = control;
 		}
 
 		#endregion
@@ -139,14 +137,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		{
 			get { return this.GetValue(DefaultTextID, string.Empty); }
 			set { this.SetValue(DefaultTextID, value); }
-		}
-
-		/// <summary>
-		/// Gets the control the binding belongs to.
-		/// </summary>
-		protected HierarchicalDataBoundControlMain Owner
-		{
-			get { return _control; }
 		}
 
 		#endregion

@@ -15,9 +15,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <summary>No selection.</summary>
 		None = 0,
 		/// <summary>One node.</summary>
-		Single = 1,
-		/// <summary>Any number of nodes.</summary>
-		Multiple = 2
+		Single = 1
 	}
 
 	/// <summary>
@@ -28,9 +26,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <summary>No check boxes.</summary>
 		Off = 0,
 		/// <summary>Checked or unchecked.</summary>
-		BiState = 1,
-		/// <summary>Checked, unchecked, or partially checked when some children are checked.</summary>
-		TriState = 2
+		BiState = 1
 	}
 
 	/// <summary>
@@ -52,11 +48,7 @@ namespace Infragistics.Web.UI.NavigationControls
 	public enum DataTreeNodeEditableProps
 	{
 		/// <summary>As the tree's NodeEditing says.</summary>
-		Auto = 0,
-		/// <summary>Editable.</summary>
-		On = 1,
-		/// <summary>Not editable.</summary>
-		Off = 2
+		Auto = 0
 	}
 
 	/// <summary>
@@ -64,16 +56,8 @@ namespace Infragistics.Web.UI.NavigationControls
 	/// </summary>
 	public enum AnimationEquationTypes
 	{
-		/// <summary>Linear.</summary>
-		Linear = 0,
-		/// <summary>Eases in.</summary>
-		EaseIn = 1,
-		/// <summary>Eases out.</summary>
-		EaseOut = 2,
 		/// <summary>Eases in and out.</summary>
-		EaseInOut = 3,
-		/// <summary>Bounces.</summary>
-		Bounce = 4
+		EaseInOut = 3
 	}
 
 	/// <summary>
@@ -82,11 +66,7 @@ namespace Infragistics.Web.UI.NavigationControls
 	public enum DragDropMode
 	{
 		/// <summary>Moves, or copies when Ctrl is held.</summary>
-		Default = 0,
-		/// <summary>Copies.</summary>
-		Copy = 1,
-		/// <summary>Moves.</summary>
-		Move = 2
+		Default = 0
 	}
 
 	/// <summary>
@@ -162,9 +142,7 @@ namespace Infragistics.Web.UI.NavigationControls
 	public enum GroupExpandAction
 	{
 		/// <summary>A click on the header.</summary>
-		HeaderClick = 0,
-		/// <summary>A click on the expand button.</summary>
-		ButtonClick = 1
+		HeaderClick = 0
 	}
 
 	/// <summary>
@@ -181,50 +159,20 @@ namespace Infragistics.Web.UI.NavigationControls
 	}
 
 	/// <summary>
-	/// The style roles of the WebExplorerBar, in the order of ExplorerBarBot's AppStyleInfo.
+	/// The style roles of the WebExplorerBar's groups, by their index in ExplorerBarBot's AppStyleInfo.
 	/// </summary>
 	public enum ExplorerBarRoles
 	{
-		/// <summary>The control.</summary>
-		Control = 0,
 		/// <summary>A group.</summary>
-		Group,
+		Group = 1,
 		/// <summary>A selected group.</summary>
-		GroupSelected,
+		GroupSelected = 2,
 		/// <summary>The active group.</summary>
-		GroupActive,
+		GroupActive = 3,
 		/// <summary>A hovered group.</summary>
-		GroupHover,
-		/// <summary>An item.</summary>
-		Item,
-		/// <summary>An item's image.</summary>
-		ItemImage,
-		/// <summary>A selected item.</summary>
-		ItemSelected,
-		/// <summary>The active item.</summary>
-		ItemActive,
-		/// <summary>A hovered item.</summary>
-		ItemHover,
-		/// <summary>A disabled item.</summary>
-		ItemDisabled,
-		/// <summary>The contents of a group.</summary>
-		GroupContents,
-		/// <summary>A group's label.</summary>
-		GroupLabel,
+		GroupHover = 4,
 		/// <summary>A disabled group.</summary>
-		GroupDisabled,
-		/// <summary>A group's expander image.</summary>
-		GroupExpanderImage,
-		/// <summary>An item's label.</summary>
-		ItemLabel,
-		/// <summary>The holder of an item.</summary>
-		Holder,
-		/// <summary>A group's link.</summary>
-		GroupLink,
-		/// <summary>An item's link.</summary>
-		ItemLink,
-		/// <summary>An item that has children.</summary>
-		ItemParent
+		GroupDisabled = 13
 	}
 
 	/// <summary>Handles a click on an explorer bar item.</summary>
@@ -278,12 +226,8 @@ namespace Infragistics.Web.UI.NavigationControls
 	/// </summary>
 	public enum ScrollingSpeed
 	{
-		/// <summary>Slow.</summary>
-		Slow = 0,
 		/// <summary>Normal.</summary>
-		Normal = 1,
-		/// <summary>Fast.</summary>
-		Fast = 2
+		Normal = 1
 	}
 
 	/// <summary>
@@ -291,12 +235,8 @@ namespace Infragistics.Web.UI.NavigationControls
 	/// </summary>
 	public enum AnimationType
 	{
-		/// <summary>No animation.</summary>
-		None = 0,
 		/// <summary>Fades in.</summary>
-		OpacityAnimation = 1,
-		/// <summary>Slides open.</summary>
-		ExpandAnimation = 2
+		OpacityAnimation = 1
 	}
 
 	/// <summary>
@@ -306,12 +246,6 @@ namespace Infragistics.Web.UI.NavigationControls
 	{
 		/// <summary>Where there is room.</summary>
 		Auto = 0,
-		/// <summary>Up.</summary>
-		Up = 1,
-		/// <summary>Down.</summary>
-		Down = 2,
-		/// <summary>Left.</summary>
-		Left = 3,
 		/// <summary>Right.</summary>
 		Right = 4
 	}

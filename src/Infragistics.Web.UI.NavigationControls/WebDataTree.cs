@@ -295,18 +295,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		}
 
 		/// <summary>
-		/// Gets the client-side event handlers of the tree.
-		/// </summary>
-		[PersistenceMode(PersistenceMode.InnerProperty)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		[TypeConverter(typeof(ExpandableObjectConverter))]
-		[LocalizedCategory("LC_Behavior")]
-		public DataTreeClientEvents ClientEvents
-		{
-			get { return (DataTreeClientEvents)this.GetClientEventsObject(); }
-		}
-
-		/// <summary>
 		/// Gets or sets how many nodes can be selected.
 		/// </summary>
 		[DefaultValue(NodeSelectionTypes.None)]
