@@ -119,21 +119,19 @@ namespace Infragistics.Web.UI.Framework.AppStyling
 		#region Properties
 
 		/// <summary>
-		/// Gets or sets the name of the style set.
+		/// Gets the name of the style set.
 		/// </summary>
 		public string StyleSetName
 		{
 			get { return _styleSetName; }
-			set { _styleSetName = value; }
 		}
 
 		/// <summary>
-		/// Gets or sets the folder of the style sets.
+		/// Gets the folder of the style sets.
 		/// </summary>
 		public string StyleSetPath
 		{
 			get { return _styleSetPath; }
-			set { _styleSetPath = value; }
 		}
 
 		/// <summary>
