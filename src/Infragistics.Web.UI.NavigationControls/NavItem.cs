@@ -393,14 +393,6 @@ namespace Infragistics.Web.UI.NavigationControls
 		}
 
 		/// <summary>
-		/// Removes the instantiated template of the item.
-		/// </summary>
-		public new void ClearTemplate()
-		{
-			base.ClearTemplate();
-		}
-
-		/// <summary>
 		/// Instantiates the item's template (its TemplateId, its Template or the control's ItemTemplate) when not done yet.
 		/// </summary>
 		public void EnsureTemplate()
@@ -593,10 +585,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected override void OnInsertComplete(int index, object value)
 		{
 			base.OnInsertComplete(index, value);
-			NavItem item = value as NavItem;
-			if (item == null)
-				return;
-			this.JoinItem(item);
+			this.JoinItem((NavItem)value);
 		}
 
 		/// <summary>
