@@ -124,14 +124,11 @@ namespace Infragistics.Web.UI.NavigationControls
 			Dictionary<string, object> changes = collections.Length > 0 ? collections[0] as Dictionary<string, object> : null;
 			if (changes == null)
 				return;
-			foreach (object value in changes.Values)
+			foreach (object[] change in changes.Values)
 			{
-				object[] change = value as object[];
-				if (change == null || change.Length < 3 || Convert.ToInt32(change[1], CultureInfo.InvariantCulture) != 0)
+				if (Convert.ToInt32(change[1], CultureInfo.InvariantCulture) != 0)
 					continue;
-				DataMenuItem item = _menu.ResolveItem(Convert.ToString(change[0], CultureInfo.InvariantCulture)) as DataMenuItem;
-				if (item == null)
-					continue;
+				DataMenuItem item = (DataMenuItem)_menu.ResolveItem(Convert.ToString(change[0], CultureInfo.InvariantCulture));
 				bool selected = (Convert.ToInt32(change[2], CultureInfo.InvariantCulture) & (int)ClientUIFlags.Selected) != 0;
 				if (selected && _menu.SelectedItem != item)
 				{
@@ -151,12 +148,11 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
-			Dictionary<string, object> additional = state as Dictionary<string, object>;
-			if (additional == null || !additional.ContainsKey("click"))
+			Dictionary<string, object> additional = (Dictionary<string, object>)state;
+			if (!additional.ContainsKey("click"))
 				return;
-			DataMenuItem item = _menu.ResolveItem(Convert.ToString(additional["click"], CultureInfo.InvariantCulture)) as DataMenuItem;
-			if (item != null)
-				this.EventList.Add(new Pair(DataMenuItemProps.Clicked, new DataMenuItemEventArgs(item)));
+			DataMenuItem item = (DataMenuItem)_menu.ResolveItem(Convert.ToString(additional["click"], CultureInfo.InvariantCulture));
+			this.EventList.Add(new Pair(DataMenuItemProps.Clicked, new DataMenuItemEventArgs(item)));
 		}
 
 		/// <summary>
@@ -167,9 +163,9 @@ namespace Infragistics.Web.UI.NavigationControls
 			_clicks = new List<Pair>();
 			foreach (Pair pair in this.EventList.ToArray())
 			{
-				if (pair.First is DataMenuItemProps && (DataMenuItemProps)pair.First == DataMenuItemProps.Selected)
+				if ((DataMenuItemProps)pair.First == DataMenuItemProps.Selected)
 					_menu.OnItemSelected((DataMenuItemEventArgs)pair.Second);
-				else if (pair.First is DataMenuItemProps && (DataMenuItemProps)pair.First == DataMenuItemProps.Clicked)
+				else
 					_clicks.Add(pair);
 			}
 		}
@@ -180,8 +176,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected internal override void HandleRaisePostDataChangedEvent()
 		{
 			base.HandleRaisePostDataChangedEvent();
-			if (_clicks != null)
-				this.EventList.AddRange(_clicks);
+			this.EventList.AddRange(_clicks);
 			_clicks = null;
 		}
 

@@ -163,14 +163,9 @@ namespace Infragistics.Web.UI.NavigationControls
 				return;
 			List<DataTreeNode> oldSelected = _tree.SelectedNodes;
 			List<DataTreeNode> oldChecked = _tree.CheckedNodes;
-			foreach (object value in changes.Values)
+			foreach (object[] change in changes.Values)
 			{
-				object[] change = value as object[];
-				if (change == null || change.Length < 3)
-					continue;
-				DataTreeNode node = _tree.ResolveItem(Convert.ToString(change[0], CultureInfo.InvariantCulture)) as DataTreeNode;
-				if (node == null)
-					continue;
+				DataTreeNode node = (DataTreeNode)_tree.ResolveItem(Convert.ToString(change[0], CultureInfo.InvariantCulture));
 				this.ApplyChange(node, Convert.ToInt32(change[1], CultureInfo.InvariantCulture), change[2]);
 			}
 			List<DataTreeNode> newSelected = _tree.SelectedNodes;
@@ -229,34 +224,24 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override void LoadAdditionalClientState(object state)
 		{
-			Dictionary<string, object> additional = state as Dictionary<string, object>;
-			if (additional == null)
-				return;
-			object[] click = additional.ContainsKey("click") ? additional["click"] as object[] : null;
-			if (click != null && click.Length > 0)
+			Dictionary<string, object> additional = (Dictionary<string, object>)state;
+			object[] click = additional.ContainsKey("click") ? (object[])additional["click"] : null;
+			if (click != null)
 			{
-				DataTreeNode node = _tree.ResolveItem(Convert.ToString(click[0], CultureInfo.InvariantCulture)) as DataTreeNode;
-				int button = click.Length > 1 ? Convert.ToInt32(click[1], CultureInfo.InvariantCulture) : 0;
-				if (node != null)
-				{
-					_tree.ActiveNode = node;
-					this.Queue(_tree.AutoPostBackFlags.NodeClick, "NodeClick", new DataTreeNodeClickEventArgs(node, button));
-				}
+				DataTreeNode node = (DataTreeNode)_tree.ResolveItem(Convert.ToString(click[0], CultureInfo.InvariantCulture));
+				_tree.ActiveNode = node;
+				this.Queue(_tree.AutoPostBackFlags.NodeClick, "NodeClick", new DataTreeNodeClickEventArgs(node, Convert.ToInt32(click[1], CultureInfo.InvariantCulture)));
 			}
-			object[] drop = additional.ContainsKey("drop") ? additional["drop"] as object[] : null;
-			if (drop != null && drop.Length > 1)
+			object[] drop = additional.ContainsKey("drop") ? (object[])additional["drop"] : null;
+			if (drop != null)
 			{
 				List<DataTreeNode> sources = new List<DataTreeNode>();
-				foreach (object address in (object[])drop[0] ?? new object[0])
-				{
-					DataTreeNode source = _tree.ResolveItem(Convert.ToString(address, CultureInfo.InvariantCulture)) as DataTreeNode;
-					if (source != null)
-						sources.Add(source);
-				}
-				DataTreeNode dest = _tree.ResolveItem(Convert.ToString(drop[1], CultureInfo.InvariantCulture)) as DataTreeNode;
-				DragDropEffect effect = drop.Length > 2 ? (DragDropEffect)Convert.ToInt32(drop[2], CultureInfo.InvariantCulture) : DragDropEffect.Move;
-				DragDropPoint point = drop.Length > 3 ? (DragDropPoint)Convert.ToInt32(drop[3], CultureInfo.InvariantCulture) : DragDropPoint.On;
-				if (dest != null && sources.Count > 0 && !sources.Contains(dest) && effect != DragDropEffect.None)
+				foreach (object address in (object[])drop[0])
+					sources.Add((DataTreeNode)_tree.ResolveItem(Convert.ToString(address, CultureInfo.InvariantCulture)));
+				DataTreeNode dest = (DataTreeNode)_tree.ResolveItem(Convert.ToString(drop[1], CultureInfo.InvariantCulture));
+				DragDropEffect effect = (DragDropEffect)Convert.ToInt32(drop[2], CultureInfo.InvariantCulture);
+				DragDropPoint point = (DragDropPoint)Convert.ToInt32(drop[3], CultureInfo.InvariantCulture);
+				if (!sources.Contains(dest) && effect != DragDropEffect.None)
 				{
 					_tree.DropNodes(sources, dest, effect, point);
 					this.Queue(_tree.AutoPostBackFlags.NodeDropped, "NodeDropped", new DataTreeNodeDroppedEventArgs(_tree, sources, dest, effect, point));
