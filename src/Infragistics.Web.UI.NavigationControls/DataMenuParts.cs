@@ -174,13 +174,10 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override AutoPostBackFlag PostBackAction(int indexOfClientEventName)
 		{
-			if (_menu != null)
-			{
-				if (indexOfClientEventName == ItemClickID && _menu.HasItemClick)
-					return _menu.AutoPostBackFlags.ItemClick;
-				if (indexOfClientEventName == ItemSelectedID)
-					return _menu.AutoPostBackFlags.ItemSelected;
-			}
+			if (indexOfClientEventName == ItemClickID && _menu.HasItemClick)
+				return _menu.AutoPostBackFlags.ItemClick;
+			if (indexOfClientEventName == ItemSelectedID)
+				return _menu.AutoPostBackFlags.ItemSelected;
 			return AutoPostBackFlag.Off;
 		}
 	}
@@ -254,7 +251,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected internal override void OnItemBound(IDataObject dataObject)
 		{
-			_menu.OnItemBound(new DataMenuItemEventArgs(dataObject as DataMenuItem));
+			_menu.OnItemBound(new DataMenuItemEventArgs((DataMenuItem)dataObject));
 		}
 	}
 

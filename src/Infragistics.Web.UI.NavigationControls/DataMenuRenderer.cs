@@ -75,13 +75,13 @@ namespace Infragistics.Web.UI.NavigationControls
 				return;
 			}
 
-			string css = this.StyleBot.GetStyleClassString(ItemRole, Join(settings.CssClass, item.CssClass));
+			string css = this.StyleBot.GetStyleClassString(ItemRole, StyleBot.Join(settings.CssClass, item.CssClass));
 			if (item.HasChildren)
-				css = Join(css, this.StyleBot.GetStyleClassString(ParentRole));
+				css = StyleBot.Join(css, this.StyleBot.GetStyleClassString(ParentRole));
 			if (item.Selected)
-				css = Join(css, this.StyleBot.GetCssClassAttribute(settings.SelectedCssClass, SelectedRole));
+				css = StyleBot.Join(css, this.StyleBot.GetCssClassAttribute(settings.SelectedCssClass, SelectedRole));
 			if (!item.Enabled)
-				css = Join(css, this.StyleBot.GetStyleClassString(DisabledRole));
+				css = StyleBot.Join(css, this.StyleBot.GetStyleClassString(DisabledRole));
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, css);
 			this.AddXAttribute(writer, ClientAttributeAddress, item.FullAddress);
 			writer.RenderBeginTag(HtmlTextWriterTag.Li);
@@ -142,7 +142,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		private void RenderGroup(DataMenuItemCollection items, DataMenuGroupSettings group, bool visible, HtmlTextWriter writer)
 		{
 			bool horizontal = group.Orientation == Orientation.Horizontal;
-			writer.AddAttribute(HtmlTextWriterAttribute.Class, Join(this.StyleBot.GetStyleClassString(GroupRole),
+			writer.AddAttribute(HtmlTextWriterAttribute.Class, StyleBot.Join(this.StyleBot.GetStyleClassString(GroupRole),
 				this.StyleBot.GetStyleClassString(horizontal ? HorizontalRole : VerticalRole)));
 			if (!visible)
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Display, "none");
@@ -166,15 +166,6 @@ namespace Infragistics.Web.UI.NavigationControls
 					this.RenderItem(item, group, writer, false);
 			}
 			writer.RenderEndTag();
-		}
-
-		private static string Join(string first, string second)
-		{
-			if (string.IsNullOrEmpty(second))
-				return first;
-			if (string.IsNullOrEmpty(first))
-				return second;
-			return first + " " + second;
 		}
 	}
 }

@@ -117,13 +117,13 @@ namespace Infragistics.Web.UI.NavigationControls
 			DataTreeNodeSettings settings = _tree.NodeSettings;
 			string css = this.StyleBot.GetCssClassAttribute(node.CssClass.Length > 0 ? node.CssClass : settings.CssClass, NodeRole);
 			if (isParent)
-				css = Join(css, this.StyleBot.GetCssClassAttribute(settings.NodeParentCssClass, ParentRole));
+				css = StyleBot.Join(css, this.StyleBot.GetCssClassAttribute(settings.NodeParentCssClass, ParentRole));
 			if (node.Selected)
-				css = Join(css, this.StyleBot.GetCssClassAttribute(node.SelectedCssClass.Length > 0 ? node.SelectedCssClass : settings.SelectedCssClass, SelectedRole));
+				css = StyleBot.Join(css, this.StyleBot.GetCssClassAttribute(node.SelectedCssClass.Length > 0 ? node.SelectedCssClass : settings.SelectedCssClass, SelectedRole));
 			if (!node.Enabled)
-				css = Join(css, this.StyleBot.GetCssClassAttribute(node.DisabledCssClass.Length > 0 ? node.DisabledCssClass : settings.DisabledCssClass, DisabledRole));
+				css = StyleBot.Join(css, this.StyleBot.GetCssClassAttribute(node.DisabledCssClass.Length > 0 ? node.DisabledCssClass : settings.DisabledCssClass, DisabledRole));
 			if (_tree.ActiveNode == node)
-				css = Join(css, this.StyleBot.GetCssClassAttribute(node.ActiveCssClass.Length > 0 ? node.ActiveCssClass : settings.ActiveCssClass, ActiveRole));
+				css = StyleBot.Join(css, this.StyleBot.GetCssClassAttribute(node.ActiveCssClass.Length > 0 ? node.ActiveCssClass : settings.ActiveCssClass, ActiveRole));
 			writer.AddAttribute(HtmlTextWriterAttribute.Class, css);
 
 			string url = node.NavigateUrl.Length > 0 ? _tree.ResolveUrl(node.NavigateUrl) : settings.ResolvedNavigateUrl;
@@ -183,15 +183,6 @@ namespace Infragistics.Web.UI.NavigationControls
 			{
 				node.TemplateContainer.RenderControl(writer);
 			}
-		}
-
-		private static string Join(string first, string second)
-		{
-			if (string.IsNullOrEmpty(second))
-				return first;
-			if (string.IsNullOrEmpty(first))
-				return second;
-			return first + " " + second;
 		}
 	}
 }

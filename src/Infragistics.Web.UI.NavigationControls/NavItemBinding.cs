@@ -168,9 +168,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override void BindValue(IDataObject webObject, object value)
 		{
-			NavItem item = webObject as NavItem;
-			if (item == null || value == null)
-				return;
+			NavItem item = (NavItem)webObject;
 			INavigateUIData navigateData = value as INavigateUIData;
 			IHierarchyData hierarchyData = value as IHierarchyData;
 
@@ -231,7 +229,7 @@ namespace Infragistics.Web.UI.NavigationControls
 
 		private static PropertyDescriptor Find(PropertyDescriptorCollection descriptors, string field)
 		{
-			if (descriptors == null || string.IsNullOrEmpty(field))
+			if (field.Length == 0)
 				return null;
 			return descriptors.Find(field, true);
 		}
@@ -273,9 +271,6 @@ namespace Infragistics.Web.UI.Framework.Data
 		/// <summary>
 		/// Creates the control's kind of NavItemBinding.
 		/// </summary>
-		protected virtual NavItemBinding CreateNavItemBinding()
-		{
-			return new NavItemBinding(this.Control as HierarchicalDataBoundControlMain);
-		}
+		protected abstract NavItemBinding CreateNavItemBinding();
 	}
 }
