@@ -358,33 +358,13 @@ namespace Infragistics.Web.UI.Framework
 		void ICallbackEventHandler.RaiseCallbackEvent(string eventArgument)
 		{
 			_callbackObject = new CallbackObject();
-			Dictionary<string, object> context = null;
-			if (!string.IsNullOrEmpty(eventArgument))
-			{
-				try
-				{
-					context = ObjectBase.Serializer.DeserializeObject(eventArgument) as Dictionary<string, object>;
-				}
-				catch (ArgumentException)
-				{
-				}
-			}
-			if (context != null)
-			{
-				foreach (KeyValuePair<string, object> pair in context)
-					_callbackObject.Context[pair.Key] = pair.Value;
-			}
-			else if (eventArgument != null)
-			{
-				_callbackObject.Context["argument"] = eventArgument;
-			}
+			foreach (KeyValuePair<string, object> pair in (Dictionary<string, object>)ObjectBase.Serializer.DeserializeObject(eventArgument))
+				_callbackObject.Context[pair.Key] = pair.Value;
 			this.CallbackCreated(_callbackObject);
 		}
 
 		string ICallbackEventHandler.GetCallbackResult()
 		{
-			if (_callbackObject == null)
-				_callbackObject = new CallbackObject();
 			this.CallbackRender(_callbackObject);
 			return ObjectBase.Serializer.Serialize(_callbackObject.ReturnList);
 		}
