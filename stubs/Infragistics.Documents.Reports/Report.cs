@@ -1,6 +1,5 @@
 // A replacement of the maker's document library Infragistics.Documents.Reports, not that library:
 // it holds only the members Fensarix.Web calls. The report, its page settings and its publishing.
-using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -100,9 +99,6 @@ namespace Infragistics.Documents.Reports.Report
 		/// </summary>
 		public void Publish(Stream stream, FileFormat format)
 		{
-			if (stream == null)
-				throw new ArgumentNullException("stream");
-
 			IList<LaidPage> pages = ReportLayout.Run(this);
 			if (format == FileFormat.XPS)
 				XpsWriter.Write(pages, stream);

@@ -1,7 +1,6 @@
 // A replacement of the maker's document library Infragistics.Documents.Reports, not that library:
 // it holds only the members Fensarix.Web calls. The fonts: one sans-serif family, regular and bold,
-// read from the machine's TrueType files (Debian: fonts-dejavu-core), for both PDF and XPS.
-using System;
+// read from the machine's DejaVu Sans files (Debian: fonts-dejavu-core), for both PDF and XPS.
 using System.Collections.Generic;
 using System.IO;
 
@@ -16,21 +15,10 @@ namespace Infragistics.Documents.Reports
 		private const string RegularFace = "ReportSans-Regular";
 		private const string BoldFace = "ReportSans-Bold";
 
-		private static readonly string[] RegularFiles =
-		{
-			"/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf",
-			"/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf",
-			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf")
-		};
-		private static readonly string[] BoldFiles =
-		{
-			"/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf",
-			"/usr/share/fonts/truetype/liberation/LiberationSans-Bold.ttf",
-			Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arialbd.ttf")
-		};
+		private const string RegularFile = "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf";
+		private const string BoldFile = "/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf";
 
 		private static readonly object sync = new object();
-		private static readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
 		private static readonly Dictionary<string, XFont> fonts = new Dictionary<string, XFont>();
 
 		/// <summary>
@@ -65,26 +53,7 @@ namespace Infragistics.Documents.Reports
 		/// </summary>
 		internal static byte[] GetFontFile(bool bold)
 		{
-			string face = bold ? BoldFace : RegularFace;
-			lock (sync)
-			{
-				byte[] data;
-				if (!files.TryGetValue(face, out data))
-				{
-					foreach (string path in bold ? BoldFiles : RegularFiles)
-					{
-						if (File.Exists(path))
-						{
-							data = File.ReadAllBytes(path);
-							break;
-						}
-					}
-					if (data == null)
-						throw new InvalidOperationException("No TrueType font found for reports (on Debian install fonts-dejavu-core).");
-					files[face] = data;
-				}
-				return data;
-			}
+			return File.ReadAllBytes(bold ? BoldFile : RegularFile);
 		}
 
 		FontResolverInfo IFontResolver.ResolveTypeface(string familyName, bool bold, bool italic)

@@ -57,8 +57,6 @@ namespace Infragistics.Documents.Reports
 			List<LaidPage> pages = new List<LaidPage>();
 			foreach (ReportSection section in report.Sections)
 				new SectionLayout(section, pages).Run();
-			if (pages.Count == 0)
-				pages.Add(new LaidPage { Width = PageSizes.Letter.Width, Height = PageSizes.Letter.Height });
 			return pages;
 		}
 
@@ -75,7 +73,7 @@ namespace Infragistics.Documents.Reports
 			{
 				this.section = section;
 				this.pages = pages;
-				PageSize size = section.PageSize ?? PageSizes.Letter;
+				PageSize size = section.PageSize;
 				bool wide = size.Width > size.Height;
 				bool swap = (section.PageOrientation == PageOrientation.Landscape) != wide;
 				this.pageWidth = swap ? size.Height : size.Width;
