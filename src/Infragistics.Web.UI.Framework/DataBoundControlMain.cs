@@ -346,8 +346,7 @@ namespace Infragistics.Web.UI.Framework
 				if (_items == null)
 				{
 					_items = this.CreateItemsCollection(null);
-					if (_items != null && _items.ControlMain == null)
-						_items.ControlMain = this;
+					_items.ControlMain = this;
 				}
 				return _items;
 			}
@@ -413,8 +412,7 @@ namespace Infragistics.Web.UI.Framework
 		protected override void TrackViewState()
 		{
 			base.TrackViewState();
-			if (this.Items != null)
-				((IStateManager)this.Items).TrackViewState();
+			((IStateManager)this.Items).TrackViewState();
 		}
 
 		/// <summary>
@@ -422,7 +420,7 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		protected override object SaveAdditionalViewState()
 		{
-			return this.Items == null ? null : ((IStateManager)this.Items).SaveViewState();
+			return ((IStateManager)this.Items).SaveViewState();
 		}
 
 		/// <summary>
@@ -430,7 +428,7 @@ namespace Infragistics.Web.UI.Framework
 		/// </summary>
 		protected override void LoadAdditionalViewState(object savedState)
 		{
-			if (savedState != null && this.Items != null)
+			if (savedState != null)
 				((IStateManager)this.Items).LoadViewState(savedState);
 		}
 	}
