@@ -336,12 +336,9 @@ namespace Infragistics.Web.UI.NavigationControls
 					NavControl control = this.NavControl;
 					if (control != null)
 					{
-						NavItemCollection items = control.CreateItemsCollection(this) as NavItemCollection;
-						if (items != null)
-						{
-							this.InitializeReferences(items, control, this);
-							this.InnerItems = items;
-						}
+						NavItemCollection items = (NavItemCollection)control.CreateItemsCollection(this);
+						this.InitializeReferences(items, control, this);
+						this.InnerItems = items;
 					}
 				}
 				return _innerItems;
