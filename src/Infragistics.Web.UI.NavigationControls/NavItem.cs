@@ -46,17 +46,6 @@ namespace Infragistics.Web.UI.NavigationControls
 
 		#endregion
 
-		#region Constructor
-
-		/// <summary>
-		/// Creates the item.
-		/// </summary>
-		public NavItem()
-		{
-		}
-
-		#endregion
-
 		#region Properties
 
 		/// <summary>

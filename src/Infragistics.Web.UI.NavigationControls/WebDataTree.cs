@@ -93,17 +93,6 @@ namespace Infragistics.Web.UI.NavigationControls
 
 		#endregion
 
-		#region Constructor
-
-		/// <summary>
-		/// Creates the tree.
-		/// </summary>
-		public WebDataTree()
-		{
-		}
-
-		#endregion
-
 		#region Items
 
 		/// <summary>
@@ -839,8 +828,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		protected override void OnInit(EventArgs e)
 		{
 			base.OnInit(e);
-			if (this.Page != null)
-				this.Page.RegisterRequiresControlState(this);
+			this.Page.RegisterRequiresControlState(this);
 		}
 
 		/// <summary>
