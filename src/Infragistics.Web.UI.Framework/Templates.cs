@@ -49,7 +49,7 @@ namespace Infragistics.Web.UI.Framework
 		public string TemplateID
 		{
 			get { return _templateID; }
-			set { _templateID = value ?? string.Empty; }
+			set { _templateID = value; }
 		}
 
 		/// <summary>
