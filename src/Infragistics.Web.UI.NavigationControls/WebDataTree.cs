@@ -899,9 +899,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <summary>Loads the nodes and settings.</summary>
 		protected override void LoadAdditionalViewState(object savedState)
 		{
-			object[] state = savedState as object[];
-			if (state == null)
-				return;
+			object[] state = (object[])savedState;
 			base.LoadAdditionalViewState(state[0]);
 			if (state[1] != null)
 				((IStateManager)this.NodeSettings).LoadViewState(state[1]);
