@@ -66,7 +66,9 @@
 	{
 		DropDownItemCollection items = WebDropDown2.Items;
 		items.Insert(0, new DropDownItem("Zero", "z"));
-		items.Remove(items.FindItemByValue("B"));
+		DropDownItem beta = items.FindItemByValue("B");
+		if (beta != null)
+			items.Remove(beta);
 		Write("Items WebDropDown2: " + items.Count);
 	}
 

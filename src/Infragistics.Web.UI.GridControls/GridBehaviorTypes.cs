@@ -174,16 +174,16 @@ namespace Infragistics.Web.UI.GridControls
 
 	#endregion
 
-	#region Behaviours of the later issues (smallest shape: a named GridBehavior)
+	#region Behaviours known by name (a named GridBehavior)
 
-	/// <summary>Virtual scrolling of the rows (completed by its behaviour's issue); exporters turn it off to export all rows.</summary>
+	/// <summary>Virtual scrolling of the rows; the exporter turns it off to export all rows.</summary>
 	public class VirtualScrolling : GridBehavior
 	{
 		/// <summary>Gets the name of the behaviour.</summary>
 		public override string Name { get { return "VirtualScrolling"; } }
 	}
 
-	/// <summary>Row selectors, the cells before the rows (completed by the selection behaviour's issue).</summary>
+	/// <summary>Row selectors, the cells before the rows; the exporter widens the page by their width when the grid has them.</summary>
 	public class RowSelectors : GridBehavior
 	{
 		/// <summary>Gets the name of the behaviour.</summary>
