@@ -86,7 +86,6 @@ namespace Infragistics.Web.UI.DisplayControls
 		/// The resource keys of the format tokens, in the order of their format indexes {0}..{5}.
 		/// </summary>
 		private static readonly string[] _tokenKeys = { "LD_ProgressValue", "LD_PercentProgress", "LD_RemainingProgress", "LD_PercentageRemaining", "LD_Min", "LD_Max" };
-		private static readonly string[] _tokenNames = { "ProgressValue", "PercentProgress", "RemainingProgress", "PercentageRemaining", "Min", "Max" };
 
 		#endregion
 
@@ -270,14 +269,8 @@ namespace Infragistics.Web.UI.DisplayControls
 		{
 			if (string.IsNullOrEmpty(format))
 				return string.Empty;
-			for (int i = 0; i < _tokenNames.Length; i++)
-			{
-				string index = "{" + i.ToString(CultureInfo.InvariantCulture) + "}";
-				format = format.Replace("{" + _tokenNames[i] + "}", index);
-				string localized = SR.GetString(_tokenKeys[i]);
-				if (!string.IsNullOrEmpty(localized))
-					format = format.Replace("{" + localized + "}", index);
-			}
+			for (int i = 0; i < _tokenKeys.Length; i++)
+				format = format.Replace("{" + SR.GetString(_tokenKeys[i]) + "}", "{" + i.ToString(CultureInfo.InvariantCulture) + "}");
 			double value = this.FixedValue;
 			double range = this.Maximum - this.Minimum;
 			double percent = range == 0 ? 0 : 100 * (value - this.Minimum) / range;

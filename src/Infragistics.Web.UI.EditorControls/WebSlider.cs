@@ -176,7 +176,7 @@ namespace Infragistics.Web.UI.EditorControls
 		/// </summary>
 		public override string ToString()
 		{
-			return this.IsEmpty ? string.Empty : SR.GetString("LD_HasData") ?? "(Has Data)";
+			return this.IsEmpty ? string.Empty : SR.GetString("LD_HasData");
 		}
 	}
 

@@ -140,8 +140,7 @@ namespace Infragistics.Web.UI.Framework
 			if (source == null && this.Page != null)
 				source = this.Page.FindControl(id);
 			if (!(source is IDataSource) && !(source is IHierarchicalDataSource))
-				throw new InvalidOperationException(SR.GetString("DataBot_DataSourceIDNotFound", id)
-					?? string.Format(CultureInfo.InvariantCulture, "The data source control '{0}' of '{1}' was not found.", id, this.ID));
+				throw new InvalidOperationException(SR.GetString("DataBot_DataSourceIDNotFound", id));
 			return source;
 		}
 
@@ -151,8 +150,7 @@ namespace Infragistics.Web.UI.Framework
 		public override void DataBind()
 		{
 			if (_dataSource != null && this.DataSourceID.Length > 0)
-				throw new InvalidOperationException(SR.GetString("DataBot_MultipleDataSources", this.ID)
-					?? string.Format(CultureInfo.InvariantCulture, "Both DataSource and DataSourceID are set on '{0}'.", this.ID));
+				throw new InvalidOperationException(SR.GetString("DataBot_MultipleDataSources", this.ID));
 			this.OnDataBinding(EventArgs.Empty);
 			object dataSource = this.GetDataSourceObject();
 			if (dataSource != null && this.DataBindingManager != null)

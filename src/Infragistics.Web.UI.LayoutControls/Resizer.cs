@@ -146,8 +146,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			string toolTip = this.ToolTip;
 			if (toolTip.Length > 0)
 				return toolTip;
-			toolTip = SR.GetString("LD_Resizer_ToolTip");
-			return string.IsNullOrEmpty(toolTip) ? "Resize" : toolTip;
+			return SR.GetString("LD_Resizer_ToolTip");
 		}
 
 		/// <summary>

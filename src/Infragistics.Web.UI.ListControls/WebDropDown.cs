@@ -114,8 +114,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			if (IsEmpty)
 				return string.Empty;
-			string text = SR.GetString("LD_HasData");
-			return string.IsNullOrEmpty(text) ? "(Has Data)" : text;
+			return SR.GetString("LD_HasData");
 		}
 	}
 

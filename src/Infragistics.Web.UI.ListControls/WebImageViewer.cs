@@ -197,7 +197,7 @@ namespace Infragistics.Web.UI.ListControls
 				return null;
 			PropertyDescriptor descriptor = descriptors == null ? null : descriptors.Find(field, true);
 			if (descriptor == null)
-				throw new InvalidOperationException(SR.GetString("LE_FieldNotFound", field) ?? "The data has no field '" + field + "'.");
+				throw new InvalidOperationException(SR.GetString("LE_FieldNotFound", field));
 			return descriptor;
 		}
 	}

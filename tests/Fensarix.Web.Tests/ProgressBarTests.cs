@@ -31,6 +31,8 @@ namespace Fensarix.Web.Tests
 			Assert.Contains("mkr=\"f_label\" style=\"left:0%;top:75%;\">30 of 60</span>", vertical);
 			Assert.Contains("id=\"HorizontalBar_clientState\"", html);
 			Assert.Equal(path.EndsWith("sm=1"), html.Contains("$create(Infragistics.Web.UI.WebProgressBar"));
+			// the client token table: the token names come from the resource strings
+			Assert.Equal(path.EndsWith("sm=1"), html.Contains("\"pbt\":\"[{\\\"key\\\":\\\"{ProgressValue}\\\",\\\"value\\\":\\\"{0}\\\"}"));
 		}
 
 		[Fact]

@@ -89,12 +89,12 @@ namespace Infragistics.Web.UI.GridControls
                     catch (FormatException) // special message for this property
                     {
                         throw new InvalidCastException(
-                            string.Format(SR.GetString("WDG_RowAddingDefaultValue") ?? "The default value '{0}' of column '{1}' does not convert to {2}.", DefaultValueAsString, ColumnKey, fieldItem.Type));
+                            string.Format(SR.GetString("WDG_RowAddingDefaultValue"), DefaultValueAsString, ColumnKey, fieldItem.Type));
                     }
                     catch (InvalidCastException)
                     {
                         throw new InvalidCastException(
-                            string.Format(SR.GetString("WDG_RowAddingDefaultValue") ?? "The default value '{0}' of column '{1}' does not convert to {2}.", DefaultValueAsString, ColumnKey, fieldItem.Type));
+                            string.Format(SR.GetString("WDG_RowAddingDefaultValue"), DefaultValueAsString, ColumnKey, fieldItem.Type));
 
                     }
 
