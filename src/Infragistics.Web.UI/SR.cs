@@ -5,7 +5,7 @@ using System.Resources;
 namespace Infragistics.Web.UI
 {
 	/// <summary>
-	/// Gives the localized strings of the assembly, read from its resource Infragistics.Web.UI.strings (src/strings.resx); an unknown key gives null.
+	/// Gives the localized strings of the assembly, read from its resource Infragistics.Web.UI.strings (src/Infragistics.Web.UI/strings.resx); an unknown key gives null.
 	/// </summary>
 	internal static class SR
 	{
