@@ -85,7 +85,11 @@
 		Log("RowAdding " + Show(e.Values));
 		e.Cancel = "NOPE".Equals(e.Values["CustomerID"]);
 	}
-	protected void Grid_RowAdded(object sender, RowAddedEventArgs e) { Log("RowAdded" + (e.Exception == null ? "" : " " + e.Exception.Message)); }
+	protected void Grid_RowAdded(object sender, RowAddedEventArgs e)
+	{
+		Log("RowAdded" + (e.Exception == null ? "" : " " + e.Exception.Message));
+		e.ExceptionHandled = true;
+	}
 	protected void Grid_RowsDeleting(object sender, RowDeletingEventArgs e)
 	{
 		Log("RowsDeleting " + e.Row.DataKey[0]);

@@ -19,6 +19,7 @@ namespace Infragistics.Web.UI.GridControls
 	/// as InitialDataBindDepth, expanded as deep as InitialExpandDepth, or on demand.
 	/// </summary>
 	[ToolboxItem(false)]
+	[ViewStateModeById]
 	public class ContainerGrid : WebDataGrid, IPostBackDataHandler, IStateManager
 	{
 		#region Members

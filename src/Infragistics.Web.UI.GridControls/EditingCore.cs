@@ -532,8 +532,16 @@ namespace Infragistics.Web.UI.GridControls
 				? ((DataRowView)this.Grid.Rows[0].DataItem).DataView
 				: (System.Data.DataView)this.DataView.Select(DataSourceSelectArguments.Empty);
 			DataRowView row = view.AddNew();
-			WriteValues(row, values);
-			row.EndEdit();
+			try
+			{
+				WriteValues(row, values);
+				row.EndEdit();
+			}
+			catch
+			{
+				row.CancelEdit();
+				throw;
+			}
 		}
 
 		#endregion

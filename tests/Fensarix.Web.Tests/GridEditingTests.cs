@@ -57,6 +57,21 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void FailedAddShowsItsErrorAndLeavesNoRow()
+		{
+			var client = host.Client();
+			var html = client.PostBack("/GridEditing.aspx", client.Get("/GridEditing.aspx"), Edits("[[\"a\",null,{\"CompanyName\":\"No Key Inc\",\"Credit\":\"5\"}]]"));
+			Assert.Equal(200, client.Status);
+			Assert.Equal("RowAdding CompanyName=No Key Inc,Country=FR,Credit=5; RowAdded Column 'CustomerID' does not allow nulls.; ", Label(html, "Events"));
+			Assert.Equal(Original, Label(html, "Customers"));
+			Assert.DoesNotContain("<td>No Key Inc</td>", html);
+
+			html = client.PostBack("/GridEditing.aspx", html, Edits("[[\"a\",null,{\"CustomerID\":\"GOOD\",\"CompanyName\":\"Good Co\"}]]"));
+			Assert.Equal("RowAdding CompanyName=Good Co,Country=FR,Credit=100,CustomerID=GOOD; RowAdded; ", Label(html, "Events"));
+			Assert.Equal(Original + "GOOD|Good Co|100|FR; ", Label(html, "Customers"));
+		}
+
+		[Fact]
 		public void DefaultValueOfTheWrongTypeThrows()
 		{
 			var client = host.Client();

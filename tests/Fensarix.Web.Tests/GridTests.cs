@@ -81,6 +81,24 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void PostBackAfterCollapseKeepsTheRightRowsExpanded()
+		{
+			var site = host.Client();
+			var html = site.PostBack("/Grid.aspx", site.Get("/Grid.aspx"), Post("ExpandAll", "Expand all"));
+			html = site.PostBack("/Grid.aspx", html, Post("Grid2_gv_clientState", "[[],[],[],null,[{\"type\":\"collapse\",\"value\":{\"row\":\"0\"}}]]"));
+			html = site.PostBack("/Grid.aspx", html);
+			Assert.Equal(200, site.Status);
+			var grid = Grid(html, "Grid2");
+			Assert.Single(Regex.Matches(grid, "ighg_Collapse.gif"));
+			Assert.DoesNotContain("<td>10248</td>", grid);
+			Assert.Contains("<td>10250</td><td>65.8</td>", grid);
+
+			html = site.PostBack("/Grid.aspx", site.PostBack("/Grid.aspx", html, Post("CollapseAll", "Collapse all")));
+			Assert.Equal(200, site.Status);
+			Assert.Equal(3, Regex.Matches(Grid(html, "Grid2"), "ighg_Expand.gif").Count);
+		}
+
+		[Fact]
 		public void PostedPopulateExpandsOneRowAndExpansionSurvivesPostBack()
 		{
 			var site = host.Client();
