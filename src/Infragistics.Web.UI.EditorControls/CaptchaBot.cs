@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Globalization;
 using System.Web;
+using System.Web.SessionState;
 using System.Web.UI;
 using Infragistics.Web.UI.Framework;
 using Infragistics.Web.UI.Framework.AppStyling;
@@ -105,6 +107,23 @@ namespace Infragistics.Web.UI.EditorControls
 		}
 
 		#endregion //Client state out
+
+		#region Client state in
+
+		/// <summary>
+		/// The challenge to validate against is the one the session was shown last: a refresh callback keeps its new
+		/// challenge there, never in the view state that the form posts back.
+		/// </summary>
+		protected internal override bool HandleLoadPostData(string postDataKey, NameValueCollection postCollection)
+		{
+			HttpSessionState session = HttpContext.Current.Session;
+			CaptchaImageInfo info = session == null ? null : CaptchaImageHandler.GetInfo(session, _captcha.UniqueID);
+			if (info != null)
+				_captcha.Value = info.Value;
+			return base.HandleLoadPostData(postDataKey, postCollection);
+		}
+
+		#endregion //Client state in
 
 		#region Image handler
 

@@ -82,6 +82,50 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void RefreshedChallengeIsTheOneThatValidates()
+		{
+			var site = host.Client();
+			// the digits the handler speaks: after the 44-byte header, the 1200 bytes of each digit's sound in order
+			var sounds = Enumerable.Range(0, 10).Select(d => File.ReadAllBytes(ExampleFile("captcha/sounds/" + d + ".wav")).Skip(44).ToArray()).ToList();
+			string Spoken(string page)
+			{
+				site.Get(WebUtility.HtmlDecode(Regex.Match(page, "<a href=\"([^\"]+)\"").Groups[1].Value));
+				var audio = site.Bytes;
+				return string.Concat(Enumerable.Range(0, (audio.Length - 44) / 1200).Select(i => sounds.FindIndex(s => s.SequenceEqual(audio.Skip(44 + 1200 * i).Take(1200)))));
+			}
+			string Refresh(string id, string page) => site.PostBack(Page + "?only=" + id, page, new Dictionary<string, string> { ["__CALLBACKID"] = id, ["__CALLBACKPARAM"] = "{}" });
+			var lines = File.ReadAllLines(ExampleFile("captcha/questions.txt"));
+			string AnswerTo(string page) => lines.SkipWhile(l => l != Regex.Unescape(Regex.Match(page, "Question_q\\\\?\" class=\\\\?\"igc_Question\\\\?\"(?:>|\\\\u003e)(.+?)(?:<|\\\\u003c)").Groups[1].Value)).ElementAt(1);
+
+			var html = site.Get(Page + "?only=Digits");
+			var old = Spoken(html);
+			Refresh("Digits", html);
+			Assert.NotEqual(old, Spoken(html));
+			html = Submit(site, "Digits", html, new Dictionary<string, string> { ["Digits$_editor"] = old });
+			Assert.Equal("Digits: IsValid=False ErrorMessage=The digits do not match.\nPage.IsValid=False\n", Result(html));
+			Refresh("Digits", html);
+			html = Submit(site, "Digits", html, new Dictionary<string, string> { ["Digits$_editor"] = Spoken(html) });
+			Assert.Equal("Digits: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+
+			// a question, refreshed until it is another one (there are four, with four answers)
+			string RefreshedAnswer(string page, string shown)
+			{
+				string answer = shown;
+				for (int i = 0; i < 50 && answer == shown; i++)
+					answer = AnswerTo(Refresh("Question", page));
+				Assert.NotEqual(shown, answer);
+				return answer;
+			}
+			html = site.Get(Page + "?only=Question");
+			html = Submit(site, "Question", html, new Dictionary<string, string> { ["Question$_editor"] = RefreshedAnswer(html, AnswerTo(html)) });
+			Assert.Equal("Question: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+			old = AnswerTo(html);
+			RefreshedAnswer(html, old);
+			html = Submit(site, "Question", html, new Dictionary<string, string> { ["Question$_editor"] = old });
+			Assert.Equal("Question: IsValid=False ErrorMessage=That is not the answer.\nPage.IsValid=False\n", Result(html));
+		}
+
+		[Fact]
 		public void RightAnswerInAValidationGroupIsValid()
 		{
 			var site = host.Client();
