@@ -45,7 +45,7 @@
 
 	void Viewer_SelectedIndexChanged(object sender, EventArgs e)
 	{
-		Events.Text += "SelectedIndexChanged " + Viewer.SelectedIndex + " " + Viewer.SelectedItem.AltText + ";";
+		Events.Text += "SelectedIndexChanged " + Viewer.SelectedIndex + " " + (Viewer.SelectedItem == null ? "none" : Viewer.SelectedItem.AltText) + ";";
 	}
 </script>
 <!DOCTYPE html>

@@ -76,6 +76,7 @@ namespace Infragistics.Web.UI.EditorControls
 				writer.AddStyleAttribute(HtmlTextWriterStyle.Overflow, multiLine.Overflow == ContentOverflow.Scroll ? "scroll" : multiLine.Overflow == ContentOverflow.Normal ? "visible" : "auto");
 				writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
 				// the textarea's text: a new line right after the tag would be dropped by the browser
+				writer.Write("\r\n");
 				writer.Write(System.Web.HttpUtility.HtmlEncode(text));
 				writer.RenderEndTag();
 			}

@@ -330,6 +330,9 @@ namespace Infragistics.Web.UI.EditorControls
 					invalidValue = new InvalidNumberEventArgs(value, InvalidValueType.NullNotAllowed, old);
 				return;
 			}
+			// the text shown, posted back unchanged: the display rounds the value to its decimal places
+			if (!double.IsNaN(old) && text == this.GetClientText().Trim())
+				return;
 			double number;
 			if (!this.TryParse(text, out number))
 			{

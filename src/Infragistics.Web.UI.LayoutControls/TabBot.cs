@@ -177,9 +177,18 @@ namespace Infragistics.Web.UI.LayoutControls
 				return;
 			ContentTabItem item = tabs[index];
 			int selected = _tab.SelectedIndex;
+			List<ContentTabItem> order = TabRenderer.GetVisibleOrder(tabs);
+			int position = order.IndexOf(item);
 			tabs.Remove(item);
-			if (index < selected || (index == selected && selected >= tabs.Count))
+			if (index < selected)
 				_tab.SelectedIndex = selected - 1;
+			else if (index == selected)
+			{
+				// the nearest tab the strip shows: the one that takes the closed tab's place, else the one before it
+				order.Remove(item);
+				position = Math.Min(position, order.Count - 1);
+				_tab.SelectedIndex = position < 0 ? -1 : tabs.IndexOf(order[position]);
+			}
 			this.EventList.Add(new Pair(WebTab.ServerEvent_TabClosed, new TabItemEventArgs(item)));
 		}
 

@@ -118,6 +118,17 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void ImageViewerShowsNoneWhenNoImageIsSelected()
+		{
+			var site = host.Client();
+			var html = site.PostBack(Page, site.Get(Page), new Dictionary<string, string> { ["Viewer_clientState"] = "[[null,1]]" });
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Viewer_clientState"] = "[[null,-1]]" });
+			Assert.Equal(200, site.Status);
+			Assert.Equal("SelectedIndexChanged -1 none;", Events(html));
+			Assert.DoesNotContain("igiv_SelectedImage", Control(html, "Viewer"));
+		}
+
+		[Fact]
 		public void AjaxIndicatorsOfControlAndPageGoIntoTheClientState()
 		{
 			var html = host.Client().Get(Page);

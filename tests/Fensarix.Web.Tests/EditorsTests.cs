@@ -34,7 +34,7 @@ namespace Fensarix.Web.Tests
 			Assert.Contains("name=\"Name\" class=\"igte_Edit\" placeholder=\"Your name\" type=\"text\" value=\"\" maxlength=\"20\" />", html);
 			Assert.Contains("<span id=\"Name_b3\" class=\"igte_Button\">", html);
 			Assert.Contains("<span id=\"Name_b1\" class=\"igte_Button\">", html);
-			Assert.Contains("rows=\"3\" cols=\"30\" wrap=\"off\" style=\"overflow:scroll;\">first line</textarea>", html);
+			Assert.Contains("rows=\"3\" cols=\"30\" wrap=\"off\" style=\"overflow:scroll;\">\r\nfirst line</textarea>", html);
 			Assert.Contains("<input id=\"Secret_t\" name=\"Secret\" class=\"igte_Edit\" type=\"password\" />", html);
 
 			html = Post(new Dictionary<string, string>
@@ -46,6 +46,18 @@ namespace Fensarix.Web.Tests
 			Assert.Equal("Name ValueChanged:  -> Bob Smith\nName TextChanged: Bob Smith\nName EnterKeyPress\nName CustomButtonClick\n"
 				+ "Notes ValueChanged: first line -> a\r\nb\n", Events(html));
 			Assert.Contains("value=\"Bob Smith\"", Input(html, "Name"));
+		}
+
+		[Fact]
+		public void TextAreaKeepsALeadingNewLine()
+		{
+			var site = host.Client();
+			var html = site.PostBack(Page, site.Get(Page), new Dictionary<string, string> { ["Notes"] = "\r\nafter a blank line" });
+			Assert.Equal("Notes ValueChanged: first line -> \r\nafter a blank line\n", Events(html));
+			// the browser drops the new line right after <textarea> and posts the rest back
+			var text = WebUtility.HtmlDecode(Regex.Match(html, "<textarea[^>]*>\r?\n(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
+			Assert.Equal("\r\nafter a blank line", text);
+			Assert.Equal("", Events(site.PostBack(Page, html, new Dictionary<string, string> { ["Notes"] = text })));
 		}
 
 		[Fact]
@@ -91,6 +103,18 @@ namespace Fensarix.Web.Tests
 			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "abc" });
 			Assert.Equal("Number InvalidNumber: abc InvalidFormat suggested 0, Value=0\n", Events(html));
 			Assert.Contains("value=\"0\"", Input(html, "Number"));
+		}
+
+		[Fact]
+		public void NumericEditorKeepsAValueWhoseShownTextComesBackUnchanged()
+		{
+			var site = host.Client();
+			var html = site.PostBack(Page, site.Get(Page), new Dictionary<string, string> { ["Number"] = "12.345" });
+			Assert.Contains("value=\"12.35\"", Input(html, "Number"));
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "12.35" });
+			Assert.Equal("", Events(html));
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "12.36" });
+			Assert.Equal("Number ValueChanged: 12.345 -> 12.36\n", Events(html));
 		}
 
 		[Fact]

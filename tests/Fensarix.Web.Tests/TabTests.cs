@@ -61,6 +61,17 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void ClosingTheSelectedTabSelectsTheNearestTabNotHidden()
+		{
+			var site = host.Client();
+			var html = site.PostBack("/Tab.aspx", site.Get("/Tab.aspx"), State("[[null,1]]"));
+			html = site.PostBack("/Tab.aspx", html, State("[[],[],[],[{},[[[\"c\",1]]]]]"));
+			Assert.Equal("TabClosed User control;SelectedIndexChanged 1 to 0;", Label(html, "Result"));
+			Assert.Equal("Tabs Template,Hidden; selected 0", Label(html, "State"));
+			Assert.Equal("0*:From the template", Panes(html));
+		}
+
+		[Fact]
 		public void TabsAddedInCodeAndUserControlsChangedInCodeGetTheirContent()
 		{
 			var site = host.Client();
