@@ -77,6 +77,11 @@
 			texts.Add(item.Text + "=" + item.Value);
 		Write("Show WebDropDown2: " + string.Join(",", texts.ToArray()) + "; value " + WebDropDown2.CurrentValue + "; page " + WebDropDown1.CurrentPageIndex);
 	}
+
+	void RemoveFirst_Click(object sender, EventArgs e)
+	{
+		WebDropDown2.Items.RemoveAt(0);
+	}
 </script>
 <!DOCTYPE html>
 <html>
@@ -127,6 +132,7 @@
 		<p>
 			<asp:Button ID="ChangeItems" runat="server" Text="Change items" OnClick="ChangeItems_Click" />
 			<asp:Button ID="Show" runat="server" Text="Show" OnClick="Show_Click" />
+			<asp:Button ID="RemoveFirst" runat="server" Text="Remove first" OnClick="RemoveFirst_Click" />
 		</p>
 		<asp:Label ID="Log" runat="server" EnableViewState="false" />
 	</form>

@@ -14,7 +14,6 @@ namespace Infragistics.Web.UI.Framework
 
 		private WebControl _controlMain;
 		private bool _isTrackingViewState;
-		private bool _dirty;
 		/// <summary>
 		/// Whether structural changes are recorded in the journal.
 		/// </summary>
@@ -105,8 +104,8 @@ namespace Infragistics.Web.UI.Framework
 				return;
 			this.InnerList.RemoveAt(index);
 			this.InnerList.Insert(Math.Min(newIndex, this.InnerList.Count), item);
-			if (_isTrackingViewState)
-				this.SetDirty();
+			if (_trackingJournal)
+				this.ViewStateJournal.AddRecord(newIndex, "m", index);
 		}
 
 		/// <summary>
@@ -126,11 +125,10 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Marks the collection and all its items dirty, so the whole collection is saved.
+		/// Marks all the items dirty, so each is saved whole.
 		/// </summary>
 		public void SetDirty()
 		{
-			_dirty = true;
 			foreach (object item in this.InnerList)
 			{
 				ICollectionObject collectionObject = item as ICollectionObject;
@@ -147,7 +145,7 @@ namespace Infragistics.Web.UI.Framework
 			this.ViewStateJournal.AddRecord(-1, "c", null);
 			for (int i = 0; i < this.InnerList.Count; i++)
 				this.ViewStateJournal.AddRecord(i, "t", this.InnerList[i]);
-			_dirty = true;
+			this.SetDirty();
 		}
 
 		#endregion
@@ -165,7 +163,6 @@ namespace Infragistics.Web.UI.Framework
 				item.OnAddedToCollection(this);
 			if (_isTrackingViewState)
 			{
-				_dirty = true;
 				// an item added while tracking is saved whole: it tracks from now on and all its values are dirty
 				IStateManager stateManager = value as IStateManager;
 				if (stateManager != null && !stateManager.IsTrackingViewState)
@@ -173,6 +170,8 @@ namespace Infragistics.Web.UI.Framework
 				if (item != null)
 					item.SetDirty();
 			}
+			if (_trackingJournal)
+				this.ViewStateJournal.AddRecord(index, "i", value);
 		}
 
 		/// <summary>
@@ -184,8 +183,8 @@ namespace Infragistics.Web.UI.Framework
 			ICollectionObject item = value as ICollectionObject;
 			if (item != null)
 				item.OnRemovedFromCollection(this);
-			if (_isTrackingViewState)
-				_dirty = true;
+			if (_trackingJournal)
+				this.ViewStateJournal.AddRecord(index, "r", null);
 		}
 
 		/// <summary>
@@ -200,8 +199,8 @@ namespace Infragistics.Web.UI.Framework
 					item.OnRemovedFromCollection(this);
 			}
 			base.OnClear();
-			if (_isTrackingViewState)
-				_dirty = true;
+			if (_trackingJournal)
+				this.ViewStateJournal.AddRecord(-1, "c", null);
 		}
 
 		#endregion
@@ -209,11 +208,12 @@ namespace Infragistics.Web.UI.Framework
 		#region View state
 
 		/// <summary>
-		/// Starts tracking changes of the collection and its items.
+		/// Starts tracking changes of the collection and its items, and recording its structural changes in the journal.
 		/// </summary>
 		protected virtual void TrackViewState()
 		{
 			_isTrackingViewState = true;
+			_trackingJournal = true;
 			foreach (object item in this.InnerList)
 			{
 				IStateManager stateManager = item as IStateManager;
@@ -223,7 +223,7 @@ namespace Infragistics.Web.UI.Framework
 		}
 
 		/// <summary>
-		/// Saves the items: when the structure changed, every item's type key and state; otherwise the state of each item.
+		/// Saves the items: when the structure changed, the journal with the items' type keys; and the state of each item.
 		/// </summary>
 		protected virtual object SaveViewState()
 		{
@@ -237,21 +237,15 @@ namespace Infragistics.Web.UI.Framework
 					states[i] = stateManager.SaveViewState();
 				hasState |= states[i] != null;
 			}
-			if (_dirty)
-			{
-				string[] types = new string[count];
-				for (int i = 0; i < count; i++)
-				{
-					ICollectionObject item = this.InnerList[i] as ICollectionObject;
-					types[i] = item == null ? null : item.GetObjectType();
-				}
-				return new Triplet(true, types, states);
-			}
+			object[] records = _journal == null ? null : _journal.SaveRecords();
+			if (records != null)
+				return new Triplet(true, records, states);
 			return hasState ? new Triplet(false, null, states) : null;
 		}
 
 		/// <summary>
-		/// Loads the items: creates them again from their type keys when the whole collection was saved.
+		/// Loads the items: when the structure changed, replays the journal on the items there are, so they keep their objects
+		/// and only the items added are created again from their type keys; then the state of each item.
 		/// </summary>
 		protected virtual void LoadViewState(object savedState)
 		{
@@ -261,15 +255,24 @@ namespace Infragistics.Web.UI.Framework
 			object[] states = (object[])state.Third;
 			if ((bool)state.First)
 			{
-				string[] types = (string[])state.Second;
-				this.InnerList.Clear();
-				for (int i = 0; i < types.Length; i++)
+				// the replayed changes are recorded again, so the journal is saved again
+				foreach (Triplet record in (object[])state.Second)
 				{
-					ICollectionObject item = this.CreateCollectionObject(types[i]);
-					if (item != null)
-						this.InternalAdd(item);
+					int index = (int)record.First;
+					string operation = (string)record.Second;
+					if (operation == "c")
+						this.Clear();
+					else if (operation == "r")
+						this.RemoveAt(index);
+					else if (operation == "m")
+						this.InternalMove((ICollectionObject)this.InnerList[(int)record.Third], index);
+					else
+					{
+						ICollectionObject item = this.CreateCollectionObject((string)record.Third);
+						if (item != null)
+							this.InternalInsert(index, item);
+					}
 				}
-				_dirty = true;
 			}
 			for (int i = 0; i < states.Length && i < this.InnerList.Count; i++)
 			{
@@ -310,18 +313,37 @@ namespace Infragistics.Web.UI.Framework
 	}
 
 	/// <summary>
-	/// The record of the structural changes of a collection: clear ("c"), item at index ("t"), insert ("i"), remove ("r").
+	/// The record of the structural changes of a collection: clear ("c"), item at index ("t"), insert ("i"), remove ("r"), move ("m").
 	/// </summary>
 	internal class ViewStateJournal
 	{
 		private ArrayList _records = new ArrayList();
 
 		/// <summary>
-		/// Adds a record, a Triplet of index, operation and item.
+		/// Adds a record, a Triplet of index, operation and item (for a move, the index it came from); a clear makes the records before it needless.
 		/// </summary>
 		public void AddRecord(int index, string operation, object item)
 		{
+			if (operation == "c")
+				_records.Clear();
 			_records.Add(new Triplet(index, operation, item));
+		}
+
+		/// <summary>
+		/// Returns the records for view state, each item as its type key; null when there are none.
+		/// </summary>
+		public object[] SaveRecords()
+		{
+			if (_records.Count == 0)
+				return null;
+			object[] records = new object[_records.Count];
+			for (int i = 0; i < records.Length; i++)
+			{
+				Triplet record = (Triplet)_records[i];
+				ICollectionObject item = record.Third as ICollectionObject;
+				records[i] = item == null ? record : new Triplet(record.First, record.Second, item.GetObjectType());
+			}
+			return records;
 		}
 	}
 }

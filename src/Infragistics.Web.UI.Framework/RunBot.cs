@@ -310,6 +310,10 @@ namespace Infragistics.Web.UI.Framework
 			{
 				return false;
 			}
+			catch (InvalidOperationException)
+			{
+				return false;
+			}
 			if (state == null)
 				return false;
 			if (state.Length > 4)

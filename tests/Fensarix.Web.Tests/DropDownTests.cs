@@ -61,6 +61,17 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void DeclaredItemsStayAfterRemoveAt()
+		{
+			var site = host.Client();
+			var html = site.Get("/DropDown.aspx");
+			html = site.PostBack("/DropDown.aspx", html, new Dictionary<string, string> { ["RemoveFirst"] = "Remove first" });
+			html = site.PostBack("/DropDown.aspx", html, new Dictionary<string, string> { ["Show"] = "Show" });
+			Assert.Contains("Show WebDropDown2: Beta=b,Gamma=g,Star=s;", Log(html));
+			Assert.Contains("<li class=\"igdd_ListItem igdd_ListItemSelected picked\" adr=\"0\" data-value=\"b\">Beta</li>", DropDown(html, "WebDropDown2"));
+		}
+
+		[Fact]
 		public void PostedStateRaisesValueAndSelectionEvents()
 		{
 			var site = host.Client();
@@ -81,6 +92,19 @@ namespace Fensarix.Web.Tests
 			// the state stays: a postback without changes raises nothing
 			html = site.PostBack("/DropDown.aspx", html, new Dictionary<string, string> { ["Show"] = "Show" });
 			Assert.Equal("Show WebDropDown2: Alpha=a,Beta=b,Gamma=g,Star=s; value Alpha; page 0<br/>", Log(html));
+		}
+
+		[Fact]
+		public void ClientStateThatIsNotJsonIsIgnored()
+		{
+			var site = host.Client();
+			var html = site.Get("/DropDown.aspx");
+			foreach (var state in new[] { "abc", "[[null,", "{x" })
+			{
+				var answer = site.PostBack("/DropDown.aspx", html, new Dictionary<string, string> { ["WebDropDown2_clientState"] = state, ["Show"] = "Show" });
+				Assert.Equal(200, site.Status);
+				Assert.Equal("Show WebDropDown2: Alpha=a,Beta=b,Gamma=g,Star=s; value Beta; page 0<br/>", Log(answer));
+			}
 		}
 
 		[Fact]

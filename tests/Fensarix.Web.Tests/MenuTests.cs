@@ -54,6 +54,21 @@ namespace Fensarix.Web.Tests
 		}
 
 		[Fact]
+		public void DeclaredItemsStayAttachedAfterAGroupIsAdded()
+		{
+			var site = host.Client();
+			var html = site.Get("/Menu.aspx");
+			html = site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["Bartree_clientState"] = "[[],[],[],[{},[{\"s\":[\"0\",0,8]}]]]" });
+			html = site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["AddGroup"] = "Add group" });
+			var today = site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["Bartree_clientState"] = "[[],[],[],[{},[{\"s\":[\"0\",0,0],\"t\":[\"1.0\",0,8]}]],{\"click\":[\"1.0\",0]}]" });
+			Assert.StartsWith("ItemSelected Mail>Today ExplorerBarItem;ItemClick Today ExplorerBarItem;", Result(today));
+			var code = site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["Bartree_clientState"] = "[[],[],[],[{},[{\"s\":[\"0\",0,0],\"t\":[\"2.0\",0,8]}]]]" });
+			Assert.StartsWith("ItemSelected Mail>Code item ExplorerBarItem;", Result(code));
+			var opened = site.PostBack("/Menu.aspx", html, new Dictionary<string, string> { ["Bartree_clientState"] = "[[],[],[],[{},[{\"a\":[\"0\",9,false],\"b\":[\"2\",9,true]}]]]" });
+			Assert.Contains("<div id=\"Bartree_2_hdr\" class=\"igeb_Group\"><img class=\"igeb_GroupExpanderImage\" src=\"ig_res/Default/images/igeb_ExpanderExpanded.png\" />", Part(opened, "Bar"));
+		}
+
+		[Fact]
 		public void MenusRenderDeclaredAndBoundItems()
 		{
 			var html = host.Client().Get("/Menu.aspx");

@@ -170,8 +170,6 @@ namespace Infragistics.Web.UI.ListControls
 		public void Insert(int index, DropDownItem item)
 		{
             this.InternalInsert(index, item);
-            if (( (System.Web.UI.IStateManager)this ).IsTrackingViewState)
-                this.SetDirty();
         }
         #endregion //Insert
 
@@ -196,8 +194,6 @@ namespace Infragistics.Web.UI.ListControls
 		public void Remove( DropDownItem item )
 		{
             this.InternalRemove( item );
-            if (( (System.Web.UI.IStateManager)this ).IsTrackingViewState)
-                this.SetDirty();
         }
         #endregion //Remove
 
