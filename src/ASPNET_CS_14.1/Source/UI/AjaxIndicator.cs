@@ -704,7 +704,7 @@ namespace Infragistics.Web.UI
 			sb.Append(',');
 
 			if ( cText.Length > 0 )
-				sb.Append('"').Append( cText ).Append('"');
+				sb.Append('"').Append( cText.Replace("\\", "\\\\").Replace("\"", "\\\"") ).Append('"');
 
 			sb.Append( ',' );
 
