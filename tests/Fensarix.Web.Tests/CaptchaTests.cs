@@ -161,11 +161,13 @@ namespace Fensarix.Web.Tests
 		public void TooFastSubmissionIsInvalid()
 		{
 			var site = host.Client();
-			var html = site.Get(Page + "?only=Timeout");
+			var form = site.Get(Page + "?only=Timeout");
 			Thread.Sleep(2300);
 			// the client counted 2 seconds, no more than the server saw: valid
-			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" });
+			var html = Submit(site, "Timeout", form, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" });
 			Assert.Equal("Timeout: IsValid=True ErrorMessage=\nPage.IsValid=True\n", Result(html));
+			// the same form sent again
+			Assert.Contains("Timeout: IsValid=False", Result(Submit(site, "Timeout", form, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" })));
 			// sent at once, whatever the client claims
 			html = Submit(site, "Timeout", html, new Dictionary<string, string> { ["Timeout_clientState"] = "[[null,2]]" });
 			Assert.Equal("Timeout: IsValid=False ErrorMessage=The form was sent too fast.\nPage.IsValid=False\n", Result(html));

@@ -319,6 +319,9 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 // Generate a guid to be used as the key to log the time this form was generated
                 string sGuid = Guid.NewGuid().ToString();
+                // the form that was sent is used up
+                if( this.Page.GetType().Name != "IGPage" )
+                    this.Page.Session.Remove( this.FormSubmissionTimeoutGuid );
                 this.FormSubmissionTimeoutGuid = sGuid;
 
                 if( this.Page.GetType().Name != "IGPage" )
