@@ -727,13 +727,14 @@ namespace Infragistics.Web.UI.GridControls
                 return;
 
             IEmptyRowIslands emptyIsland = null;
-            bool showEmpty, inherited;
+            bool showEmpty, inherited, populate;
 
             foreach (IBand childBand in bands)
             {
                 emptyIsland = null;
                 showEmpty = false;
                 inherited = false;
+                populate = childlessPopulation;
 
                 if (!childBand.BandHasBehaviors)
                 {
@@ -745,19 +746,19 @@ namespace Infragistics.Web.UI.GridControls
                     if (emptyIsland != null)
                     {
                         showEmpty = emptyIsland.EnablesEmptyRowIslands;
-                        childlessPopulation = emptyIsland.EnableChildlessRowsPopulation;
+                        populate = emptyIsland.EnableChildlessRowsPopulation;
                         inherited = emptyIsland is IInheritableBehavior && ((IInheritableBehavior)emptyIsland).EnableInheritance;
                     }
                 }
 
                 childBand.EnableEmptyRowIslands = showEmpty;
-                childBand.EnableChildlessRowsPopulation = childlessPopulation;
+                childBand.EnableChildlessRowsPopulation = populate;
 
                 if (childBand.HasBands)
                 {
                     if (inherited)
                     {
-                        SetBandsEmptyRowIslands(childBand.Bands, showEmpty, childlessPopulation);
+                        SetBandsEmptyRowIslands(childBand.Bands, showEmpty, populate);
                     }
                 }
             }
