@@ -254,7 +254,8 @@ namespace Infragistics.Web.UI.DisplayControls
                 }
                 else
                 {
-                    double intervalPerc = 100 * snapInterval.Value / this._progressBar.Height.Value;
+                    Unit barLength = this._progressBar.Orientation == BarOrientation.Horizontal ? this._progressBar.Width : this._progressBar.Height;
+                    double intervalPerc = 100 * snapInterval.Value / (barLength.IsEmpty ? 100 : barLength.Value);
                     int whole = (int)(percent / intervalPerc);
                     snappedValue = whole * intervalPerc;
                 }
