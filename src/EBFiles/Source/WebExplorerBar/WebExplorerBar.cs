@@ -225,12 +225,9 @@ namespace Infragistics.Web.UI.NavigationControls
             object state = base.SaveViewState();
             object[] states = { state, null };
 
-            if ( Groups.Count > 0 )
-            {
-                states[1] = ((IStateManager)Groups).SaveViewState();
-            }
+            states[1] = ((IStateManager)Groups).SaveViewState();
 
-            if ( state != null )
+            if ( state != null || states[1] != null )
             {
                 return new object[] { state, states[1] };
             }
