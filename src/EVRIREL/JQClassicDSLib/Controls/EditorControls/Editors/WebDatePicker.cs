@@ -518,7 +518,7 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 string[] strs = page.Request.Form.AllKeys;
                 int nCount = strs == null ? 0 : strs.Length;
-                nAsyncPostBack = nCount;
+                nAsyncPostBack = owner == null ? 0 : nCount;
                 while (nCount-- > 0)
                 {
                     string strText = strs[nCount];
