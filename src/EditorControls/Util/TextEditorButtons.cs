@@ -978,7 +978,8 @@ namespace Infragistics.Web.UI.EditorControls
 			get
 			{
 				if ( this.ShouldSerializeUpperSpinButton() ||
-					 this.ShouldSerializeLowerSpinButton() )
+					 this.ShouldSerializeLowerSpinButton() ||
+					 this.ShouldSerializeCustomButton() )
 					return false;
 
 				if ( !this.IsDataPossible )
