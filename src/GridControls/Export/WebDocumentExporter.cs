@@ -201,7 +201,7 @@ namespace Infragistics.Web.UI.GridControls
 			if (gex.Cancel)
 				return;
 			// Flat Grid
-			this.ConfigureFlatSection(grid, report, section);
+			section = this.ConfigureFlatSection(grid, report, section);
 
 			this.OnExported(new DocumentExportedEventArgs(report));
 
@@ -240,7 +240,7 @@ namespace Infragistics.Web.UI.GridControls
 			if (gex.Cancel)
 				return;
 			// Hierarchical Grid
-			this.ConfigureHierarchicalSection(grid, report, section);
+			section = this.ConfigureHierarchicalSection(grid, report, section);
 
 			this.OnExported(new DocumentExportedEventArgs(report));
 
@@ -279,13 +279,14 @@ namespace Infragistics.Web.UI.GridControls
 
 			if (gex.Cancel)
 				return;
+			ISection docSection = section;
 			foreach (WebControl grid in grids)
 			{
 				if (grid is WebDataGrid)
-					this.ConfigureFlatSection(grid as WebDataGrid, report, section);
+					docSection = this.ConfigureFlatSection(grid as WebDataGrid, report, section);
 
 				if (grid is WebHierarchicalDataGrid)
-					this.ConfigureHierarchicalSection(grid as WebHierarchicalDataGrid, report, section);
+					docSection = this.ConfigureHierarchicalSection(grid as WebHierarchicalDataGrid, report, section);
 			}
 			this.OnExported(new DocumentExportedEventArgs(report));
 			if (this.ExportMode == ExportMode.Custom)
@@ -293,7 +294,7 @@ namespace Infragistics.Web.UI.GridControls
 
 			// Convert Report to Stream.
 			MemoryStream stream = new MemoryStream();
-			section.Parent.Publish(stream, this.GetReportFileFormat(this.Format));
+			docSection.Parent.Publish(stream, this.GetReportFileFormat(this.Format));
 
 			// Send Report to Http Response.
 			base.DownloadDocument(stream.ToArray());
