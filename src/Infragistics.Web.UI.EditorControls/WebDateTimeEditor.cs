@@ -375,7 +375,9 @@ namespace Infragistics.Web.UI.EditorControls
 						pm = Matches(token, info.PMDesignator) ? 2 : Matches(token, info.AMDesignator) ? 1 : 0;
 					continue;
 				}
-				int number = int.Parse(token, CultureInfo.InvariantCulture);
+				int number;
+				if (!int.TryParse(token, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+					return false;
 				switch (ch)
 				{
 					case 'y':
