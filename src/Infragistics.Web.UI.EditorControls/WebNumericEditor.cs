@@ -378,8 +378,11 @@ namespace Infragistics.Web.UI.EditorControls
 				}
 				else if (ch == this.GetMinus() || ch == '-' || ch == '(')
 				{
-					if (negative || digits)
-						break;
+					if (negative)
+					{
+						number = double.NaN;
+						return false;
+					}
 					negative = true;
 				}
 				else if (ch == ')' || ch == '+' || char.IsWhiteSpace(ch) || info.NumberGroupSeparator.IndexOf(ch) >= 0
@@ -397,7 +400,12 @@ namespace Infragistics.Web.UI.EditorControls
 				number = double.NaN;
 				return false;
 			}
-			decimal value = decimal.Parse(sb.ToString(), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
+			decimal value;
+			if (!decimal.TryParse(sb.ToString(), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out value))
+			{
+				number = double.NaN;
+				return false;
+			}
 			if (negative)
 				value = -value;
 			value /= this.DisplayFactor;

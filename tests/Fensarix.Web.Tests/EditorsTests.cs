@@ -100,6 +100,10 @@ namespace Fensarix.Web.Tests
 			Assert.Equal("Number InvalidNumber: 150 GreaterThanMaxValue suggested 100, Value=100\n", Events(html));
 			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "-3" });
 			Assert.Equal("Number InvalidNumber: -3 LessThanMinValue suggested 0, Value=0\n", Events(html));
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "3-" });
+			Assert.Equal("Number InvalidNumber: 3- LessThanMinValue suggested 0, Value=0\n", Events(html));
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "99999999999999999999999999999999" });
+			Assert.Equal("Number InvalidNumber: 99999999999999999999999999999999 InvalidFormat suggested 0, Value=0\n", Events(html));
 			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Number"] = "abc" });
 			Assert.Equal("Number InvalidNumber: abc InvalidFormat suggested 0, Value=0\n", Events(html));
 			Assert.Contains("value=\"0\"", Input(html, "Number"));
