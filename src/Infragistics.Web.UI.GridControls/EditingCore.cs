@@ -274,11 +274,20 @@ namespace Infragistics.Web.UI.GridControls
 				Dictionary<string, object> values = edit.Length > 2 ? edit[2] as Dictionary<string, object> : null;
 				if (action == "u")
 					this.UpdateRow(this.FindRow(key), values);
-				else if (action == "a")
+				else if (action == "a" && this.HasEnabled<RowAdding>())
 					this.AddRow(values);
-				else if (action == "d")
+				else if (action == "d" && this.HasEnabled<RowDeleting>())
 					this.DeleteRow(this.FindRow(key));
 			}
+		}
+
+		/// <summary>
+		/// Returns whether the grid has an enabled editing behaviour of the type.
+		/// </summary>
+		private bool HasEnabled<T>() where T : GridBehavior
+		{
+			T behavior = this.Behaviors.GetBehavior<T>();
+			return behavior != null && behavior.Enabled;
 		}
 
 		/// <summary>
