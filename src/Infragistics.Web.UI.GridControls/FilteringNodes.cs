@@ -245,7 +245,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				string text = (string)value;
 				if (form == ExpressionForm.Linq)
-					return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+					return "\"" + text.Replace("\"", "\"\"") + "\"";
 				return "'" + text.Replace("'", "''") + "'";
 			}
 			if (value is bool)
@@ -256,7 +256,7 @@ namespace Infragistics.Web.UI.GridControls
 				if (form == ExpressionForm.DataView)
 					return date.ToString("#MM'/'dd'/'yyyy HH':'mm':'ss#", CultureInfo.InvariantCulture);
 				if (form == ExpressionForm.Entity)
-					return date.ToString("'DATETIME'''yyyy'-'MM'-'dd HH':'mm':'ss''", CultureInfo.InvariantCulture);
+					return date.ToString("'DATETIME'\\'yyyy'-'MM'-'dd HH':'mm':'ss\\'", CultureInfo.InvariantCulture);
 				return string.Format(CultureInfo.InvariantCulture, "DateTime({0},{1},{2},{3},{4},{5})", date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
 			}
 			return Convert.ToString(value, CultureInfo.InvariantCulture);

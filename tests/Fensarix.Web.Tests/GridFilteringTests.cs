@@ -114,9 +114,10 @@ namespace Fensarix.Web.Tests
 			Assert.Single(table.Select(new RuleTextNode(TextFilterRules.BeginsWith, "a*").GetFilterRuleString("Name", false)));
 			Assert.Single(table.Select(new RuleDateNode(DateTimeFilterRules.Equals, new DateTime(2020, 1, 2)).GetFilterRuleString("Day", false)));
 			Assert.Equal(2, table.Select(new RuleTextNode(TextFilterRules.All, "x").GetFilterRuleString("Name", false)).Length);
-			Assert.Equal("Name.ToLower().Contains(\"b\\\"c\")", new RuleTextNode(TextFilterRules.Contains, "B\"c").GetFilterRuleStringLQ("Name", false));
+			Assert.Equal("Name.ToLower().Contains(\"b\"\"c\")", new RuleTextNode(TextFilterRules.Contains, "B\"c").GetFilterRuleStringLQ("Name", false));
 			Assert.Equal("it.[Price] >= 2.5", new RuleNumberNode(NumericFilterRules.GreaterThanOrEqualTo, 2.5m).GetFilterRuleStringEntity("Price"));
 			Assert.Equal("it.[Name] NOT LIKE '%[%]%'", new RuleTextNode(TextFilterRules.DoesNotContain, "%").GetFilterRuleStringEntity("Name"));
+			Assert.Equal("it.[Day] < DATETIME'2020-01-02 00:00:00'", new RuleDateNode(DateTimeFilterRules.Before, new DateTime(2020, 1, 2)).GetFilterRuleStringEntity("Day"));
 		}
 
 		public class Item { public string Name { get; set; } public int? Qty { get; set; } }
