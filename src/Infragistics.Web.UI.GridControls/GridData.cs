@@ -230,8 +230,7 @@ namespace Infragistics.Web.UI.GridControls
 			if (this.ParentDataItem != null)
 			{
 				IEnumerable children = SelectChildren(this.ParentDataItem, member);
-				if (children != null)
-					return children;
+				return children ?? new object[0];
 			}
 			object source = _owner.DataSource;
 			IDataSource dataSourceControl = source as IDataSource;
