@@ -499,13 +499,15 @@ namespace Infragistics.Web.UI.GridControls
 
 		internal GridRecord ResolveRow(string address)
 		{
-			return this.Grid.Rows[int.Parse(address, CultureInfo.InvariantCulture)];
+			int index = int.Parse(address, CultureInfo.InvariantCulture);
+			return index >= 0 && index < this.Grid.Rows.Count ? this.Grid.Rows[index] : null;
 		}
 
 		internal GridRecordItem ResolveCell(string address)
 		{
 			int colon = address.IndexOf(':');
-			return this.ResolveRow(address.Substring(0, colon)).Items.FindItemByKey(address.Substring(colon + 1));
+			GridRecord row = this.ResolveRow(address.Substring(0, colon));
+			return row == null ? null : row.Items.FindItemByKey(address.Substring(colon + 1));
 		}
 
 		internal GridField ResolveColumn(string key)
