@@ -782,6 +782,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		internal void DropNodes(List<DataTreeNode> sourceNodes, DataTreeNode destNode, DragDropEffect effect, DragDropPoint point)
 		{
+			int insertedAfter = 0;
 			foreach (DataTreeNode source in sourceNodes)
 			{
 				DataTreeNode node = source;
@@ -794,7 +795,7 @@ namespace Infragistics.Web.UI.NavigationControls
 				if (point == DragDropPoint.On)
 					target.Add(node);
 				else
-					target.Insert(destNode.Index + (point == DragDropPoint.After ? 1 : 0), node);
+					target.Insert(destNode.Index + (point == DragDropPoint.After ? 1 + insertedAfter++ : 0), node);
 			}
 			if (point == DragDropPoint.On && this.DragDropSettings.EnableExpandOnDrop)
 				destNode.Expanded = true;
