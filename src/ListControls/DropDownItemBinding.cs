@@ -106,11 +106,11 @@ namespace Infragistics.Web.UI.ListControls
             DropDownItem item = (DropDownItem)webObject;
             if ( null != this._textDescriptor )
             {
-                item.Text = this._textDescriptor.GetValue( value ).ToString();
+                item.Text = Convert.ToString( this._textDescriptor.GetValue( value ) );
             }
             if ( null != this._valueDescriptor )
             {
-                item.Value = this._valueDescriptor.GetValue( value ).ToString();
+                item.Value = Convert.ToString( this._valueDescriptor.GetValue( value ) );
             }
             else
             {
