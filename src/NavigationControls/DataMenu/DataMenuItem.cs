@@ -391,7 +391,7 @@ namespace Infragistics.Web.UI.NavigationControls
 			newItem.ImageToolTip = this.ImageToolTip;
 			newItem.Key = this.Key;
 			newItem.NavigateUrl = this.NavigateUrl;			
-			newItem.Selected = this.Selected;
+			newItem.SetValue(ClientUIFlags.Selected, this.Selected);
 			newItem.Target = this.Target;
 			newItem.TemplateId = this.TemplateId;
 			newItem.Text = this.Text;
