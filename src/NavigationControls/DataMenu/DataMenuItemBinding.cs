@@ -109,7 +109,7 @@ namespace Infragistics.Web.UI.NavigationControls
 						
 			// if we have a descriptor, get it's value
 			if ( this._imageUrlDescriptor != null )
-				item.ImageUrl			= this._imageUrlDescriptor.GetValue( value ).ToString();
+				item.ImageUrl			= Convert.ToString( this._imageUrlDescriptor.GetValue( value ) );
 		
 			// call the base implementation
 			base.BindValue( webObject, value );
