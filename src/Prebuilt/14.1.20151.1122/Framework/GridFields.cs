@@ -212,10 +212,14 @@ namespace Infragistics.Web.UI.GridControls
 					if (this.Grid != null)
 					{
 						// try to resolve using the schema
-						DataFieldCollection schema = this.Grid.GetDataView().DataAdapter.Schema;
+						DataAdapterBase adapter = this.Grid.GetDataView().DataAdapter;
+						DataFieldCollection schema = adapter.Schema;
 
 						if (schema == null)
-							this.Grid.GetDataView().DataAdapter.InitSchema(new DataSourceSelectArguments());
+						{
+							adapter.InitSchema(new DataSourceSelectArguments());
+							schema = adapter.Schema;
+						}
 
 						if (schema != null)
 						{
