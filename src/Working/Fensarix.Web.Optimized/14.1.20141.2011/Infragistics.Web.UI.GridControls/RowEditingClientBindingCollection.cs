@@ -44,7 +44,7 @@ namespace Infragistics.Web.UI.GridControls
 				return _editRow;
 			}
 		}
-		private void InitStaticFields()
+		private static void InitStaticFields()
 		{
 			if(_supportedControlMap==null)
 			{
@@ -124,6 +124,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <param name="controlTypeName">The full name of the type (eg. "Infragistics.Web.UI.EditorControls.WebTextEditor")</param>
 		public static string JavaScriptGetter(string controlTypeName)
 		{
+			InitStaticFields();
 			if(_excludedControlMap[controlTypeName]==null && _supportedControlMap[controlTypeName]!=null)
 			{
 				return _supportedControls[(int)_supportedControlMap[controlTypeName]][1];
@@ -146,6 +147,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <param name="controlTypeName">The full name of the type (eg. "Infragistics.Web.UI.EditorControls.WebTextEditor")</param>
 		public static string JavaScriptSetter(string controlTypeName)
 		{
+			InitStaticFields();
 			if(_excludedControlMap[controlTypeName]==null && _supportedControlMap[controlTypeName]!=null)
 			{
 				return _supportedControls[(int)_supportedControlMap[controlTypeName]][2];
