@@ -219,15 +219,15 @@ namespace Infragistics.Web.UI.ListControls
             ListItem listItem = (ListItem)webObject;
             if ( null != this._targetDescriptor )
             {
-                listItem.Target = (string)this._targetDescriptor.GetValue( value );
+                listItem.Target = FieldValueToString( this._targetDescriptor.GetValue( value ) );
             }
             if ( null != this._toolTipDescriptor )
             {
-                listItem.ToolTip = (string)this._toolTipDescriptor.GetValue( value );
+                listItem.ToolTip = FieldValueToString( this._toolTipDescriptor.GetValue( value ) );
             }
             if ( null != this._keyDescriptor )
             {
-                listItem.Key = (string)this._keyDescriptor.GetValue( value );
+                listItem.Key = FieldValueToString( this._keyDescriptor.GetValue( value ) );
             }
             if ( null != this._navigateUrlDescriptors )
             {
@@ -248,6 +248,13 @@ namespace Infragistics.Web.UI.ListControls
         public override string ToString()
         {
             return string.Empty;
+        }
+
+        private static string FieldValueToString( object fieldValue )
+        {
+            if ( null == fieldValue || fieldValue is DBNull )
+                return null;
+            return Convert.ToString( fieldValue, CultureInfo.CurrentCulture );
         }
 
         #endregion //Base class overrides
