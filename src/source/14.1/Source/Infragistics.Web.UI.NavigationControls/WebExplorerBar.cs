@@ -1546,9 +1546,7 @@ namespace Infragistics.Web.UI.NavigationControls
 					}
 					vs.Add(((IStateManager)node).SaveViewState());
 				}
-				if (tv.Count > 0) {
-					return new System.Web.UI.Pair(tv,vs);
-				}
+				return new System.Web.UI.Pair(tv,vs);
 			} 
 			else 
 			{
