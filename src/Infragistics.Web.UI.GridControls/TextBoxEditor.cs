@@ -63,7 +63,7 @@ namespace Infragistics.Web.UI.GridControls
 		#region Contructors
 		public TextEditorProvider() : base() { }
 		public TextEditorProvider(string id) : base() {
-			if (id != null && id.Length > 0) this.ID = id; // Issue #124621 Incorrect default id for provider controls in templates
+			if (id != null && id.Length > 0) this.ID = id; // a provider control in a template takes the given id instead of a default one
 		}
 		#endregion
 

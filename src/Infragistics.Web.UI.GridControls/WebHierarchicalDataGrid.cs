@@ -945,7 +945,6 @@ namespace Infragistics.Web.UI.GridControls
                 // Handle cases with OOB null datasource in Page PostBacks
                 // control should be bound already after the first DataBind in Page_Load
                 
-                //CASE 255679
                 //RequiresDataBinding should not be set to false so Data can be bound later
                 if (_isDataBound && this.Page != null && !this.Page.IsPostBack)
                 {
@@ -1195,7 +1194,6 @@ namespace Infragistics.Web.UI.GridControls
         {
             if (this.Page != null && this.Page.IsPostBack)
             {
-                // CASE 198500
                 // Only call DataBind on Post back if we are not using AJAX or if
                 // We are using Ajax and an initial databind hasn't been called.
                 if (!AppSettings.IsAjaxPostBack ||
