@@ -297,7 +297,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override int PropCount
 		{
-			get { return ( int )DataMenuGroupSettings.PropertyIds.PropertyCount; }
+			get { return DataMenuGroupSettings.PropertyIds.PropertyCount; }
 		}
 
 		/// <summary>

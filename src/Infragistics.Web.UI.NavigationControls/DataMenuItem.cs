@@ -471,7 +471,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override int PropCount
 		{
-			get { return ( int )DataMenuItem.PropertyIds.PropertyCount; }
+			get { return DataMenuItem.PropertyIds.PropertyCount; }
 		}
 			#endregion //PropCount	
 	

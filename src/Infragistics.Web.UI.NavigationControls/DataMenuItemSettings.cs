@@ -190,7 +190,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// </summary>
 		protected override int PropCount
 		{
-			get { return ( int )DataMenuItemSettings.PropertyIds.PropertyCount; }
+			get { return DataMenuItemSettings.PropertyIds.PropertyCount; }
 		}
 		#endregion //PropCount	
 	

@@ -698,9 +698,9 @@ namespace Infragistics.Web.UI.NavigationControls
 
 				DataMenuItem item;
 				if (parentItem != null)
-					item = (DataMenuItem) parentItem.Items.Add(text) ;
+					item = parentItem.Items.Add(text) ;
 				else
-					item = (DataMenuItem)this.Items.Add(text) ;
+					item = this.Items.Add(text) ;
 
 
 					
@@ -734,11 +734,11 @@ namespace Infragistics.Web.UI.NavigationControls
 					
 				if (activeItem != null)
 				{
-					callbackObject.Context["activeItemAddress"]  = ((DataMenuItem)activeItem).FullAddress ;
+					callbackObject.Context["activeItemAddress"]  = activeItem.FullAddress ;
 				}
 				if (selectedItem != null)
 				{
-					callbackObject.Context["selectedItemAddress"]  = ((DataMenuItem)selectedItem).FullAddress ;
+					callbackObject.Context["selectedItemAddress"]  = selectedItem.FullAddress ;
 				}
 				if (parentItem != null)
 				{
