@@ -40,11 +40,11 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <returns>The new item.</returns>
 		public DataMenuItem Add( string text, string key )
 		{
-			DataMenuItem _item = ( DataMenuItem )this.CreateItem();
-			this.Add( _item );
-			_item.Text = text;
-			_item.Key = key;
-			return _item;
+			DataMenuItem item = ( DataMenuItem )this.CreateItem();
+			this.Add( item );
+			item.Text = text;
+			item.Key = key;
+			return item;
 		}
 		#endregion //Add
 

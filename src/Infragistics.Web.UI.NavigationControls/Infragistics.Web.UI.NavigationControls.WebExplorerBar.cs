@@ -993,8 +993,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		/// <returns>Default value for switching/hiding client events based on the postback flags.</returns>
 		protected override AutoPostBackFlag PostBackAction( int indexOfClientEventName )
 		{
-			int name = indexOfClientEventName;
-			if ( name == ExplorerBarClientEvents.ItemClickID && ( (WebExplorerBar) this.Owner ).HasItemClick )
+			if ( indexOfClientEventName == ExplorerBarClientEvents.ItemClickID && ( (WebExplorerBar) this.Owner ).HasItemClick )
 				return ((WebExplorerBar)this.Owner).AutoPostBackFlags.ItemClick;
 			return base.PostBackAction(indexOfClientEventName);
 		}

@@ -608,8 +608,8 @@ namespace Infragistics.Web.UI.NavigationControls
             else
             {
                 ExplorerBarItem item = new ExplorerBarItem( e.Node );
-                ExplorerBarItemBase item2 = Groups.FindItemByAddress( e.Node.ParentNode.FullAddress );
-                item2.Items.AddOnNodeBound( item );
+                ExplorerBarItemBase parentItem = Groups.FindItemByAddress( e.Node.ParentNode.FullAddress );
+                parentItem.Items.AddOnNodeBound( item );
                 OnItemBound( new ExplorerBarItemEventArgs( item ) );
 
                 if (string.IsNullOrEmpty(e.Node.TemplateId) && ItemTemplate == null && item.Template == null )
