@@ -196,7 +196,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(CssClassID, String.Empty);
+					return this._owner.GetValue(CssClassID, String.Empty);
 
 				return this._cssClass;
 			}
@@ -216,7 +216,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(BlockCssClassID, String.Empty);
+					return this._owner.GetValue(BlockCssClassID, String.Empty);
 
 				return this._blockCssClass;
 			}
@@ -237,7 +237,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(TextID, String.Empty);
+					return this._owner.GetValue(TextID, String.Empty);
 
 				return this._innerHtml;
 			}
@@ -259,7 +259,7 @@ namespace Infragistics.Web.UI
 			{
 				if (this._owner != null)
 				{
-					return (string)this._owner.GetValue(ImageUrlID, String.Empty);
+					return this._owner.GetValue(ImageUrlID, String.Empty);
 				}
 				return this._imageUrl;
 			}
@@ -337,7 +337,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(OffsetLeftID, null);
 					else
-						this._owner.SetValue(OffsetLeftID, (int)value.Value);
+						this._owner.SetValue(OffsetLeftID, value.Value);
 				}
 			}
 		}
@@ -367,7 +367,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(OffsetTopID, null);
 					else
-						this._owner.SetValue(OffsetTopID, (int)value.Value);
+						this._owner.SetValue(OffsetTopID, value.Value);
 				}
 			}
 		}
@@ -460,7 +460,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(FadeInDurationID, null);
 					else
-						this._owner.SetValue(FadeInDurationID, (int)value.Value);
+						this._owner.SetValue(FadeInDurationID, value.Value);
 				}
 			}
 		}
@@ -493,7 +493,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(FadeOutDurationID, null);
 					else
-						this._owner.SetValue(FadeOutDurationID, (int)value.Value);
+						this._owner.SetValue(FadeOutDurationID, value.Value);
 				}
 			}
 		}
