@@ -525,15 +525,15 @@ namespace Infragistics.Web.UI
 			get
 			{
 				// This structure is empty if all the values are empty (or null)
-				const DefaultableBoolean		v1 = DefaultableBoolean.NotSet;
-				const AjaxIndicatorBlockArea	v2 = AjaxIndicatorBlockArea.NotSet;
-				const RelativeLocation			v3 = RelativeLocation.NotSet;
+				const DefaultableBoolean		notSetBoolean = DefaultableBoolean.NotSet;
+				const AjaxIndicatorBlockArea	notSetBlockArea = AjaxIndicatorBlockArea.NotSet;
+				const RelativeLocation			notSetLocation = RelativeLocation.NotSet;
 
 				return ( 
-						this.Location == v3
-					&&	this.RelativeToControl == v1
+						this.Location == notSetLocation
+					&&	this.RelativeToControl == notSetBoolean
 					&&	this.ShouldSerializeEnabled() == false
-					&&	this.BlockArea == v2
+					&&	this.BlockArea == notSetBlockArea
 					&&	( this.OffsetLeft == null )
 					&&	( this.OffsetTop == null )
 					&&	this.CssClass.Length == 0
