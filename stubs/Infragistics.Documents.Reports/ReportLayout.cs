@@ -102,9 +102,9 @@ namespace Infragistics.Documents.Reports
 							{
 								foreach (ReportTableRow header in headers)
 								{
-									float[] hw = this.CellWidths(table, header);
-									List<string>[][] hl = this.WrapCells(header, hw);
-									this.y += this.DrawRow(table, header, hw, hl, this.RowHeight(header, hl));
+									float[] headerWidths = this.CellWidths(table, header);
+									List<string>[][] headerLines = this.WrapCells(header, headerWidths);
+									this.y += this.DrawRow(table, header, headerWidths, headerLines, this.RowHeight(header, headerLines));
 								}
 							}
 						}
