@@ -196,7 +196,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(CssClassID, String.Empty);
+					return this._owner.GetValue(CssClassID, String.Empty);
 
 				return this._cssClass;
 			}
@@ -216,7 +216,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(BlockCssClassID, String.Empty);
+					return this._owner.GetValue(BlockCssClassID, String.Empty);
 
 				return this._blockCssClass;
 			}
@@ -237,7 +237,7 @@ namespace Infragistics.Web.UI
 			get
 			{
 				if ( this._owner != null )
-					return (string)this._owner.GetValue(TextID, String.Empty);
+					return this._owner.GetValue(TextID, String.Empty);
 
 				return this._innerHtml;
 			}
@@ -259,7 +259,7 @@ namespace Infragistics.Web.UI
 			{
 				if (this._owner != null)
 				{
-					return (string)this._owner.GetValue(ImageUrlID, String.Empty);
+					return this._owner.GetValue(ImageUrlID, String.Empty);
 				}
 				return this._imageUrl;
 			}
@@ -337,7 +337,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(OffsetLeftID, null);
 					else
-						this._owner.SetValue(OffsetLeftID, (int)value.Value);
+						this._owner.SetValue(OffsetLeftID, value.Value);
 				}
 			}
 		}
@@ -367,7 +367,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(OffsetTopID, null);
 					else
-						this._owner.SetValue(OffsetTopID, (int)value.Value);
+						this._owner.SetValue(OffsetTopID, value.Value);
 				}
 			}
 		}
@@ -460,7 +460,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(FadeInDurationID, null);
 					else
-						this._owner.SetValue(FadeInDurationID, (int)value.Value);
+						this._owner.SetValue(FadeInDurationID, value.Value);
 				}
 			}
 		}
@@ -493,7 +493,7 @@ namespace Infragistics.Web.UI
 					if ( !value.HasValue )
 						this._owner.SetValue(FadeOutDurationID, null);
 					else
-						this._owner.SetValue(FadeOutDurationID, (int)value.Value);
+						this._owner.SetValue(FadeOutDurationID, value.Value);
 				}
 			}
 		}
@@ -525,15 +525,15 @@ namespace Infragistics.Web.UI
 			get
 			{
 				// This structure is empty if all the values are empty (or null)
-				const DefaultableBoolean		v1 = DefaultableBoolean.NotSet;
-				const AjaxIndicatorBlockArea	v2 = AjaxIndicatorBlockArea.NotSet;
-				const RelativeLocation			v3 = RelativeLocation.NotSet;
+				const DefaultableBoolean		notSetBoolean = DefaultableBoolean.NotSet;
+				const AjaxIndicatorBlockArea	notSetBlockArea = AjaxIndicatorBlockArea.NotSet;
+				const RelativeLocation			notSetLocation = RelativeLocation.NotSet;
 
 				return ( 
-						this.Location == v3
-					&&	this.RelativeToControl == v1
+						this.Location == notSetLocation
+					&&	this.RelativeToControl == notSetBoolean
 					&&	this.ShouldSerializeEnabled() == false
-					&&	this.BlockArea == v2
+					&&	this.BlockArea == notSetBlockArea
 					&&	( this.OffsetLeft == null )
 					&&	( this.OffsetTop == null )
 					&&	this.CssClass.Length == 0
