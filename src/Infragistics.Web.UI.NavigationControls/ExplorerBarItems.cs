@@ -774,7 +774,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		#region Toggle
 
 		/// <summary>
-		/// Toggles the expanded state of the tbC.
+		/// Toggles the expanded state of the item.
 		/// </summary>
 		public void Toggle()
 		{
@@ -1626,7 +1626,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		#region IsSynchronized
 
 		/// <summary>
-		/// Gets a value indicating whether access tbC the <see cref="ExplorerBarItemBaseCollection"/> is synchronized (thread-safe).
+		/// Gets a value indicating whether access to the <see cref="ExplorerBarItemBaseCollection"/> is synchronized (thread-safe).
 		/// </summary>
 		[Browsable(false)]
 		public bool IsSynchronized
@@ -1642,7 +1642,7 @@ namespace Infragistics.Web.UI.NavigationControls
 		#region SyncRoot
 
 		/// <summary>
-		/// Gets an object that can be used to synchronize access tbC the <see cref="ExplorerBarItemBaseCollection"/>.
+		/// Gets an object that can be used to synchronize access to the <see cref="ExplorerBarItemBaseCollection"/>.
 		/// </summary>
 		[Browsable(false)]
 		public object SyncRoot
