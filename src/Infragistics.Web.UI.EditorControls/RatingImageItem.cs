@@ -112,7 +112,7 @@ namespace Infragistics.Web.UI.EditorControls
             get
             {
                 double nDefaultValue = Double.NaN;
-                return (double)GetValue(ValueID, nDefaultValue);
+                return GetValue(ValueID, nDefaultValue);
             }
             set
             {

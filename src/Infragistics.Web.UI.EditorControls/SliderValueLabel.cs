@@ -46,7 +46,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                return (String)this.GetValue( CssClassID, String.Empty );
+                return this.GetValue( CssClassID, String.Empty );
             }
             set
             {
@@ -65,7 +65,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                return (String)this.GetValue( FloatCssClassID, String.Empty );
+                return this.GetValue( FloatCssClassID, String.Empty );
             }
             set
             {
@@ -88,7 +88,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                return (String)this.GetValue( FloatHoverCssClassID, String.Empty );
+                return this.GetValue( FloatHoverCssClassID, String.Empty );
             }
             set
             {
@@ -111,7 +111,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                return (String)this.GetValue( FormatID, String.Empty );
+                return this.GetValue( FormatID, String.Empty );
             }
             set
             {

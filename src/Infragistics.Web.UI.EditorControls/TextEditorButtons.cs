@@ -86,7 +86,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonCssClassID, string.Empty );
+				return this.GetValue( ButtonCssClassID, string.Empty );
 			}
 			set
 			{
@@ -109,7 +109,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonFocusCssClassID, string.Empty);
+				return this.GetValue( ButtonFocusCssClassID, string.Empty);
 			}
 			set
 			{
@@ -132,7 +132,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonHoverCssClassID, string.Empty);
+				return this.GetValue( ButtonHoverCssClassID, string.Empty);
 			}
 			set
 			{
@@ -155,7 +155,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonPressedCssClassID, string.Empty);
+				return this.GetValue( ButtonPressedCssClassID, string.Empty);
 			}
 			set
 			{
@@ -178,7 +178,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonDisabledCssClassID, string.Empty);
+				return this.GetValue( ButtonDisabledCssClassID, string.Empty);
 			}
 			set
 			{
@@ -205,7 +205,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonSizeCssClassID, string.Empty);
+				return this.GetValue( ButtonSizeCssClassID, string.Empty);
 			}
 			set
 			{
@@ -227,7 +227,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( InnerCssClassID, string.Empty );
+				return this.GetValue( InnerCssClassID, string.Empty );
 			}
 			set
 			{
@@ -250,7 +250,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( InnerFocusCssClassID, string.Empty);
+				return this.GetValue( InnerFocusCssClassID, string.Empty);
 			}
 			set
 			{
@@ -273,7 +273,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( InnerHoverCssClassID, string.Empty);
+				return this.GetValue( InnerHoverCssClassID, string.Empty);
 			}
 			set
 			{
@@ -301,7 +301,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ButtonImgCssClassID, string.Empty);
+				return this.GetValue( ButtonImgCssClassID, string.Empty);
 			}
 			set
 			{
@@ -325,7 +325,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( ListOfValuesID, string.Empty );
+				return this.GetValue( ListOfValuesID, string.Empty );
 			}
 			set
 			{
@@ -346,7 +346,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (string)this.GetValue( CustomButtonHotKeysID, DefCustomButtonHotKeys );
+				return this.GetValue( CustomButtonHotKeysID, DefCustomButtonHotKeys );
 			}
 			set
 			{
@@ -437,7 +437,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (int)this.GetValue( SpinDelayID, DefSpinDelay );
+				return this.GetValue( SpinDelayID, DefSpinDelay );
 			}
 			set
 			{
@@ -464,7 +464,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get 
             {
-                return (int)this.GetValue(SpeedUpRateID, 3); 
+                return this.GetValue(SpeedUpRateID, 3); 
             }
             set 
             {
@@ -476,7 +476,7 @@ namespace Infragistics.Web.UI.EditorControls
 				{
 					value = 6;
 				}
-                this.SetValue(SpeedUpRateID, (int)value); 
+                this.SetValue(SpeedUpRateID, value); 
             }
         }
 
@@ -497,7 +497,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get 
             {
-				return (bool)this.GetValue( SpinOnArrowKeysID, true );
+				return this.GetValue( SpinOnArrowKeysID, true );
             }
             set 
             {
@@ -522,7 +522,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get 
             {
-				return (bool)this.GetValue( SpinOnReadOnlyID, false );
+				return this.GetValue( SpinOnReadOnlyID, false );
             }
             set 
             {
@@ -546,7 +546,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-				return (bool)this.GetValue( EnsureFocusID, false );
+				return this.GetValue( EnsureFocusID, false );
             }
             set
             {
@@ -568,7 +568,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{ 
-				return (bool)this.GetValue( InlineRenderingID, false ); 
+				return this.GetValue( InlineRenderingID, false ); 
 			}
 			set
 			{ 
@@ -588,7 +588,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-				return (bool)this.GetValue( SpinWrapID, false );
+				return this.GetValue( SpinWrapID, false );
             }
             set
             {
@@ -609,7 +609,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{ 
 			get
 			{ 
-				return (int)this.GetValue( CellSpacingID, 0 ); 
+				return this.GetValue( CellSpacingID, 0 ); 
 			} 
 			set
 			{ 

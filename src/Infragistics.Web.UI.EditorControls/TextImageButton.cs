@@ -35,7 +35,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get 
 			{
-				return (string)this.GetValue (TextID, string.Empty);
+				return this.GetValue (TextID, string.Empty);
 			}
 			set 
 			{

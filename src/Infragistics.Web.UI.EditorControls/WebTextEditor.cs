@@ -139,11 +139,11 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(WebTextEditor.EnableAltPlusDigitsID, true);
+				return RunBot.GetValue(WebTextEditor.EnableAltPlusDigitsID, true);
 			}
 			set
 			{
-				RunBot.SetValue(WebTextEditor.EnableAltPlusDigitsID, (bool)value);
+				RunBot.SetValue(WebTextEditor.EnableAltPlusDigitsID, value);
 			}
 		}
 		#endregion //EnableAltPlusDigits
@@ -187,7 +187,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (int)RunBot.GetValue( MaxLengthID, 0 );
+				return RunBot.GetValue( MaxLengthID, 0 );
 			}
 			set
 			{
@@ -326,7 +326,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue( CausesValidationID, false );
+				return RunBot.GetValue( CausesValidationID, false );
 			}
 			set
 			{
@@ -915,12 +915,12 @@ namespace Infragistics.Web.UI.EditorControls
 
 		internal double GetSpinDelta( )
 		{
-			return (double)RunBot.GetValue( WebTextEditor.SpinDeltaID, 1.0 );
+			return RunBot.GetValue( WebTextEditor.SpinDeltaID, 1.0 );
 		}
 
 		internal bool GetSpinOnlyOneField( )
 		{
-			return (bool)RunBot.GetValue( WebTextEditor.SpinOnlyOneFieldID, false );
+			return RunBot.GetValue( WebTextEditor.SpinOnlyOneFieldID, false );
 		}
 
 		internal bool Enabled0
