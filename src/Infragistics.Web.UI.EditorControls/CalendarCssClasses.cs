@@ -349,8 +349,7 @@ namespace Infragistics.Web.UI.EditorControls
                     val.IndexOf('"') >= 0 ||
                     val.IndexOf('\'') >= 0)
                 {
-                    string err = SR.GetString("LS_CalendarCssClasses_CssValueException");
-                    throw new NotSupportedException(err);
+                    throw new NotSupportedException(SR.GetString("LS_CalendarCssClasses_CssValueException"));
                 }
             }
 

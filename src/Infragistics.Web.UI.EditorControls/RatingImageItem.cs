@@ -111,8 +111,7 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                double nDefaultValue = Double.NaN;
-                return GetValue(ValueID, nDefaultValue);
+                return GetValue(ValueID, Double.NaN);
             }
             set
             {

@@ -626,8 +626,7 @@ namespace Infragistics.Web.UI.EditorControls
                 long iDifference = iCurrent - iTimeout;
 
                 // Get the TotalSeconds
-                TimeSpan ts = new TimeSpan( iDifference );
-                double iTimeDifference = ts.TotalSeconds;
+                double iTimeDifference = new TimeSpan( iDifference ).TotalSeconds;
 
                 if( iCurrentTimeoutSeconds >= this.FormSubmissionTimeoutSeconds &&
                     iCurrentTimeoutSeconds < iTimeDifference )
@@ -1381,8 +1380,7 @@ namespace Infragistics.Web.UI.EditorControls
             }
             else
             {
-                string sText = SR.GetString("LD_HasData");
-                return sText;
+                return SR.GetString("LD_HasData");
             }
         }
         #endregion //ToString

@@ -360,8 +360,7 @@ namespace Infragistics.Web.UI.EditorControls
 				{
 					if ( value.IndexOf( ',' ) >= 0 || value.IndexOf( '"' ) >= 0 || value.IndexOf( '\'' ) >= 0 )
 					{
-						string errorMessage = SR.GetString( "LS_TextEditor_ValidationGroupException" );
-						throw new ArgumentException( errorMessage );
+						throw new ArgumentException( SR.GetString( "LS_TextEditor_ValidationGroupException" ) );
 					}
 				}
 
@@ -1337,8 +1336,7 @@ namespace Infragistics.Web.UI.EditorControls
 					css.IndexOf('"') >= 0 ||
 					css.IndexOf('\'') >= 0)
 				{
-					string errorMessage = SR.GetString( "LS_TextEditor_CssClassException" );
-					throw new System.NotSupportedException( errorMessage );
+					throw new System.NotSupportedException( SR.GetString( "LS_TextEditor_CssClassException" ) );
 				}
 			}
 			return css;
