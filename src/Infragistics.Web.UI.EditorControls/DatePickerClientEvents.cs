@@ -20,7 +20,7 @@ namespace Infragistics.Web.UI.EditorControls
 		private const int CalendarAnimationStoppedID	= 21;
 
 		private const int NumberOfPropertiesLocal = 4;
-		protected const int NumberOfProperties = 4 + TextEditorClientEvents.NumberOfProperties;
+		protected const int NumberOfProperties = NumberOfPropertiesLocal + TextEditorClientEvents.NumberOfProperties;
 
 		/// <summary>
 		/// Initializes an instance of the DatePickerClientEvents class.
