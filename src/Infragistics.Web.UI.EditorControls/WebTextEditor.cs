@@ -520,7 +520,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the background. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color BackColor
         {
@@ -542,7 +542,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the foreground text. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color ForeColor
         {
@@ -563,7 +563,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the border. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color BorderColor
         {
