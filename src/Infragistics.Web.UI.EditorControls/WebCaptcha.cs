@@ -626,10 +626,10 @@ namespace Infragistics.Web.UI.EditorControls
                 long iDifference = iCurrent - iTimeout;
 
                 // Get the TotalSeconds
-                double iTimeDifference = new TimeSpan( iDifference ).TotalSeconds;
+                double elapsedSeconds = new TimeSpan( iDifference ).TotalSeconds;
 
                 if( iCurrentTimeoutSeconds >= this.FormSubmissionTimeoutSeconds &&
-                    iCurrentTimeoutSeconds < iTimeDifference )
+                    iCurrentTimeoutSeconds < elapsedSeconds )
                 {
                     this.IsValid = true;
                     return;
