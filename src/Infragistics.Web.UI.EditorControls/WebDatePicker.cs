@@ -354,7 +354,7 @@ namespace Infragistics.Web.UI.EditorControls
                 // 07/20/11 - if no caledar is configured yet, then assume we are going to at least 2 options
                 if (context != null && context.Items != null)
                 {
-                    context.Items[WebDatePicker.CalendarRegistrationKey] = (int)UltraWebEditType.DatePicker;
+                    context.Items[WebDatePicker.CalendarRegistrationKey] = UltraWebEditType.DatePicker;
                 }
                 return;
             }
@@ -577,7 +577,7 @@ namespace Infragistics.Web.UI.EditorControls
             {
                 val = context.Items[WebDatePicker.CalendarRegistrationKey];
             }
-            if (false == (val is int) || (int)val == (int)UltraWebEditType.DatePicker)
+            if (false == (val is int) || (int)val == UltraWebEditType.DatePicker)
             {
                 return;
             }
