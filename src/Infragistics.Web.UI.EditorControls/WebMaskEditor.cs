@@ -1164,9 +1164,9 @@ namespace Infragistics.Web.UI.EditorControls
 			if (groupings == null || groupings.Length == 0)
 				groupings = new int [] { 3 };
 
-			int mx = MaxDecimalPlaces.HasValue ? MaxDecimalPlaces.Value : -1;
-			if (mx >= 0)
-				decimalDigits = mx;
+			int maxDecimals = MaxDecimalPlaces.HasValue ? MaxDecimalPlaces.Value : -1;
+			if (maxDecimals >= 0)
+				decimalDigits = maxDecimals;
 
 			StringBuilder number = NumberToString( val, decimalDigits, decimalPoint );
 
