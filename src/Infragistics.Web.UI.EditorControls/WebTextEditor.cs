@@ -139,11 +139,11 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue(WebTextEditor.EnableAltPlusDigitsID, true);
+				return RunBot.GetValue(WebTextEditor.EnableAltPlusDigitsID, true);
 			}
 			set
 			{
-				RunBot.SetValue(WebTextEditor.EnableAltPlusDigitsID, (bool)value);
+				RunBot.SetValue(WebTextEditor.EnableAltPlusDigitsID, value);
 			}
 		}
 		#endregion //EnableAltPlusDigits
@@ -187,7 +187,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (int)RunBot.GetValue( MaxLengthID, 0 );
+				return RunBot.GetValue( MaxLengthID, 0 );
 			}
 			set
 			{
@@ -326,7 +326,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			get
 			{
-				return (bool)RunBot.GetValue( CausesValidationID, false );
+				return RunBot.GetValue( CausesValidationID, false );
 			}
 			set
 			{
@@ -360,8 +360,7 @@ namespace Infragistics.Web.UI.EditorControls
 				{
 					if ( value.IndexOf( ',' ) >= 0 || value.IndexOf( '"' ) >= 0 || value.IndexOf( '\'' ) >= 0 )
 					{
-						string errorMessage = SR.GetString( "LS_TextEditor_ValidationGroupException" );
-						throw new ArgumentException( errorMessage );
+						throw new ArgumentException( SR.GetString( "LS_TextEditor_ValidationGroupException" ) );
 					}
 				}
 
@@ -521,7 +520,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the background. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color BackColor
         {
@@ -543,7 +542,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the foreground text. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color ForeColor
         {
@@ -564,7 +563,7 @@ namespace Infragistics.Web.UI.EditorControls
         /// Gets or sets the color of the border. Mutually exclusive with the CssClass property.
         /// </summary>
         [NotifyParentProperty( true )]
-        // RFE 1477 - Specify a type editor for property grid color picker dropdown
+        // Specify a type editor for property grid color picker dropdown
         [Editor( "Infragistics.Web.UI.Design.ColorUITypeEditor," + AssemblyRef.DesignAssemblyRef, typeof( UITypeEditor ) )]
         public override Color BorderColor
         {
@@ -915,12 +914,12 @@ namespace Infragistics.Web.UI.EditorControls
 
 		internal double GetSpinDelta( )
 		{
-			return (double)RunBot.GetValue( WebTextEditor.SpinDeltaID, 1.0 );
+			return RunBot.GetValue( WebTextEditor.SpinDeltaID, 1.0 );
 		}
 
 		internal bool GetSpinOnlyOneField( )
 		{
-			return (bool)RunBot.GetValue( WebTextEditor.SpinOnlyOneFieldID, false );
+			return RunBot.GetValue( WebTextEditor.SpinOnlyOneFieldID, false );
 		}
 
 		internal bool Enabled0
@@ -1337,8 +1336,7 @@ namespace Infragistics.Web.UI.EditorControls
 					css.IndexOf('"') >= 0 ||
 					css.IndexOf('\'') >= 0)
 				{
-					string errorMessage = SR.GetString( "LS_TextEditor_CssClassException" );
-					throw new System.NotSupportedException( errorMessage );
+					throw new System.NotSupportedException( SR.GetString( "LS_TextEditor_CssClassException" ) );
 				}
 			}
 			return css;
