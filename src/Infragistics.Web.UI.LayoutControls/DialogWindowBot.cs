@@ -153,35 +153,35 @@ namespace Infragistics.Web.UI.LayoutControls
 
 			_dialogWindow.fixWidthHeight = true;
 
-			Unit unit3 = _dialogWindow.Height;
-			if (unit3.IsEmpty)
+			Unit newHeight = _dialogWindow.Height;
+			if (newHeight.IsEmpty)
 			{
-				unit3 = _dialogWindow.HeightOfControl;
+				newHeight = _dialogWindow.HeightOfControl;
 			}
-			_dialogWindow.Height = unit3;
-			_dialogWindow.Attributes.CssStyle["height"] = unit3.ToString( CultureInfo.InvariantCulture );
+			_dialogWindow.Height = newHeight;
+			_dialogWindow.Attributes.CssStyle["height"] = newHeight.ToString( CultureInfo.InvariantCulture );
 
-			Unit unit4 = _dialogWindow.Width;
-			if (unit4.IsEmpty)
+			Unit newWidth = _dialogWindow.Width;
+			if (newWidth.IsEmpty)
 			{
-				unit4 = _dialogWindow.WidthOfControl;
+				newWidth = _dialogWindow.WidthOfControl;
 			}
-			_dialogWindow.Width = unit4;
-			_dialogWindow.Attributes.CssStyle["width"] = unit4.ToString( CultureInfo.InvariantCulture );
+			_dialogWindow.Width = newWidth;
+			_dialogWindow.Attributes.CssStyle["width"] = newWidth.ToString( CultureInfo.InvariantCulture );
 
-			Unit top2 = _dialogWindow.Top;
-			Unit left2 = _dialogWindow.Left;
+			Unit newTop = _dialogWindow.Top;
+			Unit newLeft = _dialogWindow.Left;
 
-			if (!(unit4.Equals(width) && unit3.Equals(height)))
+			if (!(newWidth.Equals(width) && newHeight.Equals(height)))
 			{
-				EventList.Add(new Pair("Resize", new DialogWindowResizedEventArgs(width, height, unit4, unit3)));
+				EventList.Add(new Pair("Resize", new DialogWindowResizedEventArgs(width, height, newWidth, newHeight)));
 			}
 			if (!_movedEvtRaised)
 			{
-				if (!(top2.Equals(top) && left2.Equals(left)))
+				if (!(newTop.Equals(top) && newLeft.Equals(left)))
 				{
 					_movedEvtRaised = true;
-					EventList.Add(new Pair("Move", new DialogWindowMovedEventArgs(left, top, left2, top2)));
+					EventList.Add(new Pair("Move", new DialogWindowMovedEventArgs(left, top, newLeft, newTop)));
 				}
 			}
 		}
@@ -337,11 +337,11 @@ namespace Infragistics.Web.UI.LayoutControls
 				else if (!_movedEvtRaised && fields[6].Equals("2"))
 				{
 					_movedEvtRaised = true;
-					Unit top0 = _dialogWindow.Top;
-					Unit left0 = _dialogWindow.Left;
+					Unit oldTop = _dialogWindow.Top;
+					Unit oldLeft = _dialogWindow.Left;
 					Unit newTop = _dialogWindow.Top = Unit.Parse(fields[3]); // Top
 					Unit newLeft = _dialogWindow.Left = Unit.Parse(fields[2]); // Left
-					EventList.Add(new Pair("Move", new DialogWindowMovedEventArgs(left0, top0,
+					EventList.Add(new Pair("Move", new DialogWindowMovedEventArgs(oldLeft, oldTop,
 						newLeft, newTop)));
 				}
 			}
