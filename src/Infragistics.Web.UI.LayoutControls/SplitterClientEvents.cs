@@ -399,8 +399,7 @@ namespace Infragistics.Web.UI.LayoutControls {
 
 			// The correlation between the client event and post-back action is 
 			// hard-coded and that is the reason to use such a switch-construct
-            int c = indexOfClientEventName;
-            switch (c) {
+            switch (indexOfClientEventName) {
                 case CollapsedID:
                     return this.AutoPostBackFlags.Collapsed;
                 case ExpandedID:
