@@ -757,7 +757,7 @@ namespace Infragistics.Web.UI.LayoutControls
 			get
 			{
 				if (this._autoPostBack == null)
-					this._autoPostBack = ((WebTab)(object)Owner).AutoPostBackFlags;
+					this._autoPostBack = ((WebTab)Owner).AutoPostBackFlags;
 
 				return this._autoPostBack;
 			}
