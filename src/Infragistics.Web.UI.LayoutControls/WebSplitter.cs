@@ -379,10 +379,10 @@ namespace Infragistics.Web.UI.LayoutControls
 			{
 				if ( this._panes == null )
 				{
-					Control tempControl = new Control();
-					this.Controls.Add( tempControl );
+					Control container = new Control();
+					this.Controls.Add( container );
 					this._panes = this.CreateLayoutPaneCollection();
-					this._panes.InitializeReferences( this, tempControl );
+					this._panes.InitializeReferences( this, container );
 				}
 
 				return this._panes;
