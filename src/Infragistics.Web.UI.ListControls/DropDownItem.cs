@@ -82,7 +82,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.Text, string.Empty );
+				return this.GetValue( StructureFlags.Text, string.Empty );
 			}
 			set
 			{
@@ -100,7 +100,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.Value, string.Empty );
+				return this.GetValue( StructureFlags.Value, string.Empty );
 			}
 			set
 			{
@@ -120,7 +120,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (bool)this.GetValue( StructureFlags.Disabled, false );
+				return this.GetValue( StructureFlags.Disabled, false );
 			}
 			set
 			{
@@ -158,7 +158,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (bool)this.GetValue( StructureFlags.Selected, false );
+				return this.GetValue( StructureFlags.Selected, false );
 			}
 			set
 			{
@@ -180,7 +180,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (bool)this.GetValue( StructureFlags.Activated, false );
+				return this.GetValue( StructureFlags.Activated, false );
 			}
         }
         #endregion //Activated
@@ -196,7 +196,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (bool)this.GetValue( StructureFlags.IsCustom, false );
+				return this.GetValue( StructureFlags.IsCustom, false );
 			}
 			set
 			{
@@ -252,7 +252,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.NavigateUrl, string.Empty );
+				return this.GetValue( StructureFlags.NavigateUrl, string.Empty );
 			}
 			set
 			{
@@ -322,7 +322,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( CssClassID, string.Empty );
+				return this.GetValue( CssClassID, string.Empty );
 			}
 			set
 			{
@@ -342,7 +342,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-                return (string)this.GetValue(ActiveCssClassID, string.Empty);
+                return this.GetValue(ActiveCssClassID, string.Empty);
 			}
 			set
 			{
@@ -362,7 +362,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-                return (string)this.GetValue(HoverCssClassID, string.Empty);
+                return this.GetValue(HoverCssClassID, string.Empty);
 			}
 			set
 			{
@@ -382,7 +382,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-                return (string)this.GetValue(SelectedCssClassID, string.Empty);
+                return this.GetValue(SelectedCssClassID, string.Empty);
 			}
 			set
 			{
@@ -402,7 +402,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-                return (string)this.GetValue(DisabledCssClassID, string.Empty);
+                return this.GetValue(DisabledCssClassID, string.Empty);
 			}
 			set
 			{

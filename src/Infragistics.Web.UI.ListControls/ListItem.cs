@@ -32,7 +32,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.ToolTip, string.Empty );
+				return this.GetValue( StructureFlags.ToolTip, string.Empty );
 			}
 			set
 			{
@@ -106,7 +106,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.Key, string.Empty );
+				return this.GetValue( StructureFlags.Key, string.Empty );
 			}
 			set
 			{
@@ -122,7 +122,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.NavigateUrl, string.Empty );
+				return this.GetValue( StructureFlags.NavigateUrl, string.Empty );
 			}
 			set
 			{
@@ -140,7 +140,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( StructureFlags.Target, string.Empty );
+				return this.GetValue( StructureFlags.Target, string.Empty );
 			}
 			set
 			{
@@ -193,7 +193,7 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get 
 			{
-				return (string)this.GetValue( TEMPLATEID, string.Empty );
+				return this.GetValue( TEMPLATEID, string.Empty );
 			}
 			set
 			{
