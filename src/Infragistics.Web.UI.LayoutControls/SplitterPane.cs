@@ -56,7 +56,7 @@ namespace Infragistics.Web.UI.LayoutControls {
 		[System.ComponentModel.NotifyParentProperty(true)]
 		public bool Collapsed {
 			get {
-				return (bool)this.GetValue(CollapsedKey, false);
+				return this.GetValue(CollapsedKey, false);
 			}
 			set {
 				this.SetValue(CollapsedKey, (object)value);
@@ -88,7 +88,7 @@ namespace Infragistics.Web.UI.LayoutControls {
 		[System.ComponentModel.NotifyParentProperty(true)]
 		public bool Locked {
 			get {
-				return (bool)this.GetValue(LockedKey, false);
+				return this.GetValue(LockedKey, false);
 			}
 			set {
 				this.SetValue(LockedKey, (object)value);
