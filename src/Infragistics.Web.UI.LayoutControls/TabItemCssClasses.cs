@@ -1037,7 +1037,7 @@ namespace Infragistics.Web.UI.LayoutControls
 		#endregion //IsEmpty
 
 		#region AppendCssForClient
-		internal void AppendCssForClient(StringBuilder str, int index)
+		internal void AppendCssForClient(StringBuilder sb, int index)
 		{
 			if ( _owner == null )
 				return;
@@ -1049,14 +1049,14 @@ namespace Infragistics.Web.UI.LayoutControls
                 string val = GetValue(CssClassIDWithPrefix + i);
                 if (val.Length >= 1)
                 {
-                    if (str.Length > 0)
-                        str.Append('|');
+                    if (sb.Length > 0)
+                        sb.Append('|');
                     
-					str.Append(index.ToString(CultureInfo.InvariantCulture));
-                    str.Append(',');
-                    str.Append(i.ToString(CultureInfo.InvariantCulture));
-					str.Append('|');
-                    str.Append(val);
+					sb.Append(index.ToString(CultureInfo.InvariantCulture));
+                    sb.Append(',');
+                    sb.Append(i.ToString(CultureInfo.InvariantCulture));
+					sb.Append('|');
+                    sb.Append(val);
                 }
             }
         }
