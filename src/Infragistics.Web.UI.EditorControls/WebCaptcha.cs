@@ -1099,11 +1099,11 @@ namespace Infragistics.Web.UI.EditorControls
         {
             get
             {
-                return this.RunBot.GetValue( 1, 0 );
+                return this.RunBot.GetValue( CaptchaBot.ElapsedSecondsID, 0 );
             }
             set
             {
-                this.RunBot.SetValue( 1, value );
+                this.RunBot.SetValue( CaptchaBot.ElapsedSecondsID, value );
             }
         }
 

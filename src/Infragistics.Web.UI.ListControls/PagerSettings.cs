@@ -50,11 +50,11 @@ namespace Infragistics.Web.UI.ListControls
 		{
 			get
 			{
-				return (PagerMode)this._webDropDown.RunBot.GetValue(36, 0);
+				return (PagerMode)this._webDropDown.RunBot.GetValue(WebDropDown.PagerModeID, 0);
 			}
 			set
 			{
-				this._webDropDown.RunBot.SetValue(36, value);
+				this._webDropDown.RunBot.SetValue(WebDropDown.PagerModeID, value);
 			}
 		}
 
