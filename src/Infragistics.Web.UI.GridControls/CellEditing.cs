@@ -59,7 +59,6 @@ namespace Infragistics.Web.UI.GridControls
 		/// <returns>A column setting collection</returns>
 		public override ColumnSettingCollection CreateColumnSettings()
 		{
-			// Fix for #106021
 			EditingColumnSettings settings = new EditingColumnSettings(this.Grid);
 			if (IsTrackingViewState)
 				((IStateManager)settings).TrackViewState();

@@ -229,7 +229,6 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				if(Grid != null && Grid.Fields.Count == 0)
 					Grid.EnsureDataBoundInternal();				
-				// Issues 138105
 				ControlDataField column = Grid.Fields.Count > 0 ? Grid.Fields.FromKey(this.ColumnKey) : Grid.FindColumn(this.ColumnKey);
 				
 				string columnKey = this.ColumnKey;

@@ -145,7 +145,7 @@ namespace Infragistics.Web.UI.GridControls
 		}
 		protected override string RenderValue(object obj)
 		{
-			// Fix for #128838 - we need to allow cross-type conversions, since we
+			// We need to allow cross-type conversions, since we
 			// are trying to match based on String representation here (in the "obj.ToString() == d.Text" line
 			// see comment below).
 			if (obj != null && this.ValueType != null)
@@ -176,14 +176,14 @@ namespace Infragistics.Web.UI.GridControls
 							return item.Text;
 					}
 					else
-						// Fix for #130483: fix for #128838 changed this behavior. 
+						// The conversion above changed this behavior. 
 						// Convert.ChangeType has normalized the types, so now we need to 
 						// match based on string representation.
 						if (obj.ToString() == item.Value.ToString())
 							return item.Text;
 				}
 			}
-			// Fix for #167674 - in many cases Null values are just not in the items
+			// In many cases Null values are just not in the items
 			// for a DDP. In those cases we don't want the grid to fall back on showing the
 			// value of the first item in the DDP.
 			if (obj == null)

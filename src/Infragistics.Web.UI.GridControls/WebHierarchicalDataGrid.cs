@@ -3385,7 +3385,7 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         protected override void CallbackRender(CallbackObject callbackObject)
         {
-            /*CASE 307153 sets the correct scroll value for ssd on postback*/
+            /*Sets the correct scroll value for ssd on postback*/
             if (_gridView != null)
                 GridView.RegisterScriptDescriptorsForChildGrids();
             base.CallbackRender(callbackObject);
