@@ -36,7 +36,7 @@ namespace Infragistics.Web.UI.GridControls
 		/// <returns>An <see cref="ICollectionObject"/> containing the collection.</returns>
 		protected internal override ICollectionObject CreateCollectionObject(string objectType)
 		{
-			return new ColumnFilteringSetting(this.Grid as WebDataGrid);
+			return new ColumnFilteringSetting(this.Grid);
 		}
 
 		/// <summary>

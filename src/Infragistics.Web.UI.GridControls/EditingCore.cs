@@ -575,7 +575,7 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				foreach (GridField field in grid.Fields)
 				{
-					RowAddingColumnSetting setting = adding.ColumnSettings[field.Key] as RowAddingColumnSetting;
+					RowAddingColumnSetting setting = adding.ColumnSettings[field.Key];
 					object value = setting == null ? null : DefaultValueOf(setting);
 					addRow.Items.Add(new GridRecordItem(addRow, field, value));
 				}

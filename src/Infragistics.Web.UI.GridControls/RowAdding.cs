@@ -175,7 +175,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             if (_addNewRowBottom == null)
             {
-                _addNewRowBottom = this.Grid.Records.CreateRecord() as GridRecord;
+                _addNewRowBottom = this.Grid.Records.CreateRecord();
                 _addNewRowBottom.XmlAttributes["rowType"] = "addNewRow";
             }
         }
@@ -184,7 +184,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             if (_addNewRowTop == null)
             {
-                _addNewRowTop = this.Grid.Records.CreateRecord() as GridRecord;
+                _addNewRowTop = this.Grid.Records.CreateRecord();
                 _addNewRowTop.XmlAttributes["rowType"] = "addNewRow";
             }
         }
@@ -426,7 +426,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_P_AddNewRowAlignment")]
         public AddNewRowAlignment Alignment
         {
-            get { return (AddNewRowAlignment)GetValue(1, AddNewRowAlignment.Bottom); }
+            get { return GetValue(1, AddNewRowAlignment.Bottom); }
             set
             {
                 if (this.Grid != null)
@@ -620,7 +620,7 @@ namespace Infragistics.Web.UI.GridControls
                     this._addNewRowTop = null;
                 }
 
-                this._addNewRowTop = this.Grid.Records.CreateRecord() as GridRecord;
+                this._addNewRowTop = this.Grid.Records.CreateRecord();
                 this._addNewRowTop.XmlAttributes["rowType"] = "addNewRow";
                 this.Grid.HeaderXml.Add(this._addNewRowTop);
 
@@ -630,7 +630,7 @@ namespace Infragistics.Web.UI.GridControls
                     this.Grid.FooterXml.Remove(this._addNewRowBottom);
                     this._addNewRowBottom = null;
                 }
-                this._addNewRowBottom = this.Grid.Records.CreateRecord() as GridRecord;
+                this._addNewRowBottom = this.Grid.Records.CreateRecord();
                 this._addNewRowBottom.XmlAttributes["rowType"] = "addNewRow";
                 this.Grid.FooterXml.Insert(0, this._addNewRowBottom);
             }

@@ -123,7 +123,7 @@ namespace Infragistics.Web.UI.GridControls
                 this.WriteClientOnlyProperty("radv", this.BaseGrid.JavaScriptSerializer.Serialize(this.DefaultValue));
             }
 
-            GridField field = Grid != null ? Grid.Fields.FromKey(this.ColumnKey) as GridField : null;
+            GridField field = Grid != null ? Grid.Fields.FromKey(this.ColumnKey) : null;
 
             if (field != null)
             {
@@ -137,7 +137,7 @@ namespace Infragistics.Web.UI.GridControls
                 }
                 else
                 {
-                    this.WriteClientOnlyProperty("radt", ((GridField)Grid.Fields.FromKey(this.ColumnKey)).FormatValue(this.DefaultValue));
+                    this.WriteClientOnlyProperty("radt", Grid.Fields.FromKey(this.ColumnKey).FormatValue(this.DefaultValue));
                 }
             }
         }

@@ -220,7 +220,7 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue("")]
         public string ButtonCssClass
         {
-            get { return this.GetValue(ButtonCssClassID, "") as string; }
+            get { return this.GetValue(ButtonCssClassID, ""); }
             set
             {
                 this.SetValue(ButtonCssClassID, value);
@@ -235,7 +235,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_ButtonHoverCssClass")]
         public string ButtonHoverCssClass
         {
-            get { return this.GetValue(ButtonHoverCssClassID, "") as string; }
+            get { return this.GetValue(ButtonHoverCssClassID, ""); }
             set
             {
                 this.SetValue(ButtonHoverCssClassID, value);
@@ -250,7 +250,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_ButtonFocusCssClass")]
         public string ButtonFocusCssClass
         {
-            get { return this.GetValue(ButtonFocusCssClassID, "") as string; }
+            get { return this.GetValue(ButtonFocusCssClassID, ""); }
             set
             {
                 this.SetValue(ButtonFocusCssClassID, value);
@@ -265,7 +265,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_DoneButtonCssClass")]
         public string DoneButtonCssClass
         {
-            get { return this.GetValue(DoneButtonCssClassID, "") as string; }
+            get { return this.GetValue(DoneButtonCssClassID, ""); }
             set
             {
                 this.SetValue(DoneButtonCssClassID, value);
@@ -280,7 +280,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_CancelButtonCssClass")]
         public string CancelButtonCssClass
         {
-            get { return this.GetValue(CancelButtonCssClassID, "") as string; }
+            get { return this.GetValue(CancelButtonCssClassID, ""); }
             set
             {
                 this.SetValue(CancelButtonCssClassID, value);
@@ -295,7 +295,7 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue("")]
         public string DialogCssClass
         {
-            get { return this.GetValue(DialogCssClassID, "") as string; }
+            get { return this.GetValue(DialogCssClassID, ""); }
             set
             {
                 this.SetValue(DialogCssClassID, value);
@@ -310,7 +310,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_EnableDialog")]
         public bool EnableDialog
         {
-            get { return (bool)this.GetValue(EnableDialogID, true); }
+            get { return this.GetValue(EnableDialogID, true); }
             set
             {
                 this.SetValue(EnableDialogID, value);
@@ -326,7 +326,7 @@ namespace Infragistics.Web.UI.GridControls
         [LocalizedDescription("LD_WDG_RE_DoneButtonHtml")]
         public string DoneButtonHtml
         {
-            get { return this.GetValue(DoneButtonHtmlID, "") as string; }
+            get { return this.GetValue(DoneButtonHtmlID, ""); }
             set
             {
                 this.SetValue(DoneButtonHtmlID, value);
@@ -342,7 +342,7 @@ namespace Infragistics.Web.UI.GridControls
         [DefaultValue("")]
         public string CancelButtonHtml
         {
-            get { return this.GetValue(CancelButtonHtmlID, "") as string; }
+            get { return this.GetValue(CancelButtonHtmlID, ""); }
             set
             {
                 this.SetValue(CancelButtonHtmlID, value);

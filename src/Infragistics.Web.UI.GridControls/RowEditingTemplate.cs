@@ -101,7 +101,7 @@ namespace Infragistics.Web.UI.GridControls
 		[Editor("Infragistics.Web.UI.Design.TemplateButtonIDsUITypeEditor,Fensarix.Web.Design.v14.1, Version=14.1.20141.2011, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
 		public virtual string OKButton
 		{
-			get { return GetValue(OKButtonID, string.Empty)as string; }
+			get { return GetValue(OKButtonID, string.Empty); }
 			set { SetValue(OKButtonID, value); }
 		}
 		#endregion //OKButton
@@ -116,7 +116,7 @@ namespace Infragistics.Web.UI.GridControls
 		[Editor("Infragistics.Web.UI.Design.TemplateButtonIDsUITypeEditor,Fensarix.Web.Design.v14.1, Version=14.1.20141.2011, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))]
 		public virtual string CancelButton
 		{
-			get { return GetValue(CancelButtonID, string.Empty) as string; }
+			get { return GetValue(CancelButtonID, string.Empty); }
 			set { SetValue(CancelButtonID, value); }
 		}
 		#endregion //CancelButton
@@ -488,7 +488,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                return (bool)GetValue(ENABLE_INHERITANCE, false);
+                return GetValue(ENABLE_INHERITANCE, false);
             }
             set
             {
@@ -596,7 +596,7 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_P_MouseClickAction")]
 		public virtual EditMouseClickAction MouseClick
         {
-            get { return (EditMouseClickAction)GetValue(0, EditMouseClickAction.Double); }
+            get { return GetValue(0, EditMouseClickAction.Double); }
             set { SetValue(0, value); }
         }
 		#endregion //MouseClick
@@ -609,7 +609,7 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_P_EnableF2")]
 		public virtual bool EnableF2
 		{
-			get { return (bool)GetValue(1,true); }
+			get { return GetValue(1,true); }
 			set { SetValue(1, value); }
 		}
 		#endregion //EnableF2
@@ -622,7 +622,7 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_P_EnableOnActive")]
 		public virtual bool EnableOnActive
 		{
-			get { return (bool)GetValue(2,false); }
+			get { return GetValue(2,false); }
 			set { SetValue(2, value); }
 		}
 		#endregion //EnableOnActive
@@ -635,7 +635,7 @@ namespace Infragistics.Web.UI.GridControls
 		[LocalizedDescription("LD_P_EnableOnKeyPress")]
 		public virtual bool EnableOnKeyPress
 		{
-			get { return (bool)GetValue(3, false); }
+			get { return GetValue(3, false); }
 			set { SetValue(3, value); }
 		}
         #endregion //EnableOnKeyPress

@@ -40,7 +40,7 @@ namespace Infragistics.Web.UI.GridControls
         {
 			get
 			{
-				return (SummaryType)this.GetValue(SUMMARYTYPE, SummaryType.Count);
+				return this.GetValue(SUMMARYTYPE, SummaryType.Count);
 			}
 			set
 			{

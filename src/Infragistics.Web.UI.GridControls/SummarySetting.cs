@@ -64,7 +64,7 @@ namespace Infragistics.Web.UI.GridControls
         [System.ComponentModel.DefaultValue(typeof(SummaryType), "Count")]
         public SummaryType SummaryType
         {
-            get { return (SummaryType)this.GetValue(SUMMARYTYPE, SummaryType.Count); }
+            get { return this.GetValue(SUMMARYTYPE, SummaryType.Count); }
             set { this.SetValue(SUMMARYTYPE, value); }
         }
         #endregion //SummaryType
