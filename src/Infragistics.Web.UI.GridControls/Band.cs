@@ -1568,8 +1568,7 @@ namespace Infragistics.Web.UI.GridControls
 		void ICollectionObject.SetDirty()
 		{
 			// When an object is added the the collection, we need to mark all its properties dirty.
-			ICollection keys = this.ViewState.Keys;
-			foreach ( string key in keys )
+			foreach ( string key in this.ViewState.Keys )
 				this.ViewState.SetItemDirty( key, true );
 		}
 

@@ -79,8 +79,7 @@ namespace Infragistics.Web.UI.GridControls
 		}
 		void ICollectionObject.SetDirty()
 		{
-			ICollection keys = this.ViewState.Keys;
-			foreach (string key in keys)
+			foreach (string key in this.ViewState.Keys)
 				this.ViewState.SetItemDirty(key, true);
 		}
 		int ICollectionObject.Index
@@ -156,8 +155,7 @@ namespace Infragistics.Web.UI.GridControls
 			        ControlDataField fieldColumn =  this.Grid.Fields.FromKey(value);
 			        if (fieldColumn != null)
 			        {
-			            JsTypeResolver jsResolver = new JsTypeResolver();
-			            this.SetValue(TYPE_ID, jsResolver.ResolveTypeId(this.Grid.Fields.FromKey(value).Type));
+			            this.SetValue(TYPE_ID, new JsTypeResolver().ResolveTypeId(this.Grid.Fields.FromKey(value).Type));
 
 						this.initializeRuleFilterCondition();
 			        }

@@ -229,8 +229,7 @@ namespace Infragistics.Web.UI.GridControls
 			string member = this.Name;
 			if (this.ParentDataItem != null)
 			{
-				IEnumerable children = SelectChildren(this.ParentDataItem, member);
-				return children ?? new object[0];
+				return SelectChildren(this.ParentDataItem, member) ?? new object[0];
 			}
 			object source = _owner.DataSource;
 			IDataSource dataSourceControl = source as IDataSource;

@@ -1017,8 +1017,7 @@ namespace Infragistics.Web.UI.GridControls
 				foreach (KeyValuePair<string, object> pair in tempGroupColList)
 				{
 					int index;
-					bool validIdx = int.TryParse(pair.Key, out index);
-					if (validIdx)
+					if (int.TryParse(pair.Key, out index))
 					{
 						var groupCol = index > -1 && index < this.GroupedColumns.Count ? this.GroupedColumns[index] : null;
 						if (groupCol == null)
@@ -1109,8 +1108,7 @@ namespace Infragistics.Web.UI.GridControls
                 whdg = ((Band)_band).Owner;
             }
 
-			StyleBot styleBot = whdg.RunBot.StyleBot;
-			string cssClass = styleBot.GetStyleClassString( role );
+			string cssClass = whdg.RunBot.StyleBot.GetStyleClassString( role );
 			if ( propertyClass != null && propertyClass.Length > 0 )
 			{
 				cssClass += " " + propertyClass;

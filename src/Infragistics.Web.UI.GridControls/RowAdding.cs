@@ -716,8 +716,7 @@ namespace Infragistics.Web.UI.GridControls
         /// </summary>
         public override ColumnSettingCollection CreateColumnSettings()
         {
-            RowAddingColumnSettings settings = new RowAddingColumnSettings(this.Grid);
-            return settings;
+            return new RowAddingColumnSettings(this.Grid);
         }
         #endregion
 

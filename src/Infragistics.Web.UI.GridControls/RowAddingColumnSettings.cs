@@ -149,8 +149,7 @@ namespace Infragistics.Web.UI.GridControls
         {
             get
             {
-                var colSetting = base[columnKey];
-                return colSetting as RowAddingColumnSetting;
+                return base[columnKey] as RowAddingColumnSetting;
                
             }
         }

@@ -90,8 +90,7 @@ namespace Infragistics.Web.UI.GridControls
 				{
 					delBtnCss += ' ' + delBtnCssClass.Replace(',', ' ');
 				}
-				string tooltip = this.ButtonToolTip;
-				delBtnCss += ',' + tooltip.Replace(',', ' ');
+				delBtnCss += ',' + this.ButtonToolTip.Replace(',', ' ');
 
 				string delBtnHtml = this.ButtonHtml;
 				if (!string.IsNullOrEmpty(delBtnHtml))

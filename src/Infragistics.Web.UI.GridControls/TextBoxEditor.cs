@@ -69,8 +69,7 @@ namespace Infragistics.Web.UI.GridControls
 
 		#region Overrides
 		protected override bool CanEditType(Type t) {
-			string typeName = t.FullName;
-			if (typeName == "System.String")
+			if (t.FullName == "System.String")
 			{
 				return true; 
 			}

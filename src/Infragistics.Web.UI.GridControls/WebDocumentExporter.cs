@@ -451,8 +451,7 @@ namespace Infragistics.Web.UI.GridControls
 			}
 
 			// Calculate Page Size
-			PageSize pzSize = CalculatePageSize(grid, null, null, selectors);
-			docSection.PageSize = pzSize;
+			docSection.PageSize = CalculatePageSize(grid, null, null, selectors);
 
 			// Create StyleSheet
 			StyleSheet styleSheet = null;

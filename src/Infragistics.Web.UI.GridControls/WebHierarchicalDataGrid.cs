@@ -890,8 +890,7 @@ namespace Infragistics.Web.UI.GridControls
 
         private void InitBand(IBand band)
         {
-            BandEventArgs args = new BandEventArgs(band);
-            OnInitializeBand(args);
+            OnInitializeBand(new BandEventArgs(band));
 
             foreach (IBand s in band.Bands)
             {
@@ -1071,8 +1070,7 @@ namespace Infragistics.Web.UI.GridControls
                             dmInfo += level.DataMember + ",";
 
                         // update dataKeysByMember
-                        bool isSelfRef = level.IsSelfReference;
-                        if (!isSelfRef || !dataKeysByMember.ContainsKey(level.DataMember))
+                        if (!level.IsSelfReference || !dataKeysByMember.ContainsKey(level.DataMember))
                             dataKeysByMember.Add(level.DataMember, level.DataKeyFields);
 
                         cur = level.ParentRow;
@@ -3437,8 +3435,7 @@ namespace Infragistics.Web.UI.GridControls
                     Dictionary<String, Object> resizeInfo = actionInfo["resizeInfo"] as Dictionary<String, Object>;
                     GridField sourceColumn = (GridField)GridView.FindInternalColumn(band.Columns, (String)resizeInfo["SourceColumn"]);
 
-                    int newSize = Convert.ToInt32(actionInfo["newSize"]);
-                    Unit newUnit = Unit.Pixel(newSize);
+                    Unit newUnit = Unit.Pixel(Convert.ToInt32(actionInfo["newSize"]));
 
                     Object[] resizedColumns = (Object[])resizeInfo["ResizedColumns"];
                     GridField[] resizedFields = new GridField[resizedColumns.Length];
