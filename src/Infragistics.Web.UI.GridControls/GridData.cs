@@ -283,9 +283,9 @@ namespace Infragistics.Web.UI.GridControls
 				IList list = listSource.GetList();
 				if (listSource.ContainsListCollection && list is ITypedList && !string.IsNullOrEmpty(member))
 				{
-					PropertyDescriptor member_ = ((ITypedList)list).GetItemProperties(null).Find(member, true);
-					if (member_ != null && list.Count > 0)
-						return member_.GetValue(list[0]) as IEnumerable;
+					PropertyDescriptor property = ((ITypedList)list).GetItemProperties(null).Find(member, true);
+					if (property != null && list.Count > 0)
+						return property.GetValue(list[0]) as IEnumerable;
 				}
 				return list;
 			}

@@ -286,23 +286,23 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				WriteClientOnlyProperty("tid",TemplateContainer.ClientID);
                 WriteClientOnlyProperty("ddzi", DropDownZIndex);
-                Control controlTmp;				
-				WebControl wcontrolTmp;
+                Control control;				
+				WebControl webControl;
 
 				if(!string.IsNullOrEmpty(OKButton))
 				{
-					controlTmp=FindControlInTemplate(OKButton);
-					if((wcontrolTmp=controlTmp as WebControl)!=null)
+					control=FindControlInTemplate(OKButton);
+					if((webControl=control as WebControl)!=null)
 					{
-						WriteClientOnlyProperty("okbtn",wcontrolTmp.ClientID);
+						WriteClientOnlyProperty("okbtn",webControl.ClientID);
 					}
 				}
 				if(!string.IsNullOrEmpty(CancelButton))
 				{
-					controlTmp=FindControlInTemplate(CancelButton);
-					if((wcontrolTmp=controlTmp as WebControl)!=null)
+					control=FindControlInTemplate(CancelButton);
+					if((webControl=control as WebControl)!=null)
 					{
-						WriteClientOnlyProperty("cbtn",wcontrolTmp.ClientID);
+						WriteClientOnlyProperty("cbtn",webControl.ClientID);
 					}
 				}
 				WriteClientOnlyProperty("off",new GridCheckBox(Grid.RunBot).GetRenderImageUrl(CheckBoxState.Unchecked));
@@ -420,20 +420,20 @@ namespace Infragistics.Web.UI.GridControls
 			#region Validate for duplicats
 			if(!Grid.RunBot.DesignMode && HasRowEditingTemplate && FrameworkAssemblyRef.IsDebug)
             {
-                Hashtable ht = new Hashtable(); // no comparer, I need exact match on string
-                Hashtable ht1 = new Hashtable(); // no comparer, I need exact match on string
+                Hashtable columnKeys = new Hashtable(); // no comparer, I need exact match on string
+                Hashtable controlIds = new Hashtable(); // no comparer, I need exact match on string
 
                 foreach (RowEditingClientBinding binding in _clientBindings)
                 {
-					if (ht.ContainsKey(binding.ColumnKey) || ht1.ContainsKey(binding.ControlID))
+					if (columnKeys.ContainsKey(binding.ColumnKey) || controlIds.ContainsKey(binding.ControlID))
                     {
-						if(ht.ContainsKey(binding.ColumnKey))
+						if(columnKeys.ContainsKey(binding.ColumnKey))
 							throw new System.InvalidOperationException(string.Format(SR.GetString("LE_EditRowClientBinding_DuplicateKey"), binding.ColumnKey));
 						else
 							throw new System.InvalidOperationException(string.Format(SR.GetString("LE_EditRowClientBinding_DuplicateControlID"), binding.ControlID));
                     }
-                    ht.Add(binding.ColumnKey, null);
-                    ht1.Add(binding.ControlID, null);
+                    columnKeys.Add(binding.ColumnKey, null);
+                    controlIds.Add(binding.ControlID, null);
                 }
             }
 			

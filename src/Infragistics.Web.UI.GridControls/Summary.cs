@@ -180,10 +180,10 @@ namespace Infragistics.Web.UI.GridControls
 				if (typeof(System.DateTime).IsAssignableFrom(this.Value.GetType()) ||
 					 typeof(System.Nullable<System.DateTime>).IsAssignableFrom(this.Value.GetType()))
 				{
-					System.DateTime tmpDT = (System.DateTime)this.Value;
+					System.DateTime date = (System.DateTime)this.Value;
 
 					// the date parts are passed as a '~' separated string which the client converts back into a date
-					string dt = string.Format("{0}~{1}~{2}~{3}~{4}~{5}~{6}", tmpDT.Year.ToString(), tmpDT.Month.ToString(), tmpDT.Day.ToString(), tmpDT.Hour.ToString(), tmpDT.Minute.ToString(), tmpDT.Second.ToString(), tmpDT.Millisecond.ToString())                        ;
+					string dt = string.Format("{0}~{1}~{2}~{3}~{4}~{5}~{6}", date.Year.ToString(), date.Month.ToString(), date.Day.ToString(), date.Hour.ToString(), date.Minute.ToString(), date.Second.ToString(), date.Millisecond.ToString())                        ;
 					this.WriteClientOnlyProperty("sumVal", BaseGrid.JavaScriptSerializer.Serialize(dt));
 					this.WriteClientOnlyProperty("sumValDtConv", true);
 				}

@@ -326,17 +326,17 @@ namespace Infragistics.Web.UI.GridControls
         public override object Clone()
         {
             // clone _summarySettings if not null
-            var objFs = (SummaryRowSetting)base.Clone();
-            objFs._summarySettings = null;
+            var clone = (SummaryRowSetting)base.Clone();
+            clone._summarySettings = null;
 
             if (_summarySettings != null && this.SummarySettings.Count > 0)
             {
                 var count = this.SummarySettings.Count;
                 for (var i = 0; i < count; i++)
-                    objFs.SummarySettings.Add((SummarySetting)this.SummarySettings[i].Clone());
+                    clone.SummarySettings.Add((SummarySetting)this.SummarySettings[i].Clone());
             }
 
-            return objFs;
+            return clone;
         }
         #endregion //Clone
         #endregion //Overridden Methods

@@ -195,10 +195,10 @@ namespace Infragistics.Web.UI.GridControls
 			{
 				section.PageOrientation = this.TargetPaperOrientation;
 			}
-			DocumentExportingEventArgs gex = new DocumentExportingEventArgs(report);
-			this.OnExporting(gex);
+			DocumentExportingEventArgs exportingArgs = new DocumentExportingEventArgs(report);
+			this.OnExporting(exportingArgs);
 
-			if (gex.Cancel)
+			if (exportingArgs.Cancel)
 				return;
 			// Flat Grid
 			section = this.ConfigureFlatSection(grid, report, section);
@@ -234,10 +234,10 @@ namespace Infragistics.Web.UI.GridControls
 				section.PageOrientation = this.TargetPaperOrientation;
 			}
 
-			DocumentExportingEventArgs gex = new DocumentExportingEventArgs(report);
-			this.OnExporting(gex);
+			DocumentExportingEventArgs exportingArgs = new DocumentExportingEventArgs(report);
+			this.OnExporting(exportingArgs);
 
-			if (gex.Cancel)
+			if (exportingArgs.Cancel)
 				return;
 			// Hierarchical Grid
 			section = this.ConfigureHierarchicalSection(grid, report, section);
@@ -274,10 +274,10 @@ namespace Infragistics.Web.UI.GridControls
 				section.PageOrientation = this.TargetPaperOrientation;
 			}
 
-			DocumentExportingEventArgs gex = new DocumentExportingEventArgs(report);
-			this.OnExporting(gex);
+			DocumentExportingEventArgs exportingArgs = new DocumentExportingEventArgs(report);
+			this.OnExporting(exportingArgs);
 
-			if (gex.Cancel)
+			if (exportingArgs.Cancel)
 				return;
 			ISection docSection = section;
 			foreach (WebControl grid in grids)
