@@ -57,7 +57,7 @@ namespace Infragistics.Web.UI.GridControls
         /// Returns the index of the <see cref="RowAddingColumnSetting"/> object in the <see cref="RowAddingColumnSettings"/> collection. 
         /// </summary>
         /// <param name="item"><see cref="RowAddingColumnSetting"/> object in the <see cref="RowAddingColumnSettings"/> collection. </param>
-        /// <returns>A System.int object containing the index of the <see cref="RowAddingColumnSetting"/> object in the <see cref="RowAddingColumnSettings"/> collection. </returns>
+        /// <returns>A System.Int32 object containing the index of the <see cref="RowAddingColumnSetting"/> object in the <see cref="RowAddingColumnSettings"/> collection. </returns>
         public int IndexOf(RowAddingColumnSetting item)
         {
             return base.IndexOf(item);
