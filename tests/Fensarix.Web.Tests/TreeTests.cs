@@ -74,6 +74,9 @@ namespace Fensarix.Web.Tests
 			foreach (Match m in texts)
 				found.Add(m.Groups[1].Value + "=" + m.Groups[2].Value);
 			Assert.Equal("0=Animals 0.0=Cat 0.1=Dog 0.2=Fern 1=Plants 2=Fern 3=Cat", string.Join(" ", found));
+			// nodes dropped after a node keep their order
+			html = site.PostBack("/Tree.aspx", html, new Dictionary<string, string> { ["Tree1_clientState"] = "[[],[],[],null,{\"drop\":[[\"0.0\",\"0.1\"],\"1\",1,2]}]" });
+			Assert.Matches("adr=\"2\"><a[^>]*>Cat<[\\s\\S]*adr=\"3\"><a[^>]*>Dog<", Regex.Replace(Tree(html, "Tree1"), "<img[^>]*>", ""));
 		}
 
 		[Fact]
