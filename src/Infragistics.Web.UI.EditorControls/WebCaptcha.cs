@@ -651,6 +651,8 @@ namespace Infragistics.Web.UI.EditorControls
                 !this.DesignMode )
             {
                 this.Page.RegisterRequiresControlState( this );
+                // The control state holds the answer: no one but the server may read it
+                this.Page.RegisterRequiresViewStateEncryption();
                 this.Page.Validators.Add( this );
             }
         }

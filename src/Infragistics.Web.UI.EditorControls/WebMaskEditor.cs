@@ -886,7 +886,7 @@ namespace Infragistics.Web.UI.EditorControls
 		{
 			if (!string.IsNullOrEmpty(value) && value.IndexOf('\x1f') >= 0)
 			{
-				// write the viewstate value. note we need to do this because
+				// write the viewstate value, where the server set no mask. note we need to do this because
 				// on PostData the viewstate for the prop will be the one from
 				// page init!
 				txt = null;
@@ -895,7 +895,8 @@ namespace Infragistics.Web.UI.EditorControls
 				string[] splitValue = value.Split(new char[] {'\x1f'});
 				value = splitValue[0];
 
-				ViewState["P"] = splitValue[1];
+				if (ViewState["P"] == null)
+					ViewState["P"] = splitValue[1];
 			}
 
 			SetTxt(value);

@@ -99,6 +99,8 @@ namespace Fensarix.Web.Tests
 
 			var html = site.Get(Page + "?only=Digits");
 			var old = Spoken(html);
+			// the answer is not in the view state that the page gives out
+			Assert.DoesNotContain(old, Encoding.ASCII.GetString(Convert.FromBase64String(WebUtility.HtmlDecode(Regex.Match(html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value))));
 			Refresh("Digits", html);
 			Assert.NotEqual(old, Spoken(html));
 			html = Submit(site, "Digits", html, new Dictionary<string, string> { ["Digits$_editor"] = old });

@@ -88,6 +88,9 @@ namespace Fensarix.Web.Tests
 			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Phone"] = "(555) 123-4567" });
 			Assert.Equal("Phone ValueChanged: 55512      -> 5551234567\n", Events(html));
 			Assert.Contains("value=\"(555) 123-4567\"", Input(html, "Phone"));
+			// a mask posted with the value does not replace the mask the page set
+			html = site.PostBack(Page, html, new Dictionary<string, string> { ["Phone"] = "(555) 12\u001fCCCCCCCCCCCCCC" });
+			Assert.Equal("Phone InvalidValue: Text=(555) 12 -     Value=55512      Filled=False\nPhone ValueChanged: 5551234567 -> 55512     \n", Events(html));
 		}
 
 		[Fact]
